@@ -1,0 +1,11 @@
+namespace MaGuPacketLib
+{
+	using PacketLib;
+	
+	public class WebResChat : WebResultBase
+	{
+		public WebResChat()
+		{
+		}
+	}
+}

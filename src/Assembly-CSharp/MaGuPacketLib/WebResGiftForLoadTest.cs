@@ -1,0 +1,11 @@
+namespace MaGuPacketLib
+{
+	using PacketLib;
+	
+	public class WebResGiftForLoadTest : WebResultBase
+	{
+		public WebResGiftForLoadTest()
+		{
+		}
+	}
+}

@@ -1,0 +1,17 @@
+namespace MaGuPacketLib
+{
+	using PacketLib;
+	using System.Collections.Generic;
+	
+	public class WebResInvenList : WebResultBase
+	{
+		public bool m_needtoClear;
+		public byte m_cardCount;
+	
+		public List<MaGuPacketLib.PktStruct.CARD_INFO> m_cards;
+			
+		public WebResInvenList()
+		{
+		}
+	}
+}

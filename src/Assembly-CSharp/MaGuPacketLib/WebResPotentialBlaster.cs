@@ -1,0 +1,17 @@
+namespace MaGuPacketLib
+{
+	using PacketLib;
+	
+	public class WebResPotentialBlaster : WebResultBase
+	{
+		public ushort nSlotIdx;
+		
+		public ushort itemSlotIdx;
+		
+		public ushort itemRemainCnt;
+		
+		public WebResPotentialBlaster()
+		{
+		}
+	}
+}

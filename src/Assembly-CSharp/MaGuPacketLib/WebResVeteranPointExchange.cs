@@ -1,0 +1,26 @@
+namespace MaGuPacketLib
+{
+	using PacketLib;
+	using System.Collections.Generic;
+	
+	public class WebResVeteranPointExchange : WebResultBase
+	{
+		public ushort nSlotIdx;
+		
+		public ushort nAddedVeteranPoint;
+		
+		public List<MaGuPacketLib.PktStruct.PITCHER_CARD> m_pitcherCards;
+		
+		public List<MaGuPacketLib.PktStruct.BATTER_CARD> m_batterCards;
+		
+		public List<MaGuPacketLib.PktStruct.CASH_CARD> m_cashCards;
+		
+		public ushort itemSlotIdx;
+		
+		public ushort itemRemainCnt;
+		
+		public WebResVeteranPointExchange()
+		{
+		}
+	}
+}

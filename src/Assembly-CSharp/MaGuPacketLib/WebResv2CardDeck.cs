@@ -1,0 +1,11 @@
+namespace MaGuPacketLib
+{
+	using PacketLib;
+	
+	public class WebResv2CardDeck : WebResultBase
+	{
+		public WebResv2CardDeck()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace HTTP
+{
+    public enum RequestState
+    {
+        Waiting,
+        Reading,
+        Done
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace MaGuPacketLib.Enum
+{
+	public enum eClubSeason
+	{
+		ClubSeason_Current,
+		ClubSeason_Previous
+	}
+}

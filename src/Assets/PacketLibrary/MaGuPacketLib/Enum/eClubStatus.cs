@@ -1,0 +1,11 @@
+using System;
+
+namespace MaGuPacketLib.Enum
+{
+	public enum eClubStatus
+	{
+		ClubStatus_Free,
+		ClubStatus_InUse,
+		ClubStatus_END
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace MaGuPacketLib.Enum
+{
+	public enum eCondItem
+	{
+		COND_ITEM_NONE,
+		COND_ITEM_NO_POINT,
+		COND_ITEM_HR,
+		COND_ITEM_HITS,
+		COND_ITEM_K,
+		COND_ITEM_LEVELUP,
+		COND_ITEM_P30,
+		COND_ITEM_HIDDEN_1,
+		COND_ITEM_HIDDEN_2,
+		COND_ITEM_HIDDEN_3,
+		COND_ITEM_MAX
+	}
+}

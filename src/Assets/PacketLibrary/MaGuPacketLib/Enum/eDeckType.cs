@@ -1,0 +1,11 @@
+using System;
+
+namespace MaGuPacketLib.Enum
+{
+	public enum eDeckType
+	{
+		DeckType_ACTION,
+		DeckType_MANAGER,
+		DeckType_END
+	}
+}

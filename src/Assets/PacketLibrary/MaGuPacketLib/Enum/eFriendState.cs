@@ -1,0 +1,11 @@
+using System;
+
+namespace MaGuPacketLib.Enum
+{
+	public enum eFriendState
+	{
+		FriendState_OFFLINE,
+		FriendState_ONLINE,
+		FriendState_NONE
+	}
+}

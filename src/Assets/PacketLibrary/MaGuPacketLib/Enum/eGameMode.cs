@@ -1,0 +1,23 @@
+using System;
+
+namespace MaGuPacketLib.Enum
+{
+	public enum eGameMode
+	{
+		MODE_ALL,
+		MODE_SOLO,
+		MODE_HOMERUNRACE,
+		MODE_TEAM,
+		MODE_TRADE,
+		MODE_SINGLEPLAY,
+		MODE_TUTORIAL,
+		MODE_EXHIBITION,
+		MODE_2ON2,
+		MODE_3ON3,
+		MODE_NPCMATCH,
+		MODE_SOLO_TO_NPC,
+		MODE_SOLO_TO_NPC_WAIT,
+		MODE_HOMERUNBATTLE,
+		MODE_MAX
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace MaGuPacketLib.Enum
+{
+	public enum eGiftListType
+	{
+		TopList,
+		All
+	}
+}

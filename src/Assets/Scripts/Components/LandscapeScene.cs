@@ -1,0 +1,7 @@
+public class LandscapeScene : SceneObject
+{
+	public override void AwakeScene()
+	{
+		SceneCameras.SetResolution(true);
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+
+public class TableSetup : JsonObject
+{
+    public long date;
+    public String[] files;
+}

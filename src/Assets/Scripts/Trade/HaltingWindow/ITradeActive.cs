@@ -1,0 +1,7 @@
+namespace Trade 
+{
+	public interface ITradeActive {
+		void	SetActive( bool isActive );
+		bool	IsActive();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Trade 
+{
+	public interface ITradeCardIndex {
+		void SetCardIndex( uint cardIndex );
+		uint GetCardIndex();
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+namespace MaGuPacketLib.Enum
+{
+	public enum eCashCardExpireType
+	{
+		CashCardExpireType_DAYS,
+		CashCardExpireType_COUNTS
+	}
+}

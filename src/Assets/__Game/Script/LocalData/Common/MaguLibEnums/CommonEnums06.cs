@@ -1,0 +1,16 @@
+using System;
+namespace MaGuPacketLib.Enum
+{
+	public enum eChangeableArry
+	{
+		CHANGEABLE_NONE,
+		CHANGEABLE_KBO,
+		CHANGEABLE_CPBL,
+		CHANGEABLE_AL,
+		CHANGEABLE_NL,
+		CHANGEABLE_EAST,
+		CHANGEABLE_CENTER,
+		CHANGEABLE_WEST,
+		CHANGEABLE_MAX
+	}
+}

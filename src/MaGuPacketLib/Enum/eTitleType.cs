@@ -1,0 +1,9 @@
+namespace MaGuPacketLib.Enum
+{
+    public enum eTitleType
+    {
+        TitleType_NONE,
+        TitleType_BASIC,
+        TitleType_EVENT,
+    }
+}

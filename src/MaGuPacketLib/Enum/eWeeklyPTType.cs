@@ -1,0 +1,9 @@
+namespace MaGuPacketLib.Enum
+{
+    public enum eWeeklyPTType
+    {
+        WeeklyPT_NONE,
+        WeeklyPT_StrongPoint,
+        WeeklyPT_WeakPoint
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace MaGuPacketLib.PktStruct
+{
+    public struct CHEER_CARD_CAREERINFO
+    {
+        public COACH_CAREERINFO<UInt16> seasonCareer;
+        public COACH_CAREERINFO<UInt32> totalCareer;
+    };
+}

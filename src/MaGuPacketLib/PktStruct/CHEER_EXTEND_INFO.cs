@@ -1,0 +1,7 @@
+namespace MaGuPacketLib.PktStruct
+{
+    public struct CHEER_EXTEND_INFO
+    {
+        public bool m_isRecycle;
+    }
+}

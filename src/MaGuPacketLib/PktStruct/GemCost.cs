@@ -1,0 +1,8 @@
+namespace MaGuPacketLib.PktStruct
+{
+    public struct GemCost
+    {
+        public int type;
+        public double gemCount;
+    }
+}

@@ -1,0 +1,15 @@
+namespace WebIO
+{	
+	public enum DownloadStatus
+	{
+		ERROR = -1,
+		DOWNLOADING = 0,
+		COMPLETED = 1,
+	}
+	
+	public interface IDownloadListener
+    {
+        void OnDownloadStatus(DownloadStatus status, DownloadInfo download);
+    }
+
+}

@@ -1,0 +1,69 @@
+using MaGuPacketLib.PktStruct;
+using MaGuPacketLib.PktStruct.pitching;
+using MaGuPacketLib.PktStruct.Batting;
+
+public abstract class Card : CardState
+{
+    public enum eGrade
+    {
+        Normal,
+        Special,
+        Rare,
+        Legend,
+        Elite,
+        Black,
+        Changeable,
+        Prospect,        // 유망주
+        Grade_Max,
+    }
+
+    /// <summary>
+    /// 날씨
+    /// </summary>
+    public enum eWeather
+    {
+        None,
+        Sunny,
+        Cloudy,
+        Snow,
+        Rain,
+        DontCare,
+    }
+
+
+    public byte type;
+
+    public uint index;
+    public ushort slotIdx;
+    public ulong uniqueId;
+
+    public Card(byte _type)
+    {
+        type = _type;
+    }
+    
+    public void FillCardInfo(CARD_INFO info)
+    {
+        index = info.m_index;
+        slotIdx = info.m_slotIdx;
+        uniqueId = info.m_UID;
+    }
+
+    public static bool IsTradeableCard(bool isOwned, bool isDefault, bool isByCash)
+    {
+        if (isOwned == true) return false;
+        if (isDefault == true) return false;
+        if (isByCash == true) return false;
+
+        return true;
+    }
+
+    public bool IsTradeableCard()
+    {
+        if (IsOwned == true) return false;
+        if (IsDefault == true) return false;
+        if (IsByCash == true) return false;
+
+        return true;
+    }
+}

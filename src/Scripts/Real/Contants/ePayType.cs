@@ -1,0 +1,8 @@
+namespace MaGuClientEnums
+{
+    public enum ePayType
+    {
+        GAME_MONEY = 0,
+        CASH = 1
+    }
+}

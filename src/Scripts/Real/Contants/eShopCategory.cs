@@ -1,0 +1,7 @@
+namespace MaGuClientEnums
+{
+    public enum eShopCategory
+    {
+        PLAYER_STAFF = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace MaGuClientEnums
+{
+    public enum eShopSubCategory
+    {
+        NONE = 0,
+        PLAYER = 1
+    }
+}
