@@ -2,10 +2,10 @@ using UnityEngine;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Bis;
+//using Bis;
 using MaGuPacketLib.Enum;
-using MaGuPacketLib.Struct;
-using PacketGame;
+//using MaGuPacketLib.Struct;
+//using PacketGame;
 using MaGuPacketLib;
 
 public class BallFunc

@@ -11,6 +11,7 @@ namespace MaGuPacketLib.Enum
         StuffKey_Z,
         StuffKey_X,
         StuffKey_F,
-        StuffKey_MAX
+        StuffKey_MAX,
+        StuffKey_Invalid = StuffKey_NONE
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using MaGuCSVUtil;
+//using MaGuCSVUtil;
 using MaGuClientEnums;
 
 public class ShopListInfo : TableElement

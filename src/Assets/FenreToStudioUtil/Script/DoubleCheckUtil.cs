@@ -1,6 +1,6 @@
 using UnityEngine;
 using MaGuPacketLib.Enum;
-using MaGuPacketLib.Service;
+//using MaGuPacketLib.Service;
 
 public class CoachTrainingUtil
 {

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using MaGuClientEnums;
 using MaGuPacketLib.Enum;
-using Defines;
+//using Defines;
 
 public class TableManager : UnitySingleton<TableManager> {
 

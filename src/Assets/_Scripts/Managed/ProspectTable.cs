@@ -1,5 +1,5 @@
 using UnityEngine;
-using Jam;
+//using Jam;
 using MaGuPacketLib.PktStruct;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using MaGuPacketLib;
 
 public interface IBackEventListener {
     void OnBackEvent();
@@ -17,11 +18,4 @@ public interface IPopupWindow {
 
 public interface IResponseReceiver {
     void OnResponse(ResponsePacket resPacket);
-}
-
-public interface TableElementSerializer {
-    void Bind(ref string outval);
-    void Bind(ref int outval);
-    void Bind(ref float outval, bool load = false);
-    void Bind(ref bool outval);
 }

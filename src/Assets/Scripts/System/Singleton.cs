@@ -1,0 +1,15 @@
+// 일반 클래스 싱글톤
+public class Singleton<T> where T : class, new()
+{
+	private static T _instance;
+
+	public static T Instance
+	{
+		get
+		{
+			if (_instance == null)
+				_instance = new T();
+			return _instance;
+		}
+	}
+}
