@@ -177,11 +177,11 @@ public class FusionUtil
             if( cardList[i] == null )
                 continue;
 
-            if( cardList[i].type == c::eCardType.BATTER )
+            if( cardList[i].type == CardType.Batter )
             {
                 batCount++;
             }
-            else if( cardList[i].type == c::eCardType.PITCHER )
+            else if( cardList[i].type == CardType.Pitcher )
             {
                 pitchCount++;
             }
@@ -293,7 +293,7 @@ public class FusionUtil
 	/// </summary>
     public static int GetRemainCountPreservation( int preservation )
     {
-        if( preservation == (int)me::eRecycleUseType.RecycleUseType_RARE_KEEP )
+        if( preservation == (int)me::eRecycleUseType.RecycleUseType_KEEP )
         {
             return UnitySingleton<CardManager>.Instance.GetItemRemainCount( c::eItemFeature.FUSION_PRESERVATION_RARE );
         }
@@ -544,7 +544,7 @@ public class FusionCardList
 			}
 			else if( TableManager.IsRareCard( _cardList[i].basicInfo.lv ) )
 			{
-				preservType = Mathf.Max( preservType, (int)me::eRecycleUseType.RecycleUseType_RARE_KEEP );
+				preservType = Mathf.Max( preservType, (int)me::eRecycleUseType.RecycleUseType_KEEP );
 			}
 		}
 

@@ -39,7 +39,7 @@ public class GameOptions : JsonObject
 	static void UpdateSound( ref SoundOption sound )
 	{
 		// 무음 모드일때 소리 off.
-		if( Singleton<AppManager>.Instance.RingerMode != eRingerMode.Normal )
+		if( Singleton<AppManager>.Instance.RingerMode != eRingerMode.NORMAL )
 		{
 			sound.bgm    = false;
 			sound.button = false;

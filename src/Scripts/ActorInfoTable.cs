@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using MaGuClientEnums;
 
 public class PlayerCardInfo : TableElement
 {
@@ -140,18 +141,18 @@ public class PlayerCardInfo : TableElement
 
     public override void Serialize(TableElementSerializer helper)
     {
-        eActorCategory category = (eActorCategory)TableManager.ExtractCategoryFromIndex(basic.index);
+        eCardCategory category = (eCardCategory)TableManager.ExtractCategoryFromIndex(basic.index);
         switch (category)
         {
-            case eActorCategory.BatterCard:
-            case eActorCategory.PitcherCard:
+            case eCardCategory.Category_Batter:
+            case eCardCategory.Category_Pitcher:
                 SerializePlayerCard(helper);
                 break;
-            case eActorCategory.ManagerCard:
-            case eActorCategory.CoachCard:
+            case eCardCategory.Category_Staff_Manager:
+            case eCardCategory.Category_Staff_Coach:
                 SerializeManagerCard(helper);
                 break;
-            case eActorCategory.CheerCard:
+            case eCardCategory.Category_Staff_Cheer:
                 SerializeCheerCard(helper);
                 break;
         }
@@ -303,18 +304,18 @@ public class PlayerCardInfo : TableElement
     public override void Deserialize(params string[] args)
     {
         TrySetValue(args[0], out basic.index);
-        eActorCategory category = (eActorCategory)TableManager.ExtractCategoryFromIndex(basic.index);
+        eCardCategory category = (eCardCategory)TableManager.ExtractCategoryFromIndex(basic.index);
         switch (category)
         {
-            case eActorCategory.BatterCard:
-            case eActorCategory.PitcherCard:
+            case eCardCategory.Category_Batter:
+            case eCardCategory.Category_Pitcher:
                 DeserializePlayerCard(args);
                 break;
-            case eActorCategory.ManagerCard:
-            case eActorCategory.CoachCard:
+            case eCardCategory.Category_Staff_Manager:
+            case eCardCategory.Category_Staff_Coach:
                 DeserializeManagerCard(args);
                 break;
-            case eActorCategory.CheerCard:
+            case eCardCategory.Category_Staff_Cheer:
                 DeserializeCheerCard(args);
                 break;
         }
@@ -477,18 +478,18 @@ public class PlayerCardInfo : TableElement
     public override void Deserialize(TableElementSerializer helper)
     {
         helper.Bind(ref basic.index);
-        eActorCategory category = (eActorCategory)TableManager.ExtractCategoryFromIndex(basic.index);
+        eCardCategory category = (eCardCategory)TableManager.ExtractCategoryFromIndex(basic.index);
         switch (category)
         {
-            case eActorCategory.BatterCard:
-            case eActorCategory.PitcherCard:
+            case eCardCategory.Category_Batter:
+            case eCardCategory.Category_Pitcher:
                 DeserializePlayerCard(helper);
                 break;
-            case eActorCategory.ManagerCard:
-            case eActorCategory.CoachCard:
+            case eCardCategory.Category_Staff_Manager:
+            case eCardCategory.Category_Staff_Coach:
                 DeserializeManagerCard(helper);
                 break;
-            case eActorCategory.CheerCard:
+            case eCardCategory.Category_Staff_Cheer:
                 DeserializeCheerCard(helper);
                 break;
         }

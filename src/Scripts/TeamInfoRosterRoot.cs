@@ -164,19 +164,19 @@ public class TeamInfoRosterRoot : UnityBehaviour {
     }
 
     private void SortCard(CardSortUtil.eSortType type) {
-        if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU1] == (int)TeamInfoManager.eCategory2.RESERVE) {
-            if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU2] == 0)
+        if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_1_RosterCategory1] == (int)TeamInfoManager.eRosterCategory1.RESERVE) {
+            if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 0)
                 Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.RESERVE, CardSortUtil.CardType.BATTER, type);
-            else if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU2] == 1)
+            else if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 1)
                 Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.RESERVE, CardSortUtil.CardType.PITCHER, type);
-            else if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU2] == 2)
+            else if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 2)
                 Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.RESERVE, CardSortUtil.CardType.PITCHER, type);
-        } else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU1] == (int)TeamInfoManager.eCategory2.INVEN ) {
-            if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU2] == 0 )
+        } else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_1_RosterCategory1] == (int)TeamInfoManager.eRosterCategory1.INVEN ) {
+            if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 0 )
                 Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.INVEN, CardSortUtil.CardType.BATTER, type);
-            else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU2] == 1 )
+            else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 1 )
                 Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.INVEN, CardSortUtil.CardType.PITCHER, type);
-            else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU2] == 2 )
+            else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 2 )
                 Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.INVEN, CardSortUtil.CardType.PITCHER, type);
         }
     }
@@ -195,26 +195,26 @@ public class TeamInfoRosterRoot : UnityBehaviour {
 
         // 1차 정렬값 셋팅
         if( _wheelDialPopupIndex == 0 ) {
-            if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU2] == 0 ) {
+            if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 0 ) {
                 _firstSortStrArr = Singleton<CardSortUtil>.Instance.GetSortStringList(CardSortUtil.CardType.BATTER, CardSortUtil.eSortType.SORT_COUNT).ToArray();
-            } else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU2] == 1 ) {
+            } else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 1 ) {
                 _firstSortStrArr = Singleton<CardSortUtil>.Instance.GetSortStringList(CardSortUtil.CardType.PITCHER, CardSortUtil.eSortType.SORT_COUNT).ToArray();
             } else {
                 _firstSortStrArr = Singleton<CardSortUtil>.Instance.GetSortStringList(CardSortUtil.CardType.STAFF, CardSortUtil.eSortType.SORT_COUNT).ToArray();
             }
         } else {
             if ( _sortFirst == CardSortUtil.eSortType.SORT_NONE) {
-                if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU2] == 0 ) {
+                if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 0 ) {
                     _secondSortStrArr = Singleton<CardSortUtil>.Instance.GetSortStringList(CardSortUtil.CardType.BATTER, CardSortUtil.eSortType.SORT_COUNT).ToArray();
-                } else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU2] == 1 ) {
+                } else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 1 ) {
                     _secondSortStrArr = Singleton<CardSortUtil>.Instance.GetSortStringList(CardSortUtil.CardType.PITCHER, CardSortUtil.eSortType.SORT_COUNT).ToArray();
                 } else {
                     _secondSortStrArr = Singleton<CardSortUtil>.Instance.GetSortStringList(CardSortUtil.CardType.STAFF, CardSortUtil.eSortType.SORT_COUNT).ToArray();
                 }
             } else {
-                if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU2] == 0 ) {
+                if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 0 ) {
                     _secondSortStrArr = Singleton<CardSortUtil>.Instance.GetSortStringList(CardSortUtil.CardType.BATTER, _sortFirst).ToArray();
-                } else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU2] == 1 ) {
+                } else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 1 ) {
                     _secondSortStrArr = Singleton<CardSortUtil>.Instance.GetSortStringList(CardSortUtil.CardType.PITCHER, _sortFirst).ToArray();
                 } else {
                     _secondSortStrArr = Singleton<CardSortUtil>.Instance.GetSortStringList(CardSortUtil.CardType.STAFF, _sortFirst).ToArray();
@@ -263,7 +263,7 @@ public class TeamInfoRosterRoot : UnityBehaviour {
     public void SwitchTopSetDeck()
     {
 
-        if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU1] > (int)TeamInfoManager.eCategory2.SETDECK)
+        if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_1_RosterCategory1] > (int)TeamInfoManager.eRosterCategory1.THIRDDECK)
         {
             topSetDeck_.SetActive(false);
             sortPanel_.SetActive(true);
@@ -304,17 +304,17 @@ public class TeamInfoRosterRoot : UnityBehaviour {
 
     #region Utilities
     public void SwitchHeaderUI() {
-        switch( (TeamInfoManager.eRosterCategory2)UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eRosterCategory1.MENU2 ] ) {
+        switch( (TeamInfoManager.eRosterCategory2)UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2 ] ) {
             case TeamInfoManager.eRosterCategory2.BATTER: {
-                    if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eRosterCategory1.MENU3 ] >= (int)TeamInfoManager.eBatterSubMenuCategory.TRAINING ) {
+                    if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eCategoryDepth.DEPTH_3_TeamInfoCategory ] >= (int)TeamInfoManager.eCategory3.TRAINING ) {
                         return;
                     }
 
-                    if( batterLastHeaderString.Length <= UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eRosterCategory1.MENU3 ] ) {
-                        UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eRosterCategory1.MENU3 ] = 0;
+                    if( batterLastHeaderString.Length <= UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eCategoryDepth.DEPTH_3_TeamInfoCategory ] ) {
+                        UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eCategoryDepth.DEPTH_3_TeamInfoCategory ] = 0;
                     }
 
-                    headerLabel_[3].text = batterLastHeaderString[ UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eRosterCategory1.MENU3 ] ];
+                    headerLabel_[3].text = batterLastHeaderString[ UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eCategoryDepth.DEPTH_3_TeamInfoCategory ] ];
                     headerLabel_[3].MakePixelPerfect();
                     headerLabel_[3].transform.localPosition = batterHeaderLabelPos[3];
 
@@ -328,11 +328,11 @@ public class TeamInfoRosterRoot : UnityBehaviour {
                 break;
 
             case TeamInfoManager.eRosterCategory2.PITCHER: {
-                    if( pitcherCommonHeaderString.Length <= UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eRosterCategory1.MENU3 ] ) {
-                        UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eRosterCategory1.MENU3 ] = 0;
+                    if( pitcherCommonHeaderString.Length <= UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eCategoryDepth.DEPTH_3_TeamInfoCategory ] ) {
+                        UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eCategoryDepth.DEPTH_3_TeamInfoCategory ] = 0;
                     }
 
-                    headerLabel_[3].text = pitcherLastHeaderString[UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eRosterCategory1.MENU3 ]];
+                    headerLabel_[3].text = pitcherLastHeaderString[UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eCategoryDepth.DEPTH_3_TeamInfoCategory ]];
                     headerLabel_[3].MakePixelPerfect();
                     headerLabel_[3].transform.localPosition = pitcherHeaderLabelPos[3];
 
@@ -340,7 +340,7 @@ public class TeamInfoRosterRoot : UnityBehaviour {
                         headerLabel_[i].text = pitcherCommonHeaderString[i];
                         headerLabel_[i].MakePixelPerfect();
 
-                        if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eRosterCategory1.MENU3 ] == 0 ) {
+                        if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[ (int)TeamInfoManager.eCategoryDepth.DEPTH_3_TeamInfoCategory ] == 0 ) {
                             divSprite_[i].transform.localPosition = pitcherStatHeaderDivPos[i];
                             headerLabel_[i].transform.localPosition = pitcherHeaderLabelPos[i];
                         } else {
@@ -365,11 +365,11 @@ public class TeamInfoRosterRoot : UnityBehaviour {
                 }
                 break;
         }
-        if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU1] == (int)TeamInfoManager.eCategory2.RESERVE)
+        if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_1_RosterCategory1] == (int)TeamInfoManager.eRosterCategory1.RESERVE)
         {
             headerLabel_[0].text = UnitySingleton<StringManager>.Instance.Get("TEAMINFO_ROSTER_TITLE_RESERVE", "Default");
         }
-        else if(UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.MENU1] == (int)TeamInfoManager.eCategory2.INVEN )
+        else if(UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_1_RosterCategory1] == (int)TeamInfoManager.eRosterCategory1.INVEN )
         {
             headerLabel_[0].text = UnitySingleton<StringManager>.Instance.Get("TEAMINFO_ROSTER_TITLE_INVEN", "Default");
         }

@@ -410,6 +410,9 @@ namespace MaGuPacketLib.Enum
 		CardGrade_SPECIAL_LIVE		= 21,	// ╣ЄЁ▒(Live) - Event█╫рХ
 		CardGrade_RARE_LIVE			= 22,	// ЁцмъаЄ(Live) - Event█╫рХ
 		CardGrade_ELITE_LIVE		= 23,	// ╩Р╠тг§(Live) - Event█╫рХ
+		CardGrade_SILVER_ND			= 24,	// 거래 불가 실버
+		CardGrade_BRONZE_ND			= 25,	// 거래 불가 브론즈
+		CardGrade_ROOKIE			= 26,
         CardGrade_FREE_ELITE        = 40,   // (Eventй╥) Pay to win в╦╝ы┼ф╦╔Ф
 		CardGrade_BLACK				= 50,
 		CardGrade_BLACK_7DAYS		= CardGrade_BLACK+7,
@@ -521,7 +524,16 @@ namespace MaGuPacketLib.Enum
 		CardPosition_ABC,		// AB(Attack Batter) Coach
 		CardPosition_APC,		// AP(Attack Pitcher) Coach
 		CardPosition_END,
-		CardPosition_MAX = CardPosition_END
+		CardPosition_MAX = CardPosition_END,
+		Position_28_Starting_Pitcher = 28,	// 응원단: 선발 투수
+		Position_29_Relief_Pitcher = 29,	// 응원단: 구원 투수
+		Position_31_Batter = 31,			// 응원단: 타자
+		Position_32_Designated_Batter = 32,	// 응원단: 지명 타자
+		Position_33_Sub_Pitcher = 33,		// 응원단: 불펜 투수
+		Position_35_Staff = 35,				// 응원단: 스태프
+		CardPosition_IF,		// 응원단: 내야수
+		CardPosition_OF,		// 응원단: 외야수
+		CardPosition_IOF,		// 응원단: 내·외야수
 
 	}
 

@@ -17,7 +17,7 @@ namespace UnityEngine
             }
         }
 
-        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
             if (Object.IsNull(original))
                 throw new ArgumentException("The Object you want to instantiate is null.");
@@ -39,10 +39,7 @@ namespace UnityEngine
             // 복제본은 씬의 뿌리에, 원본의 월드 위치/회전으로
             root.tr.localPosition = position ?? source.tr.position;
             root.tr.localRotation = rotation ?? source.tr.rotation;
-            if (parent != null)
-                root.tr.SetParent(parent, true);
-            if (parent == null || !parent.go.isAsset)
-                PlayerLoop.EnterScene(root);
+            PlayerLoop.EnterScene(root);
             return map[original];
         }
 

@@ -71,6 +71,7 @@ namespace UnityEngine
             return objTag == tag;
         }
 
+        // ---- 활성 상태 ----
         // 부모까지 모두 activeSelf (템플릿이라도): GetComponentInChildren 이 보는 활성
         internal bool ActiveChain
         {
@@ -88,13 +89,12 @@ namespace UnityEngine
         // 템플릿(에셋)은 씬에 없으므로 항상 false
         public bool activeInHierarchy
         {
-            get { return !isAsset && ActiveChain; }
+            get { return !destroyed && !isAsset && ActiveChain; }
         }
 
-        public bool active
+        public bool activeSelf
         {
-            get { return activeInHierarchy; }
-            set { SetActive(value); }
+            get { return activeSelfFlag; }
         }
 
         public void SetActive(bool value)

@@ -68,17 +68,17 @@ namespace UnityEngine
         // ---- Instantiate: Unity 의 복제 규칙 (Cloner.cs) ----
         public static Object Instantiate(Object original)
         {
-            return Cloner.Clone(original, null, null, null);
+            return Cloner.Clone(original, null, null);
         }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            return Cloner.Clone(original, position, rotation, null);
+            return Cloner.Clone(original, position, rotation);
         }
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            return (T)Cloner.Clone(original, null, null, null);
+            return (T)Cloner.Clone(original, null, null);
         }
 
         // ---- Destroy ----
@@ -107,8 +107,11 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target is Component c ? c.gameObject : null);
-            if (!IsNull(go))
-                go.transform.root.gameObject.keepOnLoad = true;
+            // Unity 처럼 뿌리 오브젝트만 남는다
+            if (!IsNull(go) && go.transform.parent == null)
+                go.keepOnLoad = true;
+            else if (!IsNull(go))
+                Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects: " + go.name);
         }
 
         // ---- Find: 씬에 있는 활성 오브젝트만 (템플릿/에셋 제외) ----

@@ -18,6 +18,12 @@ namespace UnityEngine
         // 프레임마다 흐르는 게임 시간 (초)
         public const float FrameStep = 1f / 60f;
 
+        // Unity 의 Mono 처럼 코드 페이지 인코딩 (IBM437: zip 파일 이름)
+        static PlayerLoop()
+        {
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+        }
+
         enum Phase { Idle, Start, Update, LateUpdate, EndOfFrame }
 
         static readonly List<GameObject> objects = new List<GameObject>();
@@ -44,20 +50,27 @@ namespace UnityEngine
         {
             if (QuitRequested)
                 return false;
-            Time.Advance();
-            WWW.CompletePending();
-            phase = Phase.Start;
-            RunStarts();
-            phase = Phase.Update;
-            RunMessage("Update");
-            RunInvokes();
-            ResumeCoroutines(false);
-            phase = Phase.LateUpdate;
-            RunMessage("LateUpdate");
-            phase = Phase.EndOfFrame;
-            ResumeCoroutines(true);
-            RunDestroys();
-            phase = Phase.Idle;
+            try
+            {
+                Time.Advance();
+                WWW.CompletePending();
+                phase = Phase.Start;
+                RunStarts();
+                phase = Phase.Update;
+                RunMessage("Update");
+                RunInvokes();
+                ResumeCoroutines(false);
+                phase = Phase.LateUpdate;
+                RunMessage("LateUpdate");
+                phase = Phase.EndOfFrame;
+                ResumeCoroutines(true);
+                RunDestroys();
+            }
+            finally
+            {
+                phase = Phase.Idle;
+            }
+            // 씬 로드는 프레임 끝에: LoadLevel 이 먼저, 그다음 비동기 로드 (allowSceneActivation 이 켜진 것)
             AsyncOperation asyncLoad = null;
             if (pendingScene == null && pendingLoads.Count > 0 && pendingLoads[0].allowSceneActivation)
             {
@@ -91,10 +104,20 @@ namespace UnityEngine
         // 모든 오브젝트를 부수고 엔진의 정적 상태를 처음으로 (한 프로세스에서 게임을 여러 번 띄울 때)
         public static void Reset()
         {
-            foreach (GameObject go in objects.ToArray())
+            // OnDestroy 가 새 오브젝트를 만들 수도 있으니 남은 것이 없을 때까지 (몇 번)
+            for (int pass = 0; pass < 5; pass++)
             {
-                if (!go.destroyed && go.tr.parentTr == null)
-                    DestroyNow(go);
+                bool any = false;
+                foreach (GameObject go in AllObjects())
+                {
+                    if (!go.destroyed && go.tr.parentTr == null)
+                    {
+                        DestroyNow(go);
+                        any = true;
+                    }
+                }
+                if (!any)
+                    break;
             }
             objects.Clear();
             behaviours.Clear();
@@ -105,6 +128,7 @@ namespace UnityEngine
             pendingLoads.Clear();
             pendingScene = null;
             phase = Phase.Idle;
+            loading = false;
             QuitRequested = false;
             quitPending = false;
             Time.Reset();
@@ -440,7 +464,7 @@ namespace UnityEngine
         {
             foreach (Coroutine co in coroutines.ToArray())
             {
-                if (co.owner == owner && !co.done && match(co))
+                if (ReferenceEquals(co.owner, owner) && !co.done && match(co))
                 {
                     for (Coroutine c = co; c != null; c = c.child)
                     {
@@ -459,12 +483,12 @@ namespace UnityEngine
 
         internal static void CancelInvoke(MonoBehaviour owner, string method)
         {
-            invokes.RemoveAll(e => e.owner == owner && (method == null || e.method == method));
+            invokes.RemoveAll(e => ReferenceEquals(e.owner, owner) && (method == null || e.method == method));
         }
 
         internal static bool IsInvoking(MonoBehaviour owner, string method)
         {
-            return invokes.Exists(e => e.owner == owner && (method == null || e.method == method));
+            return invokes.Exists(e => ReferenceEquals(e.owner, owner) && (method == null || e.method == method));
         }
 
         static void RunInvokes()
@@ -592,7 +616,7 @@ namespace UnityEngine
                 pendingLoads.Add(op);
                 return op;
             }
-            if (phase == Phase.Idle)
+            if (phase == Phase.Idle && !loading)
                 LoadNow(name);   // 프레임 밖(호스트의 첫 로드): 바로
             else
                 pendingScene = name;   // 프레임 안: 이 프레임 끝에
@@ -600,34 +624,48 @@ namespace UnityEngine
             return op;
         }
 
+        static bool loading;
+
         static void LoadNow(string name)
         {
-            foreach (GameObject go in AllObjects())
+            loading = true;
+            try
             {
-                if (!go.destroyed && go.tr.parentTr == null && !go.keepOnLoad)
-                    DestroyNow(go);
-            }
-            int index = 0;
-            foreach (string key in Scenes.Keys)
-            {
-                if (key == name)
-                    break;
-                index++;
-            }
-            Application.loadedLevelName = name;
-            Application.loadedLevel = index;
+                foreach (GameObject go in AllObjects())
+                {
+                    if (!go.destroyed && go.tr.parentTr == null && !go.keepOnLoad)
+                        DestroyNow(go);
+                }
+                int index = 0;
+                foreach (string key in Scenes.Keys)
+                {
+                    if (key == name)
+                        break;
+                    index++;
+                }
+                Application.loadedLevelName = name;
+                Application.loadedLevel = index;
 
-            GameObject root = new GameObject("UI Root", true);
-            Type uiRoot = TypeFinder.Find("UIRoot", typeof(Component));
-            if (uiRoot != null)
-                root.AddComponent(uiRoot);
-            else
-                Debug.LogWarning("LoadLevel: no UIRoot class is loaded");
-            GameObject sceneObject = new GameObject(name, true);
-            sceneObject.tr.SetParent(root.tr, false);
-            sceneObject.AddComponent(Scenes[name]);
-            Prefabs.Fill(sceneObject, new List<Component>(root.components));
-            EnterScene(root);
+                // "UI Root" (UIRoot) 아래 씬 이름의 자식이 씬 클래스를 단다; 씬 밖에서 지어 빈 필드를 채운 뒤 씬에 넣는다 (그때 Awake)
+                GameObject root = new GameObject("UI Root", true);
+                Type uiRoot = TypeFinder.Find("UIRoot", typeof(Component));
+                if (uiRoot != null)
+                    root.AddComponent(uiRoot);
+                else
+                    Debug.LogWarning("LoadLevel: no UIRoot class is loaded");
+                // 씬이 묶는 오브젝트는 Resources 의 평문 프리팹 파일 Scenes/N 이 있으면 그대로 (씬 파일 대신)
+                string sceneFile = Resources.FindFile("scenes/" + name.ToLowerInvariant(), ".prefab");
+                GameObject sceneObject = sceneFile != null ? Prefabs.Parse(sceneFile, name) : new GameObject(name, true);
+                sceneObject.tr.SetParent(root.tr, false);
+                if (sceneObject.GetComponent(Scenes[name]) == null)
+                    sceneObject.AddComponent(Scenes[name]);
+                Prefabs.Fill(sceneObject, new List<Component>(root.components));
+                EnterScene(root);
+            }
+            finally
+            {
+                loading = false;
+            }
         }
 
         // ---- 끝내기 ----
@@ -661,13 +699,12 @@ namespace UnityEngine
     // 이름으로 찾는 메시지 메서드 (private, 상속된 private 포함; 가장 아래 클래스의 선언이 이긴다)
     internal static class Messages
     {
-        static readonly Dictionary<string, MethodInfo[]> cache = new Dictionary<string, MethodInfo[]>();
+        static readonly Dictionary<(Type, string), MethodInfo[]> cache = new Dictionary<(Type, string), MethodInfo[]>();
         const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
         static MethodInfo[] Candidates(Type type, string name)
         {
-            string key = type.AssemblyQualifiedName + ":" + name;
-            if (cache.TryGetValue(key, out MethodInfo[] found))
+            if (cache.TryGetValue((type, name), out MethodInfo[] found))
                 return found;
             List<MethodInfo> list = new List<MethodInfo>();
             for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
@@ -679,7 +716,7 @@ namespace UnityEngine
                 }
             }
             found = list.ToArray();
-            cache[key] = found;
+            cache[(type, name)] = found;
             return found;
         }
 
@@ -744,19 +781,46 @@ namespace UnityEngine
         }
     }
 
-    // 불러온 어셈블리에서 이름으로 클래스를 찾는다 (UIRoot, 게임의 컴포넌트 클래스)
+    // 불러온 어셈블리(와 그것들이 참조하는 어셈블리)에서 이름으로 클래스를 찾는다 (UIRoot, 게임의 컴포넌트 클래스)
     internal static class TypeFinder
     {
-        static readonly Dictionary<string, Type> cache = new Dictionary<string, Type>();
+        static readonly Dictionary<string, List<Type>> byName = new Dictionary<string, List<Type>>();
+        static readonly HashSet<Assembly> indexed = new HashSet<Assembly>();
+        static bool scannedBaseDirectory;
 
         internal static Type Find(string name, Type baseType)
         {
-            string key = baseType.FullName + ":" + name;
-            if (cache.TryGetValue(key, out Type found) && found != null)
-                return found;
-            found = null;
+            Type found = Lookup(name, baseType);
+            if (found == null && LoadReferenced())
+                found = Lookup(name, baseType);
+            return found;
+        }
+
+        // 정확한 전체 이름이 먼저, 그다음 전역 네임스페이스의 것, 그다음 처음 것
+        static Type Lookup(string name, Type baseType)
+        {
+            Index();
+            if (!byName.TryGetValue(name, out List<Type> list))
+                return null;
+            Type best = null;
+            foreach (Type t in list)
+            {
+                if (!baseType.IsAssignableFrom(t) || t.IsAbstract || t.IsGenericTypeDefinition)
+                    continue;
+                if (t.FullName.Replace('+', '.') == name)
+                    return t;
+                if (best == null || (best.Namespace != null && t.Namespace == null))
+                    best = t;
+            }
+            return best;
+        }
+
+        static void Index()
+        {
             foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
             {
+                if (asm.IsDynamic || !indexed.Add(asm) || IsFramework(asm.GetName()))
+                    continue;
                 Type[] types;
                 try
                 {
@@ -768,21 +832,74 @@ namespace UnityEngine
                 }
                 foreach (Type t in types)
                 {
-                    if (t == null || !baseType.IsAssignableFrom(t) || t.IsAbstract || t.IsGenericTypeDefinition)
+                    if (t == null)
                         continue;
-                    if (t.FullName == name || t.FullName.Replace('+', '.') == name)
-                    {
-                        found = t;
-                        break;
-                    }
-                    if (t.Name == name && (found == null || (found.Namespace != null && t.Namespace == null)))
-                        found = t;
+                    Add(t.Name, t);
+                    Add(t.FullName.Replace('+', '.'), t);
                 }
-                if (found != null && found.FullName == name)
-                    break;
             }
-            cache[key] = found;
-            return found;
+        }
+
+        static void Add(string key, Type t)
+        {
+            if (!byName.TryGetValue(key, out List<Type> list))
+                byName[key] = list = new List<Type>();
+            if (!list.Contains(t))
+                list.Add(t);
+        }
+
+        static bool IsFramework(AssemblyName name)
+        {
+            string n = name.Name ?? "";
+            return n.StartsWith("System") || n.StartsWith("Microsoft") || n == "mscorlib" || n == "netstandard";
+        }
+
+        // 아직 불러오지 않은 참조 어셈블리(NGUI 등)를 불러온다; 새로 불러온 것이 있으면 true
+        static bool LoadReferenced()
+        {
+            bool any = false;
+            HashSet<string> loaded = new HashSet<string>();
+            foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                loaded.Add(asm.GetName().Name);
+            foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (asm.IsDynamic || IsFramework(asm.GetName()))
+                    continue;
+                foreach (AssemblyName r in asm.GetReferencedAssemblies())
+                {
+                    if (IsFramework(r) || !loaded.Add(r.Name))
+                        continue;
+                    try
+                    {
+                        Assembly.Load(r);
+                        any = true;
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }
+            // 참조가 남지 않은 어셈블리(코드에서 타입을 쓰지 않은 것)도: 실행 폴더의 dll 을 한 번
+            if (!scannedBaseDirectory)
+            {
+                scannedBaseDirectory = true;
+                foreach (string file in System.IO.Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
+                {
+                    try
+                    {
+                        AssemblyName name = AssemblyName.GetAssemblyName(file);
+                        if (!IsFramework(name) && loaded.Add(name.Name))
+                        {
+                            Assembly.Load(name);
+                            any = true;
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }
+            return any;
         }
     }
 }

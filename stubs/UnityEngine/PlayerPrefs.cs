@@ -57,7 +57,7 @@ namespace UnityEngine
             return GetInt(key, 0);
         }
 
-        static int GetInt(string key, int defaultValue)
+        public static int GetInt(string key, int defaultValue)
         {
             return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out int v) ? v : defaultValue;
         }

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using MaGuPacketLib.Enum;
-using ClientDataStructure;
+//using ClientDataStructure;
 
 public class DualPositionUtil
 {

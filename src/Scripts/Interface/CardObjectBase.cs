@@ -1020,27 +1020,27 @@ public class CardObjectBase : UnityBehaviour {
 		
 		switch ( pCard.basic.weather2 )
 		{
-			case ( int )eCardWeather.CARD_WEATHER_RAINY:
+			case ( int )eCardWeather.CardWeather_RAIN:
 				SetEnable( weatherVeteranSprite_, true );
 				weatherVeteranSprite_.spriteName = "Card_W_Rain";
 				break;
 				
-			case ( int )eCardWeather.CARD_WEATHER_SUNNY:
+			case ( int )eCardWeather.CardWeather_SUNNY:
 				SetEnable( weatherVeteranSprite_, true );
 				weatherVeteranSprite_.spriteName = "Card_W_Sun";
 				break;
 				
-			case ( int )eCardWeather.CARD_WEATHER_CLOUDY:
+			case ( int )eCardWeather.CardWeather_CLOUDY:
 				SetEnable( weatherVeteranSprite_, true );
 				weatherVeteranSprite_.spriteName = "Card_W_Cloud";
 				break;
 				
-			case ( int )eCardWeather.CARD_WEATHER_SNOW:
+			case ( int )eCardWeather.CardWeather_SNOW:
 				SetEnable( weatherVeteranSprite_, true );
 				weatherVeteranSprite_.spriteName = "Card_W_Snow";
 				break;
 				
-			case ( int )eCardWeather.CARD_WEATHER_DAY:
+			case ( int )eCardWeather.CardWeather_DONTCARE:
 				SetEnable( weatherVeteranSprite_, true );
 				weatherVeteranSprite_.spriteName = "Card_W_None";
 				break;
@@ -1248,8 +1248,8 @@ public class CardObjectBase : UnityBehaviour {
 
 		switch (card.type)
 		{
-			case ( int ) MaGuPacketLib.Define.Type.ePremadeCardType.PLAYER_NORMAL:
-			case ( int ) MaGuPacketLib.Define.Type.ePremadeCardType.PLAYER_LEEGEND:
+			case CardType.Batter:
+			case CardType.Pitcher:
 				{
 					var level = ( card as PlayerCard ).enchant.level;
 					if ( level > 0 )
@@ -1261,7 +1261,7 @@ public class CardObjectBase : UnityBehaviour {
 					break;
 				}
 
-			case ( int ) MaGuPacketLib.Define.Type.ePremadeCardType.COACH:
+			case CardType.Coach:
 				{
 					var level = ( card as CoachCard ).enchant.level;
 					if ( level > 1 )
@@ -1292,13 +1292,13 @@ public class CardObjectBase : UnityBehaviour {
 
 		switch( card.type )
 		{
-		case ( int ) MaGuPacketLib.Define.Type.ePremadeCardType.BATTER_EX:
+		case CardType.ProBatter:
 			 var batter = ( card as ProspectBatterCard );
 			 level = batter.expandInfo.m_growthLv;
 			 perfectCount = batter.GetPerfectCount();
 			 break;
 
-		case ( int ) MaGuPacketLib.Define.Type.ePremadeCardType.PITCHER_EX:
+		case CardType.ProPitcher:
 			var pitcher = ( card as ProspectPitcherCard );
 			level = pitcher.expandInfo.m_growthLv;
 			perfectCount = pitcher.GetPerfectCount();
@@ -1391,9 +1391,9 @@ public class CardObjectBase : UnityBehaviour {
 			SetEnable(basicSprite_, false);
 		}
 
-		if (card.type == (int)MaGuPacketLib.Define.Type.ePremadeCardType.PLAYER_NORMAL
+		if (card.type == CardType.Batter
 			||
-			card.type == (int)MaGuPacketLib.Define.Type.ePremadeCardType.PLAYER_LEEGEND)
+			card.type == CardType.Pitcher)
 		{
 			PlayerCard playerTemp = card as PlayerCard;
 			if (playerTemp.isRecruitSuccess)

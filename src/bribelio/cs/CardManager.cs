@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MaGuClientEnums = IxlaDor.GameData.Info.MaGuClientEnums;
-using MaGuPacketLib = IxlaDor.GameData.Packet.MaGuPacketLib;
+//using MaGuClientEnums = IxlaDor.GameData.Info.MaGuClientEnums;
+//using MaGuPacketLib = IxlaDor.GameData.Packet.MaGuPacketLib;
 
 public class CardManager : UnitySingleton<CardManager>, IResponseReceiver
 {
@@ -166,7 +166,7 @@ public class CardManager : UnitySingleton<CardManager>, IResponseReceiver
 	 * Description: CardManager가 요청한 패킷의 응답에 대한 처리를 한다.
 	 * @param resPacket 서버에 보낸 요청에 대한 응답 패킷
 	 */
-	public void OnResponse(ResponsePacket resPacket)
+	public void OnResponse(MaGuPacketLib.ResponsePacket resPacket)
 	{
 		if(resPacket.reqType == RequestType.CARD_INFO)
 		{
@@ -216,7 +216,7 @@ public class CardManager : UnitySingleton<CardManager>, IResponseReceiver
         }
         else
         {
-            UnitySingleton<SceneManager>.Instance.Next("TeamInfoRoster", bTransition: true);
+            UnitySingleton<SceneManager>.Instance.Next("TeamInfoRoster");
         }
     }
 
@@ -233,7 +233,7 @@ public class CardManager : UnitySingleton<CardManager>, IResponseReceiver
         }
         else
         {
-            UnitySingleton<SceneManager>.Instance.Next("TeamInfoItem", bTransition: true);      
+            UnitySingleton<SceneManager>.Instance.Next("TeamInfoItem");      
         }
     }
 
@@ -250,7 +250,7 @@ public class CardManager : UnitySingleton<CardManager>, IResponseReceiver
         }
         else
         {
-            UnitySingleton<SceneManager>.Instance.Next("TeamInfoFusion", bTransition: true);      
+            UnitySingleton<SceneManager>.Instance.Next("TeamInfoFusion");      
         }
     }
 
@@ -294,7 +294,7 @@ public class CardManager : UnitySingleton<CardManager>, IResponseReceiver
 	/**
 	 * Description: 활성카드리스트에 있는 타자 카드 목록을 반환한다.
 	 */
-	public List<Card> GetBatterCardList(byte deckIdx)
+	public List<Card> GetBatterCardList(byte deckIdx = 0)
 	{
 		return _batterCardList.ToList();
 	}
@@ -302,7 +302,7 @@ public class CardManager : UnitySingleton<CardManager>, IResponseReceiver
 	/**
 	 * Description: 활성카드리스트에 있는 투수 카드 목록을 반환한다.
 	 */
-	public List<Card> GetPitcherCardList(byte deckIdx)
+	public List<Card> GetPitcherCardList(byte deckIdx = 0)
 	{
 		return _pitcherCardList.ToList();
 	}

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using MaGuPacketLib = IxlaDor.GameData.Packet.MaGuPacketLib;
+//using MaGuPacketLib = IxlaDor.GameData.Packet.MaGuPacketLib;
 
 public class CoachCardList
 {

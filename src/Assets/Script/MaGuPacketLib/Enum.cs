@@ -246,6 +246,8 @@ namespace MaGuPacketLib.Enum
 		ItemCardGroup_D_BATTING_GLOVES,
 		ItemCardGroup_D_BAT,
 		ItemCardGroup_END,
+		ItemGroup_Barn,
+		ItemGroup_Capsule,
 	}
 
 	public enum eItemCardValidThru

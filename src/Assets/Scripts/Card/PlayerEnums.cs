@@ -16,6 +16,8 @@ public enum ePlayerAbility {
     PlayerAbil_BaseRunnung_SPD = 1010,
     PlayerAbil_Fielding_SPD = 1011,
     PlayerAbil_Max = 1012,
+    PlayerAbil_Hand_RU = 1013,
+    PlayerAbil_Hand_UC = 1014,
 }
 
 public enum ePotentialIndex {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using MaGuPacketLib.Enum;
 
 
 public class CardObjectUtil : UnitySingleton<CardObjectUtil>
@@ -422,11 +423,11 @@ public class CardObjectUtil : UnitySingleton<CardObjectUtil>
 				}
 				return CardObjectUtil.cardImagePath + "PlayerCard_Legend" + path;
 			}
-			if( card.basic.lv == eCardGrade.CARD_GRD_KARA ) // 엔터테이너
+			if( card.basic.lv == (int)eCardGrade.CardGrade_ENTERTAINER ) // 엔터테이너
 			{
 				return CardObjectUtil.cardImagePath + "EntertainerCard_Frame/EntertainerCard_Frame";
 			}
-			if( card.basic.lv == eCardGrade.CARD_GRD_NORMAL )
+			if( card.basic.lv == (int)eCardGrade.CardGrade_NORMAL )
 			{
 				return CardObjectUtil.cardImagePath + "PlayerCard_Frame/PlayerCard_Frame_Normal";
 			}
@@ -468,15 +469,15 @@ public class CardObjectUtil : UnitySingleton<CardObjectUtil>
 					return string.Empty;
 				}
 			}
-			if( card.basic.lv == eCardGrade.CARD_GRD_CHANGEABLE )
+			if( card.basic.lv == (int)eCardGrade.CardGrade_CHANGEABLE )
 			{
 				return CardObjectUtil.cardImagePath + "PlayerCard_Frame/PlayerCard_Frame_Changeable";
 			}
-			if( card.basic.lv == eCardGrade.CARD_GRD_ROOKIE_PROSPECT )
+			if( card.basic.lv == (int)eCardGrade.CardGrade_ROOKIE_PROSPECT )
 			{
 				return CardObjectUtil.cardImagePath + "PlayerCard_Frame/PlayerCard_Frame_Prospect";
 			}
-			else if( card.basic.lv == eCardGrade.CARD_GRD_ROOKIE )
+			else if( card.basic.lv == (int)eCardGrade.CardGrade_ROOKIE )
 			{
 				return CardObjectUtil.cardImagePath + "PlayerCard_Frame/PlayerCard_Frame_Prospect";
 			}
@@ -871,7 +872,7 @@ public class CardObjectUtil : UnitySingleton<CardObjectUtil>
 			}
 			return "legend_" + pCard.basic.index.ToString();
 		}
-		else if( pCard.basic.lv == eCardGrade.CARD_GRD_KARA ) // 엔터테이너
+		else if( pCard.basic.lv == (int)eCardGrade.CardGrade_ENTERTAINER ) // 엔터테이너
 		{
 			if( AppManager.IsTaiwan )
 			{
@@ -882,7 +883,7 @@ public class CardObjectUtil : UnitySingleton<CardObjectUtil>
 				return "kara_" + pCard.basic.index.ToString();
 			}
 		}
-		else if( pCard.basic.lv == eCardGrade.CARD_GRD_NORMAL )
+		else if( pCard.basic.lv == (int)eCardGrade.CardGrade_NORMAL )
 		{
 			return "normal";
 		}
@@ -924,7 +925,7 @@ public class CardObjectUtil : UnitySingleton<CardObjectUtil>
 				return "ch_special_" + pCard.basic.pose.ToString();
 			}
 		}
-		else if( pCard.basic.lv == eCardGrade.CARD_GRD_CHANGEABLE )
+		else if( pCard.basic.lv == (int)eCardGrade.CardGrade_CHANGEABLE )
 		{
 			if( cardCategory == 2 )
 			{
@@ -935,14 +936,14 @@ public class CardObjectUtil : UnitySingleton<CardObjectUtil>
 				return "changeable_dif" + pCard.basic.pose.ToString("D2") + "_" + pCard.basic.enchantType.ToString();
 			}
 		}
-		else if( pCard.basic.lv == eCardGrade.CARD_GRD_ROOKIE_PROSPECT )
+		else if( pCard.basic.lv == (int)eCardGrade.CardGrade_ROOKIE_PROSPECT )
 		{
 			if(cardCategory == 9)
 				return "rookie_off" + pCard.basic.pose.ToString("D2");
 			else if(cardCategory == 36)
 				return "rookie_dif" + pCard.basic.pose.ToString("D2");
 		}
-		else if( pCard.basic.lv == eCardGrade.CARD_GRD_ROOKIE )
+		else if( pCard.basic.lv == (int)eCardGrade.CardGrade_ROOKIE )
 		{
 			if(cardCategory == 9)
 			{
@@ -1021,7 +1022,7 @@ public class CardObjectUtil : UnitySingleton<CardObjectUtil>
 			//레전드
 			return "Card_Player_Legend";
 		}
-		if( pCard.basic.lv == eCardGrade.CARD_GRD_KARA ) // 엔터테이너
+		if( pCard.basic.lv == (int)eCardGrade.CardGrade_ENTERTAINER ) // 엔터테이너
 		{
 			if( TableManager.IsStaffCard(pCard.basic.index) )
 			{
@@ -1029,7 +1030,7 @@ public class CardObjectUtil : UnitySingleton<CardObjectUtil>
 			}
 			return "Card_Player_Rare";
 		}
-		if( pCard.basic.lv == eCardGrade.CARD_GRD_NORMAL )
+		if( pCard.basic.lv == (int)eCardGrade.CardGrade_NORMAL )
 		{
 			return "Card_Player_Normal";
 		}
@@ -1060,7 +1061,7 @@ public class CardObjectUtil : UnitySingleton<CardObjectUtil>
 			}
 			return "Card_Player_Spacial";
 		}
-		if( pCard.basic.lv == eCardGrade.CARD_GRD_CHANGEABLE )
+		if( pCard.basic.lv == (int)eCardGrade.CardGrade_CHANGEABLE )
 		{
 			return "Card_Player_Changeable";
 		}
@@ -1242,7 +1243,7 @@ public class CardObjectUtil : UnitySingleton<CardObjectUtil>
 		if( TableManager.IsBlackCard(cardLv) ||
 			TableManager.IsEliteCard(cardLv) ||
 			TableManager.IsLegendCard(cardLv) ||
-			cardLv == eCardGrade.CARD_GRD_KARA )
+			cardLv == (int)eCardGrade.CardGrade_ENTERTAINER )
 		{
 			return false;
 		}

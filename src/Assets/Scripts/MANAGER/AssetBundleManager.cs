@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Debug = BBDebug.Debug;
+//using Debug = BBDebug.Debug;
 
 public class AssetBundleManager : UnitySingleton<AssetBundleManager> {
 	private Dictionary<string, AssetBundle> _bundleMap = new Dictionary<string, AssetBundle>();

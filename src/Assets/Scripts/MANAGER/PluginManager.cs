@@ -1,7 +1,7 @@
 using LitJson;
 using System;
 using UnityEngine;
-using Debug = BBDebug.Debug;
+//using Debug = BBDebug.Debug;
 
 public class PluginManager : UnitySingleton<PluginManager> {
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using MaGuPacketLib;
 
 public abstract class SceneObject : UnityBehaviour, IBackEventListener, IResponseReceiver
 {

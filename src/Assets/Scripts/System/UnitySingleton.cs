@@ -19,7 +19,7 @@ public class UnitySingleton<T> : UnityBehaviour where T : UnitySingleton<T>
 		}
 	}
 
-	public void Awake()
+	public virtual void Awake()
 	{
 		if (_instance == null)
 			_instance = (T)this;

@@ -358,36 +358,36 @@ public class TableManager : UnitySingleton<TableManager> {
 				case 37 : // 타자 프로스펙트 체인지
 				case 38 : // 타자 프로스펙트_한정
 				case 39 : // 타자 프로스펙트_trade
-					category = (int)eCardCategory.Category_ProspectPitcher;
+					category = (int)eCardCategory.Category_Pitcher_Prospect;
 					break;
 				case 51 : // 타자 육성카드 BEST Prospect (구육성카드3)
 				case 52 : // 타자 육성카드
 				case 53 : // 타자 육성카드2 (변질, 성장)
 				case 54 : // 타자 육성카드3 (BLACK, 변질) not used
 
-					category = (int)eCardCategory.Category_Pack;
+					category = (int)eCardCategory.Category_PlayerCardPack;
 					break;
 				case 56 : // 타자 육성카드_한정
-					category = (int)eCardCategory.Category_ChoicePack;
+					category = (int)eCardCategory.Category_ChioceCardPack;
 					break;	
 				case 71 : // 운영진 카드
-					category = (int)eCardCategory.Category_Staff;
+					category = (int)eCardCategory.Category_Staff_Manager;
 					break;
 				case 72 : // 코치 카드
 				case 73 : // 코치 카드2
 				case 74 : // 코치 카드2
 				case 75 : // 코치 카드2
 				case 76 : // 코치 카드2
-					category = (int)eCardCategory.Category_Coach;
+					category = (int)eCardCategory.Category_Staff_Coach;
 					break;
 				case 81 : // 응원단 카드
-					category = (int)eCardCategory.Category_Cheer;
+					category = (int)eCardCategory.Category_Staff_Cheer;
 					break;
 				case 86 : // 투수 육성카드
 				case 87 : // 투수 육성카드2
 				case 88 : // 투수 육성카드3 (시장님 추천)
 				case 89 : // 투수 육성카드 체인지
-					category = (int)eCardCategory.Category_ProspectBatter;
+					category = (int)eCardCategory.Category_Batter_Prospect;
 					break;
 			}
 			return category;
@@ -395,8 +395,8 @@ public class TableManager : UnitySingleton<TableManager> {
 
 	public static bool IsProspectCardIndex(int cardIndex) {
 		switch( ExtractCategoryFromIndex(cardIndex)) {
-			case (int)eCardCategory.Category_ProspectBatter :
-			case (int)eCardCategory.Category_ProspectPitcher :
+			case (int)eCardCategory.Category_Batter_Prospect :
+			case (int)eCardCategory.Category_Pitcher_Prospect :
 				return true;
 		}
 		return false;
@@ -404,7 +404,7 @@ public class TableManager : UnitySingleton<TableManager> {
 
 	public static bool IsProspectCardBatterIndex(int cardIndex) {
 		switch( ExtractCategoryFromIndex(cardIndex)) {
-			case (int)eCardCategory.Category_ProspectBatter :
+			case (int)eCardCategory.Category_Batter_Prospect :
 				return true;
 		}
 		return false;
@@ -412,7 +412,7 @@ public class TableManager : UnitySingleton<TableManager> {
 
 	public static bool IsProspectCardPitcherIndex(int cardIndex) {
 		switch( ExtractCategoryFromIndex(cardIndex)) {
-			case (int)eCardCategory.Category_ProspectPitcher :
+			case (int)eCardCategory.Category_Pitcher_Prospect :
 				return true;
 		}
 		return false;
@@ -423,7 +423,7 @@ public class TableManager : UnitySingleton<TableManager> {
 			case (int)eCardGrade.CardGrade_ELITE:
 			case (int)eCardGrade.CardGrade_GOLD:
 			case (int)eCardGrade.CardGrade_ELITE_7DAYS:
-			case (int)eCardGrade.CardGrade_CROWN:
+			case (int)eCardGrade.CardGrade_ELITE_LIVE:
 			case (int)eCardGrade.CardGrade_FREE_ELITE:
 				return true;
 		}
@@ -463,7 +463,7 @@ public class TableManager : UnitySingleton<TableManager> {
 			case (int)eCardGrade.CardGrade_SPECIAL :
 			case (int)eCardGrade.CardGrade_BRONZE :
 			case (int)eCardGrade.CardGrade_SPECIAL_7DAYS :
-			case (int)eCardGrade.CardGrade_HOT :
+			case (int)eCardGrade.CardGrade_SPECIAL_LIVE :
 				return true;
 		}
 		return false;
@@ -482,7 +482,7 @@ public class TableManager : UnitySingleton<TableManager> {
 			case (int)eCardGrade.CardGrade_RARE :
 			case (int)eCardGrade.CardGrade_SILVER :
 			case (int)eCardGrade.CardGrade_SILVER_ND :
-			case (int)eCardGrade.CardGrade_TROPHY :
+			case (int)eCardGrade.CardGrade_RARE_LIVE :
 				return true;
 		}
 		return false;
@@ -519,8 +519,8 @@ public class TableManager : UnitySingleton<TableManager> {
 		switch( ExtractCategoryFromIndex(cardIndex)) {
 			case (int)eCardCategory.Category_Batter:
 			case (int)eCardCategory.Category_Pitcher:
-			case (int)eCardCategory.Category_ProspectBatter:
-			case (int)eCardCategory.Category_ProspectPitcher:
+			case (int)eCardCategory.Category_Batter_Prospect:
+			case (int)eCardCategory.Category_Pitcher_Prospect:
 				return true;
 		}
 		return false;		
@@ -529,7 +529,7 @@ public class TableManager : UnitySingleton<TableManager> {
     public static bool IsBatterCard(int cardIndex) {
 		switch( ExtractCategoryFromIndex(cardIndex) ) {
 			case (int)eCardCategory.Category_Batter:
-			case (int)eCardCategory.Category_ProspectBatter:
+			case (int)eCardCategory.Category_Batter_Prospect:
 				return true;
 		}
 		return false;
@@ -538,7 +538,7 @@ public class TableManager : UnitySingleton<TableManager> {
     public static bool IsPitcherCard(int cardIndex) {
 		switch( ExtractCategoryFromIndex(cardIndex) ) {
 			case (int)eCardCategory.Category_Pitcher:
-			case (int)eCardCategory.Category_ProspectPitcher:
+			case (int)eCardCategory.Category_Pitcher_Prospect:
 				return true;
 		}
 		return false;
@@ -546,9 +546,9 @@ public class TableManager : UnitySingleton<TableManager> {
 
 	public static bool IsStaffCard(int cardIndex) {
 		switch( ExtractCategoryFromIndex(cardIndex) ) {
-			case (int)eCardCategory.Category_Staff:
-			case (int)eCardCategory.Category_Coach:
-			case (int)eCardCategory.Category_Cheer:
+			case (int)eCardCategory.Category_Staff_Manager:
+			case (int)eCardCategory.Category_Staff_Coach:
+			case (int)eCardCategory.Category_Staff_Cheer:
 				return true;
 		}
 		return false;
@@ -556,7 +556,7 @@ public class TableManager : UnitySingleton<TableManager> {
 	
 	public static bool IsItemCard(int cardIndex){
 		switch( ExtractCategoryFromIndex(cardIndex) ){
-			case (int)eCardCategory.Category_Pack :
+			case (int)eCardCategory.Category_PlayerCardPack :
 			case (int)eCardCategory.Category_Item :
 				return true;
 		}
@@ -566,7 +566,7 @@ public class TableManager : UnitySingleton<TableManager> {
 	public static bool	IsCheerCard(int cardIndex) {
 		int category = ExtractCategoryFromIndex(cardIndex);
 
-        if ((int)eCardCategory.Category_Cheer == category) {
+        if ((int)eCardCategory.Category_Staff_Cheer == category) {
             return true;
         }
         
@@ -575,7 +575,7 @@ public class TableManager : UnitySingleton<TableManager> {
     
     public static bool	IsManagerCard(int cardIndex) {
 		int category = ExtractCategoryFromIndex(cardIndex);
-        if ((int)eCardCategory.Category_Staff == category) {
+        if ((int)eCardCategory.Category_Staff_Manager == category) {
             return true;
         }
         
@@ -584,7 +584,7 @@ public class TableManager : UnitySingleton<TableManager> {
     
     public static bool	IsCoachCard(int cardIndex) {
 		int category = ExtractCategoryFromIndex(cardIndex);
-        if ((int)eCardCategory.Category_Coach == category) {
+        if ((int)eCardCategory.Category_Staff_Coach == category) {
             return true;
         }
         
@@ -606,7 +606,7 @@ public class TableManager : UnitySingleton<TableManager> {
 	public bool IsBatterCardBySindex(int sindex) {
 		switch( ExtractCategoryFromSindex(sindex) ) {
 			case (int)eCardCategory.Category_Batter:
-			case (int)eCardCategory.Category_ProspectBatter:
+			case (int)eCardCategory.Category_Batter_Prospect:
 				return true;
 		}
 		return false;
@@ -615,7 +615,7 @@ public class TableManager : UnitySingleton<TableManager> {
     public bool IsPitcherCardSindex(int sindex) {
 		switch( ExtractCategoryFromSindex( sindex) ) {
 			case (int)eCardCategory.Category_Pitcher:
-			case (int)eCardCategory.Category_ProspectPitcher:
+			case (int)eCardCategory.Category_Pitcher_Prospect:
 				return true;	
 		}
 		return false;
@@ -716,15 +716,15 @@ public class TableManager : UnitySingleton<TableManager> {
 	public static eCardType GetCardType(int cardIndex){
 		int category = ExtractCategoryFromIndex(cardIndex);
 		switch (category) {
-			case (int)eCardCategory.Category_ProspectBatter: return eCardType.CardType_PROSPECT_BATTER;
+			case (int)eCardCategory.Category_Batter_Prospect: return eCardType.CardType_PROSPECT_BATTER;
 			case (int)eCardCategory.Category_Batter: return eCardType.CardType_BATTER;
-			case (int)eCardCategory.Category_ProspectPitcher: return eCardType.CardType_PROSPECT_PITCHER;
+			case (int)eCardCategory.Category_Pitcher_Prospect: return eCardType.CardType_PROSPECT_PITCHER;
 			case (int)eCardCategory.Category_Pitcher: return eCardType.CardType_PITCHER;
-			case (int)eCardCategory.Category_Staff:
-			case (int)eCardCategory.Category_Coach:
-			case (int)eCardCategory.Category_Cheer: return eCardType.CardType_COACH;
-			case (int)eCardCategory.Category_Pack:
-			case (int)eCardCategory.Category_ChoicePack: return eCardType.CardType_PACK;
+			case (int)eCardCategory.Category_Staff_Manager:
+			case (int)eCardCategory.Category_Staff_Coach:
+			case (int)eCardCategory.Category_Staff_Cheer: return eCardType.CardType_COACH;
+			case (int)eCardCategory.Category_PlayerCardPack:
+			case (int)eCardCategory.Category_ChioceCardPack: return eCardType.CardType_PACK;
 			case (int)eCardCategory.Category_Item: return eCardType.CardType_CASH;
 			case (int)eCardCategory.Category_P_RARE: return eCardType.CardType_PROSPECT_BATTER;
 		}
@@ -810,9 +810,9 @@ public class TableManager : UnitySingleton<TableManager> {
 
     public static bool IsLiveCard(CardBasicInfo info) {
         switch (info.lv) {
-            case (int)eCardGrade.CardGrade_HOT :
-            case (int)eCardGrade.CardGrade_TROPHY :
-            case (int)eCardGrade.CardGrade_CROWN :                
+            case (int)eCardGrade.CardGrade_SPECIAL_LIVE :
+            case (int)eCardGrade.CardGrade_RARE_LIVE :
+            case (int)eCardGrade.CardGrade_ELITE_LIVE :                
                 return true;
         }
         return false;
@@ -820,15 +820,15 @@ public class TableManager : UnitySingleton<TableManager> {
     
     public static bool IsLiveCard(int lv) {
         switch (lv) {
-            case (int)eCardGrade.CardGrade_HOT :
-            case (int)eCardGrade.CardGrade_TROPHY :
-            case (int)eCardGrade.CardGrade_CROWN :                
+            case (int)eCardGrade.CardGrade_SPECIAL_LIVE :
+            case (int)eCardGrade.CardGrade_RARE_LIVE :
+            case (int)eCardGrade.CardGrade_ELITE_LIVE :                
                 return true;
         }
         return false;
     }
 
-    public static bool IsMyPotential(int targetPoten, int potenIndex, int veteranPotenIndex) {
+    public static bool IsMyPotential(int targetPoten, int potenIndex, int veteranPotenIndex = 0) {
         if (potenIndex == targetPoten) {
             return true;
         }
@@ -867,12 +867,12 @@ public class TableManager : UnitySingleton<TableManager> {
 		switch(category){
 			case (int)eCardCategory.Category_Batter: 
 			case (int)eCardCategory.Category_Pitcher:
-			case (int)eCardCategory.Category_ProspectBatter: 
-			case (int)eCardCategory.Category_ProspectPitcher: 
+			case (int)eCardCategory.Category_Batter_Prospect: 
+			case (int)eCardCategory.Category_Pitcher_Prospect: 
 				return GetPlayerCardInfo(cardIndex, UID);
-			case (int)eCardCategory.Category_Staff: 
-			case (int)eCardCategory.Category_Coach: 
-			case (int)eCardCategory.Category_Cheer: 
+			case (int)eCardCategory.Category_Staff_Manager: 
+			case (int)eCardCategory.Category_Staff_Coach: 
+			case (int)eCardCategory.Category_Staff_Cheer: 
 				return GetStaffCardInfo(cardIndex);
 		}
        

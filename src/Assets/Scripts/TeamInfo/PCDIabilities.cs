@@ -355,14 +355,14 @@ public class PCDIabilities : UnityBehaviour
 			if (SetdeckUtil.IsSlotIndexForStartingPitcher(_playerCard.slotIdx))
 			{
 				// 선발 투수인 경우 원포지션이 SP면 isMatched
-				if (_playerCard.basicInfo.position2 == (int)ePosition.POSITION_SP)
+				if (_playerCard.basicInfo.position2 == (int)eCardPosition.CardPosition_SP)
 					isMatched = true;
 			}
 			else
 			{
 				// 중계 or 마무리인 경우 원포지션이 RP or CP면 해당 투수임
-				if (_playerCard.basicInfo.position2 == (int)ePosition.POSITION_RP ||
-				    _playerCard.basicInfo.position2 == (int)ePosition.POSITION_CP)
+				if (_playerCard.basicInfo.position2 == (int)eCardPosition.CardPosition_RP ||
+				    _playerCard.basicInfo.position2 == (int)eCardPosition.CardPosition_CP)
 					isMatched = true;
 			}
 		}

@@ -207,7 +207,7 @@ public class TeamInfoPlayerListStaffViewParent : UnityBehaviour
 	{		
 		for( int i = 0; i < infoParent_.Length; i++ )
 		{
-			if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.CHEER] == i )
+			if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_3_TeamInfoCategory] == i )
 			{
 				infoParent_[i].gameObject.SetActive( true );				
 			}
@@ -242,7 +242,7 @@ public class TeamInfoPlayerListStaffViewParent : UnityBehaviour
 			if (staff.basicInfo != null && staff.basicInfo.lv == 10)
 			{
 				gradeSprite_.spriteName = "Table_List_Grade_Rare";
-				positionLabel_.color = (UnityEngine.Color)UnitySingleton<TeamInfoManager>.Instance.cardColor[(int)MaGuPacketLib.Enum.eCardGrade.RARE];
+				positionLabel_.color = (UnityEngine.Color)UnitySingleton<TeamInfoManager>.Instance.cardColor[(int)MaGuPacketLib.Enum.eCardGrade.CardGrade_RARE];
 			}
 			else
 			{
@@ -267,7 +267,7 @@ public class TeamInfoPlayerListStaffViewParent : UnityBehaviour
 	void SetPlayerListNumber()
 	{
 		// 응원단 일 경우에만 슬롯 번호를 표시해준다.
-		if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.CATEGORY1] >= (int)TeamInfoManager.eCheerType.LEADER)
+		if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_1_RosterCategory1] >= (int)TeamInfoManager.eRosterCategory1.RESERVE)
 		{
 			slotNumberLabel_.gameObject.SetActive(false);
 			return;
@@ -285,7 +285,7 @@ public class TeamInfoPlayerListStaffViewParent : UnityBehaviour
 	public int RefreshScrollViewStaff(int index)
 	{
 		_isEmpty = false;
-		slotIndex = UnitySingleton<TeamInfoManager>.Instance.GetSlotIndexFromScrollViewIndex((TeamInfoManager.eRosterCategory1)UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eRosterCategory1.CATEGORY1],TeamInfoManager.eRosterCategory2.STAFF,index);
+		slotIndex = UnitySingleton<TeamInfoManager>.Instance.GetSlotIndexFromScrollViewIndex((TeamInfoManager.eRosterCategory1)UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_1_RosterCategory1],TeamInfoManager.eRosterCategory2.STAFF,index);
 		StaffCard currentStaffCard = UnitySingleton<CardManager>.Instance.GetStaffCardFromSlotIndex(slotIndex);
 
 		if (currentStaffCard == null)

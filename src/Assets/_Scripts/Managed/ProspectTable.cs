@@ -146,10 +146,10 @@ public class ProspectTable
     info.basic.leagueCode     = UnitySingleton<TableManager>.Instance.GetTeamInfo(info.basic.teamIndex).leagueIndex;
     info.basic.leagueCode2 = info.basic.leagueCode;
 
-    bool isKBOLeague = (info.basic.leagueCode == (int)eLEAGUE_CODE.KBO_1LEAGUE);
+    bool isKBOLeague = (info.basic.leagueCode == (int)MaGuPacketLib.Enum.eCardLeague.CardLeague_KBO);
     if(AppManager.IsTaiwan)
     {
-      isKBOLeague = (info.basic.leagueCode == (int)eLEAGUE_CODE.CPBL);
+      isKBOLeague = (info.basic.leagueCode == (int)MaGuPacketLib.Enum.eCardLeague.CardLeague_CPBL);
     }
     GetProspectName(UID, info.basic.year, isKBOLeague, ref info.basic.name, ref info.basic.eName );
     GetProspectChangeName((int)extraInfo.m_new_name, info.basic.index, ref info.basic.name, ref info.basic.eName );
@@ -252,10 +252,10 @@ public class ProspectTable
     info.basic.leagueCode     = UnitySingleton<TableManager>.Instance.GetTeamInfo(info.basic.teamIndex).leagueIndex;
     info.basic.leagueCode2 = info.basic.leagueCode;
 
-    bool isKBOLeague = (info.basic.leagueCode == (int)eLEAGUE_CODE.KBO_1LEAGUE);
+    bool isKBOLeague = (info.basic.leagueCode == (int)MaGuPacketLib.Enum.eCardLeague.CardLeague_KBO);
     if(AppManager.IsTaiwan)
     {
-      isKBOLeague = (info.basic.leagueCode == (int)eLEAGUE_CODE.CPBL);
+      isKBOLeague = (info.basic.leagueCode == (int)MaGuPacketLib.Enum.eCardLeague.CardLeague_CPBL);
     }
     GetProspectName(UID, info.basic.year, isKBOLeague, ref info.basic.name, ref info.basic.eName);
     GetProspectChangeName((int)extraInfo.m_new_name, info.basic.index, ref info.basic.name, ref info.basic.eName);

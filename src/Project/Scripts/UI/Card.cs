@@ -1,6 +1,6 @@
 using MaGuPacketLib.PktStruct;
-using MaGuPacketLib.PktStruct.pitching;
-using MaGuPacketLib.PktStruct.Batting;
+//using MaGuPacketLib.PktStruct.pitching;
+//using MaGuPacketLib.PktStruct.Batting;
 
 public abstract class Card : CardState
 {
@@ -28,6 +28,15 @@ public abstract class Card : CardState
         Snow,
         Rain,
         DontCare,
+    }
+
+    /// <summary>
+    /// 목록의 글자색 (TeamInfoManager.cardColor 의 자리)
+    /// </summary>
+    public enum eCardColorGrade
+    {
+        Grade1 = 1,
+        Grade4 = 4,
     }
 
 

@@ -15,5 +15,8 @@ namespace MaGuClientEnums
         Category_Staff_Coach = 72,
         Category_Staff_Cheer = 81,
         Category_Batter_Prospect = 9,
+        Category_P_RARE,
+        Category_Residente_Batter,
+        Category_Residente_Pitcher,
     }
 }

@@ -198,5 +198,9 @@ namespace MaGuClientEnums
         SPECIALSTANCE              = 208,   // 스페셜스탠스 열람 쿠폰
         ELITE_TRADE_TICKET         = 215,    // 엘리트 스토어 카드교환
         CANDYBALL_TICKET           = 216,    // 사탕 이벤트 코스인형 뽑기권
+        ENCHANT_BLASTER_LEVEL_6    = 217,
+        LEADERSHIP_ENCHANT_BLASTER_TYPE1 = 218,   // 리더십 강화 부위 1
+        LEADERSHIP_ENCHANT_BLASTER_TYPE2 = 219,
+        LEADERSHIP_ENCHANT_BLASTER_TYPE3 = 220,
     }
 }

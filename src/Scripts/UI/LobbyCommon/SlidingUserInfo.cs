@@ -76,7 +76,7 @@ public class SlidingUserInfo : Singleton<SlidingUserInfo>, IBackEventListener, I
 
 		if (_pannelObject != null)
 		{
-			Destroy(_pannelObject);
+			GameObject.Destroy(_pannelObject);
 			_pannelObject = null;
 		}
 
@@ -105,7 +105,7 @@ public class SlidingUserInfo : Singleton<SlidingUserInfo>, IBackEventListener, I
 			#region Create Panel
 
 			GameObject prefab = ResourceLoader.Load<GameObject>("Prefab/CommonUI/SlidingMenuPanel");
-			_pannelObject = Instantiate(prefab) as GameObject;
+			_pannelObject = GameObject.Instantiate(prefab) as GameObject;
 
 			AttachPannel(parent);
 

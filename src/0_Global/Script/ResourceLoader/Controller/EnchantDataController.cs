@@ -1,7 +1,7 @@
 using UnityEngine;
-using Common;
+//using Common;
 using System;
-using Common.Define;
+//using Common.Define;
 using MaGuPacketLib;
 using MaGuClientEnums;
 
@@ -351,57 +351,57 @@ public class EnchantDataController
 						case Card.eGrade.Rare :
 							list[3].itemIndex = Convert.ToInt32(UnitySingleton<CardManager>.Instance.GetItemCardIndex(eItemFeature.ASSIGN_RARE_5LEVEL_TICKET));// 레어 주입제
 							list[3].itemCount = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.ASSIGN_RARE_5LEVEL_TICKET, false);
-							list[3].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (uint)TableManager.eEnchantLevel.ENCHANTLEVEL_GOLD1_SUCCESS);
+							list[3].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (int)ePotenEnchantMaxLv.LV5);
 
 							list[4].itemIndex = Convert.ToInt32(UnitySingleton<CardManager>.Instance.GetItemCardIndex(eItemFeature.ASSIGN_RARE_6LEVEL_TICKET));//	레어 주입제
 							list[4].itemCount = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.ASSIGN_RARE_6LEVEL_TICKET, false);
-							list[4].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (uint)TableManager.eEnchantLevel.ENCHANTLEVEL_GOLD2_SUCCESS);
+							list[4].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (int)ePotenEnchantMaxLv.LV6);
 
 							list[5].itemIndex = Convert.ToInt32(UnitySingleton<CardManager>.Instance.GetItemCardIndex(eItemFeature.ASSIGN_RARE_7LEVEL_TICKET));//	레어 주입제
 							list[5].itemCount = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.ASSIGN_RARE_7LEVEL_TICKET, false);
-							list[5].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (uint)TableManager.eEnchantLevel.ENCHANTLEVEL_GOLD3_SUCCESS);
+							list[5].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (int)ePotenEnchantMaxLv.LV7);
 							break;
 
 						case Card.eGrade.Legend :
 							list[3].itemIndex = Convert.ToInt32(UnitySingleton<CardManager>.Instance.GetItemCardIndex(eItemFeature.ASSIGN_LEGEND_5LEVEL_TICKET));//	레전드 주입제
 							list[3].itemCount = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.ASSIGN_LEGEND_5LEVEL_TICKET, false);
-							list[3].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (uint)TableManager.eEnchantLevel.ENCHANTLEVEL_GOLD1_SUCCESS);
+							list[3].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (int)ePotenEnchantMaxLv.LV5);
 
 							list[4].itemIndex = Convert.ToInt32(UnitySingleton<CardManager>.Instance.GetItemCardIndex(eItemFeature.ASSIGN_LEGEND_6LEVEL_TICKET)); //레전드 주입제
 							list[4].itemCount = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.ASSIGN_LEGEND_6LEVEL_TICKET, false);
-							list[4].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (uint)TableManager.eEnchantLevel.ENCHANTLEVEL_GOLD2_SUCCESS);
+							list[4].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (int)ePotenEnchantMaxLv.LV6);
 
 							list[5].itemIndex = Convert.ToInt32(UnitySingleton<CardManager>.Instance.GetItemCardIndex(eItemFeature.ASSIGN_LEGEND_7LEVEL_TICKET )); //레전드 주입제
 							list[5].itemCount = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.ASSIGN_LEGEND_7LEVEL_TICKET, false);
-							list[5].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (uint)TableManager.eEnchantLevel.ENCHANTLEVEL_GOLD3_SUCCESS);
+							list[5].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (int)ePotenEnchantMaxLv.LV7);
 							break;
 
 						case Card.eGrade.Elite :
 							list[3].itemIndex = Convert.ToInt32(UnitySingleton<CardManager>.Instance.GetItemCardIndex(eItemFeature.ASSIGN_ELITE_5LEVEL_TICKET)); //고유 주입제
 							list[3].itemCount = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.ASSIGN_ELITE_5LEVEL_TICKET, false);
-							list[3].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (uint)TableManager.eEnchantLevel.ENCHANTLEVEL_GOLD1_SUCCESS);
+							list[3].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (int)ePotenEnchantMaxLv.LV5);
 
 							list[4].itemIndex = Convert.ToInt32(UnitySingleton<CardManager>.Instance.GetItemCardIndex(eItemFeature.ASSIGN_ELITE_6LEVEL_TICKET)); //고유 주입제
 							list[4].itemCount = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.ASSIGN_ELITE_6LEVEL_TICKET, false);
-							list[4].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (uint)TableManager.eEnchantLevel.ENCHANTLEVEL_GOLD2_SUCCESS);
+							list[4].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (int)ePotenEnchantMaxLv.LV6);
 
 							list[5].itemIndex = Convert.ToInt32(UnitySingleton<CardManager>.Instance.GetItemCardIndex(eItemFeature.ASSIGN_ELITE_7LEVEL_TICKET)); //고유 주입제
 							list[5].itemCount = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.ASSIGN_ELITE_7LEVEL_TICKET, false);
-							list[5].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (uint)TableManager.eEnchantLevel.ENCHANTLEVEL_GOLD3_SUCCESS);
+							list[5].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (int)ePotenEnchantMaxLv.LV7);
 							break;
 
 						case Card.eGrade.Black :
 							list[3].itemIndex = Convert.ToInt32(UnitySingleton<CardManager>.Instance.GetItemCardIndex(eItemFeature.ASSIGN_BLACK_5LEVEL_TICKET)); //블랙 주입제
 							list[3].itemCount = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.ASSIGN_BLACK_5LEVEL_TICKET, false);
-							list[3].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (uint)TableManager.eEnchantLevel.ENCHANTLEVEL_GOLD1_SUCCESS);
+							list[3].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (int)ePotenEnchantMaxLv.LV5);
 
 							list[4].itemIndex = Convert.ToInt32(UnitySingleton<CardManager>.Instance.GetItemCardIndex(eItemFeature.ASSIGN_BLACK_6LEVEL_TICKET)); //블랙 주입제
 							list[4].itemCount = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.ASSIGN_BLACK_6LEVEL_TICKET, false);
-							list[4].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (uint)TableManager.eEnchantLevel.ENCHANTLEVEL_GOLD2_SUCCESS);
+							list[4].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (int)ePotenEnchantMaxLv.LV6);
 
 							list[5].itemIndex = Convert.ToInt32(UnitySingleton<CardManager>.Instance.GetItemCardIndex(eItemFeature.ASSIGN_BLACK_7LEVEL_TICKET )); //블랙 주입제
 							list[5].itemCount = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.ASSIGN_BLACK_7LEVEL_TICKET, false);
-							list[5].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (uint)TableManager.eEnchantLevel.ENCHANTLEVEL_GOLD3_SUCCESS);
+							list[5].isEnable = AbilityUtil.IsAssignHighLevel(playerCard, (int)ePotenEnchantMaxLv.LV7);
 							break;
 					}
 				}

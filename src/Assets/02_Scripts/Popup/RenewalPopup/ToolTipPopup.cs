@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
-using MaGuPacketLib.Table;
+//using MaGuPacketLib.Table;
 
 public class ToolTipPopup : UnityBehaviour
 {
@@ -109,7 +109,7 @@ public class ToolTipPopup : UnityBehaviour
 
 		string tempCalcValue = string.Empty;
 
-		if (TableManager.ExtractCategoryFromIndex(cardIndex) == (int)eCategoryCard.CATEGORY_CARD_BATTER)
+		if (TableManager.ExtractCategoryFromIndex(cardIndex) == (int)MaGuClientEnums.eCardCategory.Category_Batter)
 		{
 			int[] abilArr = new int[5];
 			abilArr[0] = info.power + perfectAbil;
@@ -120,14 +120,14 @@ public class ToolTipPopup : UnityBehaviour
 
 			for (int i = 0; i < abilArr.Length; i++)
 			{
-				int index = (int)ePlayerAbility.PlayerAbil_POWER + i;
+				int index = (int)ePlayerAbility.PlayerAbil_POW + i;
 				if (abilArr[i] > 0)
 					tempCalcValue += "[FFFFFF]" + StringManager.Instance.Get(((ePlayerAbility)index).ToString()) + " +" + abilArr[i] + "[-]\n";
 				else if (abilArr[i] < 0)
 					tempCalcValue += "[C11010]" + StringManager.Instance.Get(((ePlayerAbility)index).ToString()) + " " + abilArr[i] + "[-]\n";
 			}
 		}
-		else if (TableManager.ExtractCategoryFromIndex(cardIndex) == (int)eCategoryCard.CATEGORY_CARD_PITCHER)
+		else if (TableManager.ExtractCategoryFromIndex(cardIndex) == (int)MaGuClientEnums.eCardCategory.Category_Pitcher)
 		{
 			Dictionary<ePlayerAbility, int> abilDict = new Dictionary<ePlayerAbility, int>();
 			abilDict.Add(ePlayerAbility.PlayerAbil_STA, info.stamina);

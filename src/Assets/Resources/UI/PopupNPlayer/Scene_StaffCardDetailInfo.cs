@@ -132,9 +132,9 @@ public class StaffCardDetailInfo : UnityBehaviour
 		switch (_staffCard.basicInfo.position)
 		{
 			//타자
-			case (uint)eCardPosition.Position_31_Batter:
-			case (uint)eCardPosition.Position_32_Designated_Batter:
-			case (uint)eCardPosition.Position_35_Staff:
+			case (int)eCardPosition.Position_31_Batter:
+			case (int)eCardPosition.Position_32_Designated_Batter:
+			case (int)eCardPosition.Position_35_Staff:
 				{
 					int tempPropetyCount = 0;
 
@@ -170,9 +170,9 @@ public class StaffCardDetailInfo : UnityBehaviour
 				}
 
 			    //투수
-			case (uint)eCardPosition.Position_28_Starting_Pitcher:
-			case (uint)eCardPosition.Position_29_Relief_Pitcher:
-			case (uint)eCardPosition.Position_33_Sub_Pitcher:
+			case (int)eCardPosition.Position_28_Starting_Pitcher:
+			case (int)eCardPosition.Position_29_Relief_Pitcher:
+			case (int)eCardPosition.Position_33_Sub_Pitcher:
 				{
 					int tempPropetyCount = 0;
 
@@ -204,7 +204,7 @@ public class StaffCardDetailInfo : UnityBehaviour
 		}
 
 		//cheerAbil이 없는 경우 || value가 0인 경우 함수 사용 종료
-		if (cheerAbil == ePlayerAbility.PlayerAbil_None || value == 0)
+		if (cheerAbil == ePlayerAbility.PlayerAbil_NONE || value == 0)
 		{
 			return;
 		}

@@ -72,7 +72,7 @@ public class ChatUtil
 				{
 					if (playerCard.basicInfo != null)
 					{
-						byte lv = playerCard.basicInfo.lv;
+						int lv = playerCard.basicInfo.lv;
 						switch (lv)
 						{
 						case 4:

@@ -36,7 +36,7 @@ public class VeteranUtil
     public static int GetPlusAbility(PlayerCardInfo pCard, ePlayerAbility ability, ePlayerAbility growthType1, ePlayerAbility growthType2)
     {
         if (pCard == null) { return 0; }
-        if (ability == ePlayerAbility.PlayerAbil_None) { return 0; }
+        if (ability == ePlayerAbility.PlayerAbil_NONE) { return 0; }
         if (ability != ePlayerAbility.PlayerAbil_CONT)
         {
             if (TableManager.IsEliteCard(pCard.basic.lv)) return 1;

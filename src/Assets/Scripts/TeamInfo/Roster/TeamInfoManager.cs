@@ -606,6 +606,15 @@ public class TeamInfoManager : UnitySingleton<TeamInfoManager> {
 		STAFF,									// 서브 카테고리 2 로스터 : 스태프
 		NONE									// 서브 카테고리 2 로스터 : 아무것도 없는 경우
 	}
+	public enum eCategoryDepth {				// selectCategryIndex 의 자리
+		DEPTH_1_RosterCategory1 = 1,			// eRosterCategory1 (1군 ~ 인벤토리)
+		DEPTH_2_RosterCategory2 = 2,			// eRosterCategory2 (타자, 투수, 스태프)
+		DEPTH_3_TeamInfoCategory = 3			// eCategory3 (능력, 잠재, 훈련, 타순 ...)
+	}
+	public enum eCategory3 {
+		BATTING_ORDER = 3,						// 타순
+		TRAINING = 4							// 훈련: 목록 헤더 없음
+	}
 	public enum eItemCategory1 {
 		ITEMCATEGORY_NONE,						// 선택 없음
 		ITEMCATEGORY_ALL,						// 아이템씬 메인카테고리 하위 서브카테고리 "ALL" : 전체

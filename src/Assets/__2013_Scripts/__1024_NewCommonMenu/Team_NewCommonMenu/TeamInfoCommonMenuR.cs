@@ -1,5 +1,5 @@
 using UnityEngine;
-using UnityUtils;
+//using UnityUtils;
 using System;
 
 public class TeamInfoCommonMenuR : UnityBehaviour, IBackEventListener

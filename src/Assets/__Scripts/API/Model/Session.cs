@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using MaGuPacketLib;
 using PacketLib;
-using SmartLocalization;
+//using SmartLocalization;
 
 public class Session : UnitySingleton<Session>
 {

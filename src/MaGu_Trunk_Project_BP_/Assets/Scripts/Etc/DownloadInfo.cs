@@ -5,6 +5,7 @@ namespace WebIO
 		ERROR = -1,
 		DOWNLOADING = 0,
 		COMPLETED = 1,
+		READY = 2,
 	}
 	
 	public interface IDownloadListener

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using MaGuPacketLib.Enum;
 using MaGuPacketLib;
+using PktStruct = MaGuPacketLib.PktStruct;
 
 public class GiftManager : UnitySingleton<GiftManager>, IResponseReceiver
 {
@@ -719,7 +720,7 @@ public class GiftManager : UnitySingleton<GiftManager>, IResponseReceiver
     // 동시접속 게임 차단
     private void OnError(bool confirm)
     {
-        SceneManager.Instance.ForceReboot(GameScene.Name.Intro.ToString());
+        SceneManager.Instance.ForceReboot("Intro");
     }
     #endregion
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DELEGATES;
+//using DELEGATES;
 using MaGuPacketLib.PktStruct;
 using MaGuClientEnums;
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using DELEGATES;
+//using DELEGATES;
 using MaGuPacketLib;
 
 public class VeteranNetManager : IResponseReceiver

@@ -1,5 +1,5 @@
 using UnityEngine;
-using MaGuPacketLib.Protocol;
+//using MaGuPacketLib.Protocol;
 using MaGuPacketLib.Enum;
 
 public class TeamInfoPlayerListBatterViewParent : UnityBehaviour

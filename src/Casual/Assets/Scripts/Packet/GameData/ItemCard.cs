@@ -8,7 +8,7 @@ public class ItemCard : Card
     public int countRemain;
 
     public ItemCard()
-        : base((byte)Card.eType.Item)
+        : base(CardType.Item)
     { }
 
     public void UpdateItemCardInfo( ItemCardBase _itemCard )

@@ -4,7 +4,7 @@ public class PitcherCard : PlayerCard
 
     public ushort currentStamina;           // 리그전 중 실시간 스테미너
 
-    public PitcherCard( byte _type = (byte)Card.eType.Pitcher )
+    public PitcherCard( byte _type = CardType.Pitcher )
         : base(_type)
     { }
 };

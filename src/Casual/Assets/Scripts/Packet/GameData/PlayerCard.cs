@@ -25,7 +25,7 @@ public class PlayerCard : BasicInfoCard
 
     public CoachTraining coachTraining = new CoachTraining();
 
-    public PlayerCard( byte _type = (byte)eType.Player)
+    public PlayerCard( byte _type = CardType.Player)
         : base(_type)
     { }
 
@@ -101,7 +101,7 @@ public class PlayerCard : BasicInfoCard
     {
         get
         {
-            if (DualPositionUtil.GetTrainingResult(this) >= eDualPositionTrainingResult.PossibleNormal)
+            if (DualPositionUtil.GetTrainingResult(this) >= DualPositionUtil.eTrainingResult.TRAINING_SUCCESS)
                 return true;
             return false;
         }
@@ -111,7 +111,7 @@ public class PlayerCard : BasicInfoCard
     {
         get
         {
-            if (DualPositionUtil.GetTrainingResult(this) >= eDualPositionTrainingResult.Perfect)
+            if (DualPositionUtil.GetTrainingResult(this) >= DualPositionUtil.eTrainingResult.TRAINING_PERFECT)
                 return true;
             return false;
         }
@@ -165,7 +165,7 @@ public class PlayerCard : BasicInfoCard
                 {
                     // 대만 홈런왕 예외
                     case true:
-                        if (basicInfo.lv != (int)eCardLevel.Lv40)
+                        if (basicInfo.lv != (int)eCardGrade.CardGrade_FREE_ELITE)
                             return false;
                         break;
                     // 나머지는 dontShow 카드 선택불가
@@ -177,13 +177,13 @@ public class PlayerCard : BasicInfoCard
             if (TableManager.IsLiveCard(basicInfo))
                 return false;
 
-            switch ((eCardLevel)basicInfo.lv)
+            switch ((eCardGrade)basicInfo.lv)
             {
                 // 재료카드가 될 수 없는 카드
-                case eCardLevel.Lv5:
-                case eCardLevel.Lv6:
-                case eCardLevel.Lv10:
-                case eCardLevel.Lv12:
+                case eCardGrade.CardGrade_CHANGEABLE:
+                case eCardGrade.CardGrade_PROMOTION:
+                case eCardGrade.CardGrade_ENTERTAINER:
+                case eCardGrade.CardGrade_LEGENDPROMOTION:
 
                     return false;
             }

@@ -5,7 +5,7 @@ public class ProspectBatterCard : BatterCard
     public byte aniType;
     public PROSPECT_BATTER_EXPAND_INFO expandInfo;  // 유망주 성장 정보
 
-    public ProspectBatterCard( byte _type = (byte)Card.eType.Batter )
+    public ProspectBatterCard( byte _type = CardType.Batter )
         : base(_type)
     { }
 
@@ -19,7 +19,7 @@ public class ProspectBatterCard : BatterCard
 
     public override BatterCard Clone()
     {
-        ProspectBatterCard newCard = new ProspectBatterCard((byte)Card.eType.Batter);
+        ProspectBatterCard newCard = new ProspectBatterCard(CardType.Batter);
         newCard.index = this.index;
         newCard.slotIdx = this.slotIdx;
         newCard.uniqueId = this.uniqueId;

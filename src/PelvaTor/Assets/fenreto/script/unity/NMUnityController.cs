@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 public class NMUnityController : MonoBehaviour {
 
-	void Awake () {
+	public void Awake () {
 		DontDestroyOnLoad(gameObject);
 		NMUnity.instance.controller = this;
 		_activityClass = new AndroidJavaClass("net.fenreto.m.unity.NMUnityPlayerActivity");

@@ -1,5 +1,5 @@
 using MaGuClientEnums;
-using RowData;
+//using RowData;
 using UnityEngine;
 
 public class LiveCardUtil

@@ -1,7 +1,7 @@
 using UnityEngine;
 using MaGuPacketLib.PktStruct;
 using MaGuPacketLib.Enum;
-using RowData;
+using MaGuClientEnums;
 
 public class ProspectUtil
 {
@@ -13,7 +13,7 @@ public class ProspectUtil
             return false;
 
         int cardCategory = TableManager.ExtractCategoryFromIndex(batter.basicInfo.index);
-        if (cardCategory != (int)eCardCategory.PROSPECT_BATTER)
+        if (cardCategory != (int)eCardCategory.Category_Batter_Prospect)
             return false;
 
         if (batter.Grade != Card.eGrade.Prospect)
@@ -136,7 +136,7 @@ public class ProspectUtil
             return false;
 
         int cardCategory = TableManager.ExtractCategoryFromIndex(pitcher.basicInfo.index);
-        if (cardCategory != (int)eCardCategory.PROSPECT_PITCHER)
+        if (cardCategory != (int)eCardCategory.Category_Pitcher_Prospect)
             return false;
 
         if (pitcher.Grade != Card.eGrade.Prospect)
@@ -259,7 +259,7 @@ public class ProspectUtil
     public static bool IsKBOLeague(int cardIndex)
     {
         int category = TableManager.ExtractCategoryFromIndex(cardIndex);
-        if (category == (int)eCardCategory.PROSPECT_PITCHER)
+        if (category == (int)eCardCategory.Category_Pitcher_Prospect)
         {
             ProspectInfoPitcher prospect = UnitySingleton<TableManager>.Instance.prospectTable.GetProspectInfoPitcher(cardIndex);
             if (prospect == null)
@@ -281,7 +281,7 @@ public class ProspectUtil
                     return false;
             }
         }
-        else if (category == (int)eCardCategory.PROSPECT_BATTER)
+        else if (category == (int)eCardCategory.Category_Batter_Prospect)
         {
             ProspectInfoBatter prospect = UnitySingleton<TableManager>.Instance.prospectTable.GetProspectInfoBatter(cardIndex);
             if (prospect == null)
@@ -310,7 +310,7 @@ public class ProspectUtil
     public static int GetYear(int cardIndex)
     {
         int category = TableManager.ExtractCategoryFromIndex(cardIndex);
-        if (category == (int)eCardCategory.PROSPECT_PITCHER)
+        if (category == (int)eCardCategory.Category_Pitcher_Prospect)
         {
             ProspectInfoPitcher prospect = UnitySingleton<TableManager>.Instance.prospectTable.GetProspectInfoPitcher(cardIndex);
             if (prospect == null)
@@ -318,7 +318,7 @@ public class ProspectUtil
 
             return prospect.year;
         }
-        else if (category == (int)eCardCategory.PROSPECT_BATTER)
+        else if (category == (int)eCardCategory.Category_Batter_Prospect)
         {
             ProspectInfoBatter prospect = UnitySingleton<TableManager>.Instance.prospectTable.GetProspectInfoBatter(cardIndex);
             if (prospect == null)
@@ -379,7 +379,7 @@ public class ProspectUtil
 
         cardInfo = new PlayerCardInfo();
         cardInfo.basic.name = UnitySingleton<TableManager>.Instance.GetCardName(UID, cardIndex, newName);
-        cardInfo.basic.lv = (int)PropertyStructInfo.UpgradeLevel.PROSPECT_BATTER;
+        cardInfo.basic.lv = (int)eCardGrade.CardGrade_ROOKIE_PROSPECT;
         cardInfo.basic.index = cardIndex;
         cardInfo.basic.weather = extendInfo.m_weather;
         cardInfo.basic.hair = extendInfo.m_hair;

@@ -114,7 +114,7 @@ public class TeamInfoPlayerListPanel : UnityBehaviour, IBackEventListener
     {
         if (this._detailInfoPopup != null)
         {
-            UnitySingleton<PopupControl>.Instance.Close(this._detailInfoPopup);
+            UnitySingleton<PopupControl>.Instance.Close(this._detailInfoPopup as Component);
             this._detailInfoPopup = null;
         }
     }

@@ -583,10 +583,10 @@ public class TeamInfoPlayerListPitcherViewParent : UnityBehaviour
             }
             else
             {
-                if (card.potentialType == Card.ePotentialType.Disable)
+                if (card.potentialType == eCardPotential.CardPotential_NONE)
                     return;
-                if (card.potentialType == Card.ePotentialType.Dimmed ||
-                    card.potentialType == Card.ePotentialType.Invalid)
+                if (card.potentialType == eCardPotential.CardPotential_NONE ||
+                    card.potentialType == eCardPotential.CardPotential_END)
                     return;
 
                 potenIndex = card.basicInfo.potential[(int)card.potentialType - 1];

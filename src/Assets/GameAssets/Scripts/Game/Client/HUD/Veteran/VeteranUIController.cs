@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using ClientCommon;
+//using ClientCommon;
 
 /// <summary>
 /// Veteran시스템 UI제어하는 클래스

@@ -1,0 +1,74 @@
+// Replacement for the NGUI widget kit: buttons (onClick on a tap, only while enabled), the press-scale effect and the per-object event listener.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIButton : MonoBehaviour
+{
+    public static UIButton current;
+
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+    [SerializeField] bool mEnabled = true;
+
+    // Enabled while the component is and its collider (if any) is; setting it switches the collider too.
+    public bool isEnabled
+    {
+        get
+        {
+            if (!enabled || !mEnabled) return false;
+            Collider col = GetComponent<Collider>();
+            return col == null || col.enabled;
+        }
+        set
+        {
+            mEnabled = value;
+            Collider col = GetComponent<Collider>();
+            if (col != null) col.enabled = value;
+        }
+    }
+
+    // The tap, as UICamera sends it.
+    protected virtual void OnClick()
+    {
+        if (current != null || !isEnabled) return;
+        current = this;
+        try
+        {
+            EventDelegate.Execute(onClick);
+        }
+        finally
+        {
+            current = null;
+        }
+    }
+}
+
+// Scales the button while pressed: a look only, nothing to keep here.
+public class UIButtonScale : MonoBehaviour
+{
+}
+
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+    public delegate void BoolDelegate(GameObject go, bool state);
+
+    public VoidDelegate onClick;
+    public BoolDelegate onPress;
+
+    void OnClick()
+    {
+        if (onClick != null) onClick(gameObject);
+    }
+
+    void OnPress(bool isPressed)
+    {
+        if (onPress != null) onPress(gameObject, isPressed);
+    }
+
+    public static UIEventListener Get(GameObject go)
+    {
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener == null) listener = go.AddComponent<UIEventListener>();
+        return listener;
+    }
+}
