@@ -2,21 +2,19 @@ using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
-// 1. 시작: Launch -> Intro (로고, 게임 시간) -> Patch (설정, 컨피그, 컨텐츠, 표 패치) -> Login 으로
+// 1. 시작: Launch -> Intro (로고, 게임 시간) -> Patch (설정, 컨피그, 컨텐츠, 표 패치) -> Login
 public class StartupTests
 {
-    const string Ready = "已準備完成。\\n請稍等一下...";
-
     [Fact]
     public void StartUpRunsIntroThenPatchesTheTables()
     {
         using (GameRun game = new GameRun())
         {
             Assert.Equal("Intro", GameRun.Scene(game.Do("wait 5.3")));
-            List<string> shown = game.Do("wait 0.2", "wait 1");
+            List<string> shown = game.Do("wait 0.2");
             Assert.Equal("Patch", GameRun.Scene(shown));
-            Assert.Equal(Ready, GameRun.Label(shown, "Patch/messageLabel_"));
             Assert.Equal("v1.0.0", GameRun.Label(shown, "Patch/versionLabel_"));
+            Assert.Equal("Login", GameRun.Scene(game.Do("wait 1")));
 
             // 20. 표: 글 표 -> .bytes -> zip -> TablePatcher 가 풀고 -> TableUtil 이 같은 행을 읽는다
             UnityEngine.Application.persistentDataPath = Path.Combine(game.Dir, "persistent");

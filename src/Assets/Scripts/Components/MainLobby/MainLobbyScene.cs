@@ -1,0 +1,20 @@
+using UnityEngine;
+
+// 메인 로비: 공통 UI (글로벌 메뉴, 유저 정보) 를 붙이고, 로그인 뒤 처음이면 로그인 가이드 (출석)
+public class MainLobbyScene : PortraitScene
+{
+	public override void OnAwakeScene()
+	{
+		UnitySingleton<SceneManager>.Instance.ResetHistories();
+		UnitySingleton<CommonMainUI>.Instance.Attach();
+	}
+
+	public override void OnStartScene()
+	{
+		if (UnitySingleton<Session>.Instance.IsFirstLogin)
+		{
+			UnitySingleton<Session>.Instance.IsFirstLogin = false;
+			UnitySingleton<LoginGuideManager>.Instance.StartLoginGuide();
+		}
+	}
+}

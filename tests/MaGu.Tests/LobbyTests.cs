@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Xunit;
+
+// 3. 로비: 공통 UI, 유저 정보 슬라이드 (돈, 등급), 기타 메뉴의 옵션 팝업
+public class LobbyTests
+{
+    [Fact]
+    public void SlidingUserInfoShowsTheUsersMoneyAndOptionsOpen()
+    {
+        using (GameRun game = new GameRun(LoginTests.World()))
+        {
+            LoginTests.ToLobby(game);
+            List<string> shown = game.Do("tap TopBar/Button", "wait 1");
+            Assert.Equal("4,321", GameRun.Label(shown, "lblUserGuny_"));
+            Assert.Equal("Busan Aces", GameRun.Label(shown, "lblTeamName_"));
+
+            shown = game.Do("tap Buttons/Etc", "tap SubMenuButton_Option", "tap bgmToggle_", "wait 0.5");
+            Assert.Contains("toggle UI Root/OptionPopup(Clone)/bgmToggle_ = False", shown);
+            shown = game.Do("tap OptionPopup(Clone)/okButton_", "wait 0.5");
+            Assert.DoesNotContain(shown, l => l.Contains("OptionPopup"));
+        }
+    }
+}
