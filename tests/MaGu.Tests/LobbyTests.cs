@@ -20,4 +20,17 @@ public class LobbyTests
             Assert.DoesNotContain(shown, l => l.Contains("OptionPopup"));
         }
     }
+
+    // 잠긴 씬 (config 의 lockedScenes) 으로는 SceneManager 가 옮기지 않고 알림을 띄운다
+    [Fact]
+    public void LockedSceneIsRefusedWithItsMessage()
+    {
+        using (GameRun game = new GameRun(LoginTests.World(), config => config.Replace("\"lockedScenes\": []", "\"lockedScenes\": [{\"name\": \"Shop\", \"message\": \"Coming soon\"}]")))
+        {
+            LoginTests.ToLobby(game);
+            List<string> shown = game.Do("tap Buttons/Shop", "wait 1");
+            Assert.Equal("MainLobby", GameRun.Scene(shown));
+            Assert.Equal("Coming soon", GameRun.Label(shown, "SystemPopup(Clone)/Labels/Message"));
+        }
+    }
 }
