@@ -1,4 +1,4 @@
-// Replacement for the NGUI widget kit: buttons (onClick on a tap, only while enabled), the press-scale effect and the per-object event listener.
+// Replacement for the NGUI widget kit: buttons (onClick on a tap, only while enabled), the press-scale effect, the button message and the per-object event listener.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -45,6 +45,20 @@ public class UIButton : MonoBehaviour
 // Scales the button while pressed: a look only, nothing to keep here.
 public class UIButtonScale : MonoBehaviour
 {
+}
+
+// Sends a message to the target (this object if none) on a tap, with the tapped object as the argument.
+public class UIButtonMessage : MonoBehaviour
+{
+    public GameObject target;
+    public string functionName;
+
+    void OnClick()
+    {
+        if (!enabled || string.IsNullOrEmpty(functionName)) return;
+        if (target == null) target = gameObject;
+        target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+    }
 }
 
 public class UIEventListener : MonoBehaviour

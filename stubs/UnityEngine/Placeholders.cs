@@ -276,11 +276,14 @@ namespace UnityEngine
         }
     }
 
-    // ---- 안드로이드 자바 다리: 자바가 없으므로 부르면 기본값 ----
+    // ---- 안드로이드 자바 다리: 자바가 없으므로 부르면 기본값; 같은 짧은 이름의 대역 클래스 (stubs/Platform) 가 있으면 그 정적 메서드가 받는다 ----
     public class AndroidJavaObject
     {
+        readonly System.Type _standIn;
+
         public AndroidJavaObject(string className, params object[] args)
         {
+            _standIn = TypeFinder.Find(className.Substring(className.LastIndexOf('.') + 1), typeof(object));
         }
 
         public void Call(string methodName, params object[] args)
@@ -289,6 +292,9 @@ namespace UnityEngine
 
         public void CallStatic(string methodName, params object[] args)
         {
+            System.Reflection.MethodInfo method = _standIn == null ? null : _standIn.GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static);
+            if (method != null)
+                method.Invoke(null, args);
         }
 
         public T CallStatic<T>(string methodName, params object[] args)

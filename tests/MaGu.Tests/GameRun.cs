@@ -32,8 +32,8 @@ public sealed class GameRun : IDisposable
         }
     }
 
-    // serverFiles: 요청 이름 -> 응답 JSON; configEdit: config.json 을 바꿀 때
-    public GameRun(Dictionary<string, string> serverFiles = null, Func<string, string> configEdit = null)
+    // serverFiles: 요청 이름 -> 응답 JSON; configEdit: config.json 을 바꿀 때; options: Player 의 다른 옵션 (--ringer MODE)
+    public GameRun(Dictionary<string, string> serverFiles = null, Func<string, string> configEdit = null, params string[] options)
     {
         string assets = Path.Combine(Dir, "Assets");
         Copy(Path.Combine(Root(), "src", "Assets", "Resources"), Path.Combine(assets, "Resources"));
@@ -61,6 +61,8 @@ public sealed class GameRun : IDisposable
         };
         foreach (string arg in new[] { Path.Combine(Root(), "stubs", "Player", "bin", configuration, "net10.0", "Player.dll"),
             "--assets", assets, "--data", ServerData, "--persistent", Path.Combine(Dir, "persistent") })
+            start.ArgumentList.Add(arg);
+        foreach (string arg in options)
             start.ArgumentList.Add(arg);
         _player = Process.Start(start);
         _player.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (_errors) _errors.Add(e.Data); };

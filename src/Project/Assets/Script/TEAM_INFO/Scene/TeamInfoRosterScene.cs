@@ -1,6 +1,6 @@
 using UnityEngine;
-using PublicEnum;
-using PublicEnumNS;
+//using PublicEnum;
+//using PublicEnumNS;
 using MaGuPacketLib.Enum;
 using MaGuPacketLib.PktStruct;
 using MaGuPacketLib;
