@@ -473,7 +473,8 @@ namespace MaGuPacketLib.Enum
 		CardLeague_NPB_CENTRAL,
 		CardLeague_NPB_PACIFIC,
 		CardLeague_WORLD,			// ╝╠╡╟╫ч╠ь┼ф╦╔Ф - TW ╟ю┼С
-		CardLeague_END
+		CardLeague_END,
+		League_Beginner,			// 초보 구장 (더비: 방이 아니면 빼고, 리그로 주면 모든 구장)
 	}
 
 	public enum eCardPaidSlot

@@ -65,6 +65,7 @@ public class UIEventListener : MonoBehaviour
 {
     public delegate void VoidDelegate(GameObject go);
     public delegate void BoolDelegate(GameObject go, bool state);
+    public delegate void FloatDelegate(GameObject go, float delta);
 
     public VoidDelegate onClick;
     public BoolDelegate onPress;

@@ -217,6 +217,11 @@ namespace UnityEngine
             return parentTr == null ? v : parentTr.TransformPoint(v);
         }
 
+        public Vector3 TransformPoint(float x, float y, float z)
+        {
+            return TransformPoint(new Vector3(x, y, z));
+        }
+
         public Vector3 InverseTransformPoint(Vector3 position)
         {
             Vector3 v = parentTr == null ? position : parentTr.InverseTransformPoint(position);

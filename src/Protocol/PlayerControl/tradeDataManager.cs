@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using MaGuPacketLib.PktStruct;
-using NSDefine;
-using NSBroker;
+//using NSDefine;
+//using NSBroker;
 
 namespace Trade
 {

@@ -188,7 +188,7 @@ public class ShopScene : PortraitScene
     {
         ShopListInfo shopInfo = shopRoot_.ShopInfo;
         
-        if (shopInfo.category == (byte)CARD_CATEGORY.ETC && shopInfo.subCategory == (byte)CATEGORY_ETC.ITEM)
+        if (shopInfo.category == (byte)MaGuClientEnums.eShopCategory.PLAYER_STAFF && shopInfo.subCategory == (byte)MaGuClientEnums.eShopSubCategory.PLAYER)
         {
             MaGuClientEnums.eItemFeature itemType = (MaGuClientEnums.eItemFeature)(shopInfo.useableCoupon);
             

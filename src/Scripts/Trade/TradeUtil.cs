@@ -177,7 +177,7 @@ public class TradeUtil
 	{
 		if (TableManager.IsProspectCardIndex(cardIndex) == true)
 		{
-			return new PlayerCard((int)eCardType.CardType_PROSPECT);
+			return new PlayerCard(CardType.ProPlayer);
 		}
 		else if (TableManager.IsBatterCard(cardIndex) == true)
 		{
@@ -188,7 +188,7 @@ public class TradeUtil
 			return GetFakePitcherCard(cardIndex);
 		}
 
-		return new PlayerCard((int)eCardType.CardType_PROSPECT);
+		return new PlayerCard(CardType.ProPlayer);
 	}
 
 	public static BatterCard GetFakeBatterCard(int cardIndex)
@@ -425,7 +425,7 @@ public class TradeUtil
 		itemList.Add(StringManager.Instance.Get("ALL"));
 
 		int firstYear = TableManager.Instance.GetLeagueMinYear((int)league);
-		if (league == eCardLeague.CARD_NONE)
+		if (league == eCardLeague.CardLeague_NONE)
 		{
 			firstYear = TableManager.Instance.GetLeagueAllMinYear();
 		}
@@ -527,7 +527,7 @@ public class TradeUtil
 
 	public static eStuffKey GetStuffKeyByString(string value)
 	{
-		for (int i = (int)eStuffKey.StuffKey_FAST; i < (int)eStuffKey.StuffKey_MAX; ++i)
+		for (int i = (int)eStuffKey.StuffKey_S; i < (int)eStuffKey.StuffKey_MAX; ++i)
 		{
 			if (StringManager.Instance.IsExists(((eStuffKey)i).ToString()) == false)
 			{
@@ -705,7 +705,7 @@ public class TradeUtil
 			{
 				if(position == eTradeBatterPosition.TRADE_BATTER_POSITION_2BSS)
 				{
-					if(sourceList[i].basic.position != (int)eCardPosition.CP_2B && sourceList[i].basic.position != (int)eCardPosition.CP_SS)
+					if(sourceList[i].basic.position != (int)eCardPosition.CardPosition_2B && sourceList[i].basic.position != (int)eCardPosition.CardPosition_SS)
 					{
 						continue;
 					}
@@ -734,7 +734,7 @@ public class TradeUtil
 			{
 				if (position == eTradePitcherPosition.TRADE_PITCHER_POSITION_RPCP)	// RP,CP
 				{
-					if (sourceList[i].basic.position != (int)eCardPosition.CP_RP && sourceList[i].basic.position != (int)eCardPosition.CP_CP)
+					if (sourceList[i].basic.position != (int)eCardPosition.CardPosition_RP && sourceList[i].basic.position != (int)eCardPosition.CardPosition_CP)
 					{
 						continue;
 					}
@@ -1094,9 +1094,9 @@ public class TradeUtil
 			return true;
 		case eTradeBatterEnchantType.TRADE_BATTER_ENCHANT_POWER:
 			{
-				if (sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_ACCURACY ||
-					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_POWER ||
-					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_SPEED)
+				if (sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_PowTho ||
+					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_PowSpd ||
+					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_PowDef)
 				{
 					return true;
 				}
@@ -1104,9 +1104,9 @@ public class TradeUtil
 			break;
 		case eTradeBatterEnchantType.TRADE_BATTER_ENCHANT_CONTACT:
 			{
-				if (sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_AVOID ||
-					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_BLOCK ||
-					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_LEGENDAR)
+				if (sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_ConTho ||
+					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_ConSpd ||
+					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_ConDef)
 				{
 					return true;
 				}
@@ -1114,8 +1114,8 @@ public class TradeUtil
 			break;	
 		case eTradeBatterEnchantType.TRADE_BATTER_ENCHANT_SPEED:
 			{
-				if (sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_POWER ||
-					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_BLOCK)
+				if (sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_PowSpd ||
+					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_ConSpd)
 				{
 					return true;
 				}
@@ -1123,8 +1123,8 @@ public class TradeUtil
 			break;
 		case eTradeBatterEnchantType.TRADE_BATTER_ENCHANT_THROW:
 			{
-				if (sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_ACCURACY ||
-					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_AVOID)
+				if (sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_PowTho ||
+					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_ConTho)
 				{
 					return true;
 				}
@@ -1132,8 +1132,8 @@ public class TradeUtil
 			break;
 		case eTradeBatterEnchantType.TRADE_BATTER_ENCHANT_DEFENSE:
 			{
-				if (sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_SPEED ||
-					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_LEGENDAR)
+				if (sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_PowDef ||
+					sourceList.basic.enchantType == (int)MaGuClientEnums.eEnchantType.enchantType_ConDef)
 				{
 					return true;
 				}
@@ -1307,7 +1307,7 @@ public class TradeUtil
         }
         else if (position == eTradePitcherPosition.TRADE_PITCHER_POSITION_RPCP)
         {
-            if(sourceList.basic.position2 == (int)eCardPosition.CP_RP || sourceList.basic.position2 == (int)eCardPosition.CP_CP)
+            if(sourceList.basic.position2 == (int)eCardPosition.CardPosition_RP || sourceList.basic.position2 == (int)eCardPosition.CardPosition_CP)
             {
                 return true;
             }
@@ -1332,7 +1332,7 @@ public class TradeUtil
 		{
 			if(position == eTradeBatterPosition.TRADE_BATTER_POSITION_2BSS)
 			{
-				if(sourceList.basic.position2 != (int)eCardPosition.CP_2B && sourceList.basic.position2 != (int)eCardPosition.CP_SS)
+				if(sourceList.basic.position2 != (int)eCardPosition.CardPosition_2B && sourceList.basic.position2 != (int)eCardPosition.CardPosition_SS)
 				{
 					return false;
 				}
@@ -1685,7 +1685,7 @@ public class TradeUtil
             {
                 if (simpleData.PositionPitcher == eTradePitcherPosition.TRADE_PITCHER_POSITION_RPCP)
                 {
-                    if (position != (int)eCardPosition.CP_RP && position != (int)eCardPosition.CP_CP)
+                    if (position != (int)eCardPosition.CardPosition_RP && position != (int)eCardPosition.CardPosition_CP)
                     {
                         return false;
                     }
@@ -1703,7 +1703,7 @@ public class TradeUtil
             {
                 if (simpleData.PositionBatter == eTradeBatterPosition.TRADE_BATTER_POSITION_2BSS)
                 {
-                    if (position != (int)eCardPosition.CP_2B && position != (int)eCardPosition.CP_SS)
+                    if (position != (int)eCardPosition.CardPosition_2B && position != (int)eCardPosition.CardPosition_SS)
                     {
                         return false;
                     }

@@ -1,4 +1,4 @@
-using Derby.AppDefine;
+//using Derby.AppDefine;
 using MaGuPacketLib.Enum;
 using System.Collections;
 using UnityEngine;

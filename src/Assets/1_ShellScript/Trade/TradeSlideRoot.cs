@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Trade.Product;
+//using Trade.Product;
 
 namespace Trade
 {

@@ -1,4 +1,4 @@
-using MaGuPacketLib.Trade;
+//using MaGuPacketLib.Trade;
 using Trade.Search;
 using UnityEngine;
 

@@ -10,6 +10,7 @@ namespace Trade
 		REGIST_SELECT,
 		REGISTING_PRODUCT,
 		INTEREST_PRODUCT,
+		NONE,
 	}
 
 	public enum eTradeMainCategory

@@ -1,5 +1,5 @@
 using UnityEngine;
-using MaGuPacketLib.Response;
+//using MaGuPacketLib.Response;
 using MaGuPacketLib;
 using MaGuPacketLib.Enum;
 

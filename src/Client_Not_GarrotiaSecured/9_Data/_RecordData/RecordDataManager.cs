@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using MaGuPacketLib;
+using PacketLib;
+using PktStruct = MaGuPacketLib.PktStruct;
+using Enum = MaGuPacketLib.Enum;
 
 public class RecordDataManger : UnitySingleton<RecordDataManger>, IResponseReceiver
 {
@@ -264,7 +267,7 @@ public class RecordDataManger : UnitySingleton<RecordDataManger>, IResponseRecei
 	{
 		WebResRecordSeasonDerbyCover resGamePacket = UnitySingleton<NetManager>.Instance.ParsePacket<WebResRecordSeasonDerbyCover>(resPacket);
 		if(resGamePacket == null)		return;
-		if(resGamePacket.nResultCode != ErrorCode.NONE)		return;
+		if(resGamePacket.nResultCode != ErrorCode.Success)		return;
 
 		List<DerbyRecord> list = new List<DerbyRecord>();
 
@@ -302,7 +305,7 @@ public class RecordDataManger : UnitySingleton<RecordDataManger>, IResponseRecei
 	{
 		WebResRecordSeasonDerbyCover resGamePacket = UnitySingleton<NetManager>.Instance.ParsePacket<WebResRecordSeasonDerbyCover>(resPacket);
 		if(resGamePacket == null)		return;
-		if(resGamePacket.nResultCode != ErrorCode.NONE)		return;
+		if(resGamePacket.nResultCode != ErrorCode.Success)		return;
 		
 		List<DerbyRecord> list = new List<DerbyRecord>();
 
@@ -340,7 +343,7 @@ public class RecordDataManger : UnitySingleton<RecordDataManger>, IResponseRecei
 	{
 		WebResRecordSeasonDerby resGamePacket = UnitySingleton<NetManager>.Instance.ParsePacket<WebResRecordSeasonDerby>(resPacket);
 		if(resGamePacket == null)		return;
-		if(resGamePacket.nResultCode != ErrorCode.NONE)		return;
+		if(resGamePacket.nResultCode != ErrorCode.Success)		return;
 		
 		int page = _derbySeasonFunc.Key;
 		List<DerbyRecord> list = new List<DerbyRecord>();
@@ -365,7 +368,7 @@ public class RecordDataManger : UnitySingleton<RecordDataManger>, IResponseRecei
 	{
 		WebResRecordSeasonDerby resGamePacket = UnitySingleton<NetManager>.Instance.ParsePacket<WebResRecordSeasonDerby>(resPacket);
 		if(resGamePacket == null)		return;
-		if(resGamePacket.nResultCode != ErrorCode.NONE)		return;
+		if(resGamePacket.nResultCode != ErrorCode.Success)		return;
 		
 		int page = _derbyFameFunc.Key;
 		List<DerbyRecord> list = new List<DerbyRecord>();
@@ -443,7 +446,7 @@ public class RecordDataManger : UnitySingleton<RecordDataManger>, IResponseRecei
 	{
 		WebResRecordSeasonDerbyGround resGamePacket = UnitySingleton<NetManager>.Instance.ParsePacket<WebResRecordSeasonDerbyGround>(resPacket);
 		if(resGamePacket == null)		return;
-		if(resGamePacket.nResultCode != ErrorCode.NONE)		return;
+		if(resGamePacket.nResultCode != ErrorCode.Success)		return;
 		
 		List<DerbyRecord> list = new List<DerbyRecord>();
 

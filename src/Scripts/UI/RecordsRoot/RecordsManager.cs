@@ -1,5 +1,5 @@
 using UnityEngine;
-using TNetSdk;
+//using TNetSdk;
 using MaGuPacketLib.Enum;
 
 public class RecordsManager : UnitySingleton<RecordsManager> {

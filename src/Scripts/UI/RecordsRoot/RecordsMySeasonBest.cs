@@ -1,6 +1,6 @@
 using UnityEngine;
 using MaGuPacketLib.PktStruct;
-using TNetSdk;
+//using TNetSdk;
 
 public class RecordsMySeasonBest : UnityBehaviour {
 

@@ -1,7 +1,7 @@
 using MaGuPacketLib;
-using MaGuPacketLib.ClientPacket;
+//using MaGuPacketLib.ClientPacket;
 using MaGuPacketLib.Enum;
-using MaGuPacketLib.GamzaPacket;
+//using MaGuPacketLib.GamzaPacket;
 using MaGuPacketLib.PktStruct;
 using System.Collections;
 using System.Collections.Generic;
@@ -617,32 +617,32 @@ public class DerbyResultPanel : UnityBehaviour
         GameObject _effPrefab = null;
         Vector3 _effPosition = Vector3.zero;
 
-        if (eDerbyResultGrade.ELITE_RESULT_GRADE_ROOKIE <= _gradeInfo)
+        if (eDerbyResultGrade.DerbyResultGrade_C_3 <= _gradeInfo)
         {
             _effPrefab = ResourceLoader.Load<GameObject>("InGame_FX/InGame/Prefab/HD_Result_C");
             _effPosition = new Vector3(260f, 82f, 0f);
         }
-        else if (eDerbyResultGrade.ELITE_RESULT_GRADE_ROOKIE_PLUS <= _gradeInfo)
+        else if (eDerbyResultGrade.DerbyResultGrade_B_3 <= _gradeInfo)
         {
             _effPrefab = ResourceLoader.Load<GameObject>("InGame_FX/InGame/Prefab/HD_Result_B");
             _effPosition = new Vector3(260f, 82f, 0f);
         }
-        else if (eDerbyResultGrade.PROFESSIONAL_RESULT_GRADE_AMATEUR <= _gradeInfo)
+        else if (eDerbyResultGrade.DerbyResultGrade_A_3 <= _gradeInfo)
         {
             _effPrefab = ResourceLoader.Load<GameObject>("InGame_FX/InGame/Prefab/HD_Result_A");
             _effPosition = new Vector3(265.9f, 92f, 0f);
         }
-        else if (eDerbyResultGrade.PROFESSIONAL_RESULT_GRADE_STAR <= _gradeInfo)
+        else if (eDerbyResultGrade.DerbyResultGrade_S_3 <= _gradeInfo)
         {
             _effPrefab = ResourceLoader.Load<GameObject>("InGame_FX/InGame/Prefab/HD_Result_S");
             _effPosition = new Vector3(300, 82, 0);
         }
-        else if (eDerbyResultGrade.ELITE_RESULT_GRADE_LARGE_NATURAL <= _gradeInfo)
+        else if (eDerbyResultGrade.DerbyResultGrade_LEGEND <= _gradeInfo)
         {
             _effPrefab = ResourceLoader.Load<GameObject>("InGame_FX/InGame/Prefab/HD_Result_Legend");
             _effPosition = new Vector3(306.2f, 78.1f, 0f);
         }
-        else if (eDerbyResultGrade.LEGEND_RESULT_GRADE_EMPERORS <= _gradeInfo)
+        else if (eDerbyResultGrade.DerbyResultGrade_ELITE <= _gradeInfo)
         {
             _effPrefab = ResourceLoader.Load<GameObject>("InGame_FX/InGame/Prefab/HD_Result_Elite");
             _effPosition = new Vector3(314f, 82f, 0f);

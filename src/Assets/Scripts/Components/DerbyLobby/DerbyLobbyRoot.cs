@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using MaGuPacketLib.Enum;
+using MaGuPacketLib;
 using System;
 
 public class DerbyLobbyRoot : UnityBehaviour, IResponseReceiver

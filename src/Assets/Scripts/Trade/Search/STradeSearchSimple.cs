@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MaGuPacketLib.Request;
+//using MaGuPacketLib.Request;
 using MaGuPacketLib;
 using MaGuPacketLib.Enum;
 

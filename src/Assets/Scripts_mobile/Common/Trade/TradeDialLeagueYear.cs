@@ -1,8 +1,8 @@
 using System;
 using UnityEngine;
 
-using Net.Maple.Community;
-using MapleBaseballGameClient_Common;
+//using Net.Maple.Community;
+//using MapleBaseballGameClient_Common;
 
 namespace Trade
 {

@@ -1,4 +1,4 @@
-using Net.Maple.Community;
+//using Net.Maple.Community;
 using UnityEngine;
 
 
@@ -159,7 +159,7 @@ namespace Trade
 				return;
 
 			// [+++] 타이틀
-			abilityTitle_[objectIndex].text	= Trade.AbilityUtil.GetAbilityString(abil);
+			abilityTitle_[objectIndex].text	= AbilityUtil.GetAbilityString(abil);
 
 			// [+++] 수치
 			ability_[objectIndex].text		= abilPoint.ToString();

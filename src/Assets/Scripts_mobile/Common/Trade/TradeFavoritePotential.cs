@@ -1,4 +1,4 @@
-using Net.Maple.Community;
+//using Net.Maple.Community;
 using UnityEngine;
 
 

@@ -4,10 +4,10 @@ namespace Trade.Search
 	using System.Text;//StringBuilder
 
 
-	using HorizontalData = NScrollView.HorizontalData;
-	using VerticalData = NScrollView.VerticalData;
+	//using HorizontalData = NScrollView.HorizontalData;
+	//using VerticalData = NScrollView.VerticalData;
 
-	using Net.Maple.Community;
+	//using Net.Maple.Community;
 	using MaGuPacketLib;
 
 	public abstract class TradeSearchBase : UnityBehaviour, ITradeActive

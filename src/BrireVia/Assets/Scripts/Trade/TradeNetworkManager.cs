@@ -1,8 +1,8 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using MaGuPacketLib.Request;
-using MaGuPacketLib.Response;
+//using MaGuPacketLib.Request;
+//using MaGuPacketLib.Response;
 using MaGuPacketLib;
 using MaGuPacketLib.Enum;
 

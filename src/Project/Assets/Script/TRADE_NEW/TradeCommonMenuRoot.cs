@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using PublicEnumNS;
+//using PublicEnumNS;
 using MaGuPacketLib.PktStruct;
 using MaGuPacketLib.Enum;
 using MaGuPacketLib;

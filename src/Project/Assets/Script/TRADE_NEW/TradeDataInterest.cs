@@ -1,5 +1,5 @@
 using MaGuPacketLib.Enum;
-using PublicEnumNS;
+//using PublicEnumNS;
 using MaGuPacketLib.PktStruct;
 using MaGuPacketLib;
 

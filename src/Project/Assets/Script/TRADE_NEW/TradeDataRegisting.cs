@@ -1,6 +1,6 @@
 using System;
 using MaGuPacketLib.Enum;
-using PublicEnumNS;
+//using PublicEnumNS;
 using MaGuPacketLib.PktStruct;
 using MaGuPacketLib;
 

@@ -5,10 +5,10 @@ namespace Trade.Search
 	using System.Text;//StringBuilder
 	using System.Linq;
 	
-	using HorizontalData = NScrollView.HorizontalData;
-	using VerticalData = NScrollView.VerticalData;
+	//using HorizontalData = NScrollView.HorizontalData;
+	//using VerticalData = NScrollView.VerticalData;
 	
-	using Net.Maple.Community;
+	//using Net.Maple.Community;
 	using MaGuPacketLib;
 	
 	public class TradeSearchBatter : TradeSearchBase
