@@ -94,19 +94,21 @@ public class CategoryButtonPanel : UnityBehaviour
 	}
 
 	/// <summary>
-	/// 카테고리 버튼 목록을 연다: 맨 위 카테고리들과 선택한 카테고리의 형제들.
+	/// 카테고리 버튼 목록을 연다: 맨 위 카테고리들과 선택한 카테고리 및 그 위 카테고리들의 형제들.
 	/// </summary>
 	public void OpenPopup()
 	{
 		CategoryOffList();
 
+		// 선택한 카테고리와 그 위 카테고리들의 형제 (트레이드: 판매 -> 등록 / 판매중)
+		HashSet<string> openParents = new HashSet<string>();
 		string selectParent;
-		_parentKeyMap.TryGetValue(_selectCategory, out selectParent);
+		for (string key = _selectCategory; _parentKeyMap.TryGetValue(key, out selectParent) && selectParent.Length != 0 && openParents.Add(selectParent); key = selectParent) { }
 
 		foreach (CategoryData data in _categoryList)
 		{
 			string parentKey = _parentKeyMap[data.CategoryKey];
-			if (parentKey.Length != 0 && parentKey != selectParent)
+			if (parentKey.Length != 0 && !openParents.Contains(parentKey))
 				continue;
 
 			GameObject button = new GameObject(data.CategoryKey);
