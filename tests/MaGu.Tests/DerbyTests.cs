@@ -17,7 +17,7 @@ public class DerbyTests
     }
 
     // 기본 서버 데이터의 유저 (선수 카드, 기본 팀 11) 에 더비 티켓 하나 (1600101, 남은 1) 를 더한 세계
-    static Dictionary<string, string> World()
+    static Dictionary<string, string> World(int seed = 7)
     {
         Dictionary<string, string> world = new Dictionary<string, string>();
         foreach (string file in Directory.GetFiles(Path.Combine(Root(), "stubs", "GameServer", "data"), "*.json"))
@@ -25,7 +25,7 @@ public class DerbyTests
         world["ReserveInfo"] = world["ReserveInfo"].Replace("\"m_itemCards\":",
             "\"cashs\":[{\"m_cardInfo\":{\"m_index\":1600101,\"m_slotIdx\":1090,\"m_UID\":490},\"m_commonInfo\":{\"m_validThru\":0,\"m_countRemain\":1}}],\"m_itemCards\":");
         world["StartDerby"] = "{\"nResultCode\":0,\"map_num\":65,\"pitcher_index\":[1135201,1145001],\"gameMoney\":3000,\"slot_number\":3," +
-            "\"derby_item\":[0,0,3,0],\"derbyTicketSlot\":1090,\"derbyTicketRemains\":0,\"derbySeed\":7}";
+            "\"derby_item\":[0,0,3,0],\"derbyTicketSlot\":1090,\"derbyTicketRemains\":0,\"derbySeed\":" + seed + "}";
         world["DerbyResult"] = "{\"nResultCode\":0,\"grade\":3,\"homerunCnt\":1,\"flyDistance\":158.23,\"derbyPoint\":27911,\"gunnyReceived\":1500," +
             "\"titleReceived\":0,\"seasonRank\":12,\"itemReceived\":[]}";
         return world;
@@ -61,7 +61,7 @@ public class DerbyTests
 
             shown = game.Do("tap DerbyLobbyRoot/Start", "wait 1");
             Assert.Equal("HomerunDerbyLobby", GameRun.Scene(shown));
-            Assert.Contains(shown, l => l.Contains("DERBY_GAME_LOBBY_NO_TICKETS") || l.Contains("ticket"));
+            Assert.Contains(shown, l => l.EndsWith("/Labels/Message = 沒有門票，無法開始。"));   // DERBY_GAME_LOBBY_NO_TICKETS, 게임의 언어 (번체)
 
             shown = game.Do("tap Buttons/OK", "tap DerbyLobbyRoot/Start", "wait 5");
             Assert.Equal("HomerunDerby", GameRun.Scene(shown));
@@ -128,4 +128,76 @@ public class DerbyTests
             Assert.Equal("0", GameRun.Label(shown, "Default/homerunCount_"));
         }
     }
+
+    // ---- 타구: 파울, 펜스에 막힌 공, 펜스를 넘은 공 ----
+    // 게임이 보이는 것으로 판정한다: 점수판의 홈런 수와 최대 거리 (Default/distanceValue_), 비행 중 거리 미터 (curDistanceLabel_,
+    // 이번 비행 전까지의 최고 maxDistanceLabel_), 홈런 효과의 거리와 점수. 파울이나 안타를 글로 적는 라벨은 게임에 없다.
+    // 구장 (65번) 의 펜스는 가운데가 가장 깊다 (약 123.6 m).
+
+    // 씨앗 42, 5.95 초의 이른 스윙: 공은 당겨져 파울 라인 밖으로 펜스 깊이보다 멀리 날지만 홈런이 아니다
+    [Fact]
+    public void FoulFliesPastTheFenceDepthButIsNoHomerun()
+    {
+        using (GameRun game = new GameRun(World(42)))
+        {
+            ToFirstPitch(game);
+            List<string> shown = game.Do("wait 5.95", "tap Default/Swing", "wait 2.9");
+            Assert.Equal("125", GameRun.Label(shown, "Default/curDistanceLabel_"));   // 아직 나는 중, 가운데 펜스보다 멀다
+            Assert.Equal("0", GameRun.Label(shown, "Default/homerunCount_"));
+
+            shown = game.Do("wait 2");
+            Assert.Equal("0", GameRun.Label(shown, "Default/homerunCount_"));
+            Assert.Equal("0.00", GameRun.Label(shown, "Default/distanceValue_"));
+            Assert.Equal("", GameRun.Label(shown, "Effect/effHRDistanceValue_"));     // 홈런 효과는 없었다
+        }
+    }
+
+    // 씨앗 7, 6.03 초: 안타는 2.7 초쯤 111 m 의 펜스에 맞고 튀어나온다; 미터는 거기서 멈추고 홈런은 없다
+    [Fact]
+    public void FenceStopsAHitThatIsNoHomerun()
+    {
+        using (GameRun game = new GameRun(World(7)))
+        {
+            ToFirstPitch(game);
+            List<string> shown = game.Do("wait 6.03", "tap Default/Swing", "wait 2.5");
+            Assert.Equal("103", GameRun.Label(shown, "Default/curDistanceLabel_"));
+            shown = game.Do("wait 0.2");
+            Assert.Equal("111", GameRun.Label(shown, "Default/curDistanceLabel_"));
+            shown = game.Do("wait 0.2");
+            Assert.Equal("111", GameRun.Label(shown, "Default/curDistanceLabel_"));   // 펜스에 막혀 더 가지 않는다
+
+            shown = game.Do("wait 2");
+            Assert.Equal("0", GameRun.Label(shown, "Default/homerunCount_"));
+            Assert.Equal("0.00", GameRun.Label(shown, "Default/distanceValue_"));
+            Assert.Equal("", GameRun.Label(shown, "Effect/effHRDistanceValue_"));
+        }
+    }
+
+    // 씨앗 3, 6.1 초: 가운데 펜스를 넘는 136.90 m 홈런; 효과가 거리와 점수를, 점수판이 홈런 수와 최대 거리를 보인다.
+    // 다음 공 (6.8 초 뒤) 의 비행에선 미터의 최고 표시가 앞 홈런의 거리다 (비행을 시작할 때 그때까지의 최고로 정한다)
+    [Fact]
+    public void BallOverTheFenceIsAHomerunWithItsDistance()
+    {
+        using (GameRun game = new GameRun(World(3)))
+        {
+            ToFirstPitch(game);
+            List<string> shown = game.Do("wait 6.1", "tap Default/Swing", "wait 0.3");
+            Assert.Equal("0m", GameRun.Label(shown, "Default/maxDistanceLabel_"));
+            shown = game.Do("wait 1");
+            Assert.Null(GameRun.Label(shown, "Default/homerunCount_"));              // 홈런 효과가 점수판을 가린다
+            Assert.Equal("136.90 m", GameRun.Label(shown, "Effect/effHRDistanceValue_"));
+            Assert.EndsWith(" Point", GameRun.Label(shown, "Effect/effHRPointValue_"));
+
+            shown = game.Do("wait 3.5");
+            Assert.Equal("1", GameRun.Label(shown, "Default/homerunCount_"));
+            Assert.Equal("136.90", GameRun.Label(shown, "Default/distanceValue_"));
+            Assert.Equal("136", GameRun.Label(shown, "Default/curDistanceLabel_"));
+
+            shown = game.Do("wait 2", "tap Default/Swing", "wait 0.5");
+            Assert.Equal("136m", GameRun.Label(shown, "Default/maxDistanceLabel_"));
+        }
+    }
+
+    // 결과 등급 (서버 답의 grade) 은 결과 패널에서 스프라이트 (rankGradeEmblem_.spriteName), 효과, 소리로만 보인다:
+    // 같은 등급으로 채우는 라벨이 없어 Player 의 show 로는 볼 수 없으므로 여기서 시험하지 않는다.
 }

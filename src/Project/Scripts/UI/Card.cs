@@ -31,6 +31,16 @@ public abstract class Card : CardState
     }
 
     /// <summary>
+    /// 잠재력 상태: potentialType 의 값 (1 ~ 3 은 켜진 잠재력의 번호)
+    /// </summary>
+    public enum ePotentialType
+    {
+        Disable = MaGuPacketLib.Enum.eCardPotential.CardPotential_NONE,   // 잠재력 없음
+        Invalid = MaGuPacketLib.Enum.eCardPotential.CardPotential_END,    // 1 ~ 3 밖의 값
+        Dimmed,                                                          // 켜지지 않은 잠재력
+    }
+
+    /// <summary>
     /// 목록의 글자색 (TeamInfoManager.cardColor 의 자리)
     /// </summary>
     public enum eCardColorGrade

@@ -583,10 +583,10 @@ public class TeamInfoPlayerListPitcherViewParent : UnityBehaviour
             }
             else
             {
-                if (card.potentialType == eCardPotential.CardPotential_NONE)
+                if ((Card.ePotentialType)card.potentialType == Card.ePotentialType.Disable)
                     return;
-                if (card.potentialType == eCardPotential.CardPotential_NONE ||
-                    card.potentialType == eCardPotential.CardPotential_END)
+                if ((Card.ePotentialType)card.potentialType == Card.ePotentialType.Dimmed ||
+                    (Card.ePotentialType)card.potentialType == Card.ePotentialType.Invalid)
                     return;
 
                 potenIndex = card.basicInfo.potential[(int)card.potentialType - 1];
