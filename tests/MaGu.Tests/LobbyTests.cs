@@ -33,4 +33,29 @@ public class LobbyTests
             Assert.Equal("Coming soon", GameRun.Label(shown, "SystemPopup(Clone)/Labels/Message"));
         }
     }
+
+    // 글로벌 메뉴의 각 버튼은 제 씬으로, 뒤로는 로비로; 로비의 홈은 제자리
+    [Fact]
+    public void GlobalMenuMovesToEveryScene()
+    {
+        using (GameRun game = new GameRun(LoginTests.World()))
+        {
+            LoginTests.ToLobby(game);
+            string[][] moves =
+            {
+                new[] { "Buttons/Trade", "Trade" }, new[] { "Buttons/Shop", "Shop" }, new[] { "Buttons/GiftBox", "GiftBox" },
+                new[] { "SubMenuButton_Roster", "TeamInfoRoster" }, new[] { "SubMenuButton_Item", "TeamInfoItem" },
+                new[] { "SubMenuButton_Fusion", "TeamInfoFusion" }, new[] { "SubMenuButton_Record", "Records" },
+            };
+            foreach (string[] move in moves)
+            {
+                string menu = move[0].StartsWith("SubMenuButton_Record") ? "tap Buttons/Etc" : move[0].StartsWith("SubMenu") ? "tap Buttons/TeamInfo" : "wait 0";
+                Assert.Equal(move[1], GameRun.Scene(game.Do(menu, "tap " + move[0], "wait 1")));
+                Assert.Equal("MainLobby", GameRun.Scene(game.Do("tap Buttons/Back", "wait 1")));
+            }
+            // 로비에는 기록이 없어 홈 버튼이 보이고, 같은 씬으로는 옮기지 않는다
+            Assert.Equal("MainLobby", GameRun.Scene(game.Do("tap Buttons/Home", "wait 1")));
+            Assert.Equal("HomerunDerbyLobby", GameRun.Scene(game.Do("tap derbyButton_", "wait 1")));
+        }
+    }
 }
