@@ -6,12 +6,17 @@ using Xunit;
 public class GrowthTests
 {
     // 1군 포수 Han Ji-ho (레어, 파워/송구 강화형): 보유 카드, 강화 5 레벨 5 회
-    static Dictionary<string, string> World(string enchantReply)
+    // count: 강화 횟수; items: 보관함 아이템 (아이템 번호 -> 남은 수)
+    static Dictionary<string, string> World(string enchantReply, int count = 5, params int[] items)
     {
         Dictionary<string, string> world = LoginTests.World();
         world["UserInfo"] = world["UserInfo"].Replace("4321", "125000");
         world["CardInfo"] = "{\"nResultCode\":0,\"m_batterCards\":[{\"m_cardInfo\":{\"m_index\":1215001,\"m_slotIdx\":0,\"m_UID\":101},"
-            + "\"m_commonInfo\":{\"m_curPosition\":2,\"m_enchantLv\":5,\"m_enchantCount\":5,\"m_isOwned\":true}}]}";
+            + "\"m_commonInfo\":{\"m_curPosition\":2,\"m_enchantLv\":5,\"m_enchantCount\":" + count + ",\"m_isOwned\":true}}]}";
+        List<string> cards = new List<string>();
+        for (int i = 0; i + 1 < items.Length; i += 2)
+            cards.Add("{\"m_cardInfo\":{\"m_index\":" + items[i] + ",\"m_slotIdx\":" + (1100 + i) + ",\"m_UID\":" + (900 + i) + "},\"m_commonInfo\":{\"m_countRemain\":" + items[i + 1] + "}}");
+        world["ReserveInfo"] = "{\"nResultCode\":0,\"cashs\":[" + string.Join(",", cards) + "]}";
         world["EnchantCard"] = enchantReply;
         world["PotentialEnchant"] = "{\"nResultCode\":0,\"nType\":2,\"nSlotIdx\":0,\"nGameMoneyLeft\":105000}";
         return world;
@@ -77,6 +82,120 @@ public class GrowthTests
             shown = game.Do("tap PotentialRouletteEffect(Clone)/OK", "wait 1");
             Assert.Null(GameRun.Label(shown, "PotentialRouletteEffect(Clone)/Slot1/Name"));
         }
+    }
+
+    // 아이템으로 강화: 강화 탭의 아이템 사용 -> 목록의 7 강 도전권 -> 예: ENCHANT_HIGH, 답대로 7 강
+    [Fact]
+    public void AHighLevelCouponFromTheItemListLiftsTheCardToSeven()
+    {
+        Dictionary<string, string> world = World("{}", 7, 1600201, 2);
+        world["EnchantHigh"] = "{\"nResultCode\":0,\"nType\":1,\"nSlotIdx\":0,\"nCurEnchantLev\":7,\"itemSlotIdx\":1100,\"itemRemainCnt\":1}";
+        using (GameRun game = new GameRun(world))
+        {
+            ToEnchantTab(game);
+            List<string> shown = game.Do("tap EnchantUIViewer/ItemUse", "wait 1");
+            Assert.Equal("2", GameRun.Label(shown, "ItemUseListPopup(Clone)/List/Base(Clone)/Button/Count/LabelCount"));
+            shown = game.Do("tap Base(Clone)/Button", "wait 1", "tap Buttons/Yes", "wait 6");
+            Assert.Equal("7", GameRun.Label(shown, Viewer + "Level"));
+        }
+    }
+
+    // 7 강 도전권 없이 (주입제만 있을 때) 목록의 도전권을 누르면: 꺼진 칸이라 확인도 ENCHANT_HIGH 도 없다
+    [Fact]
+    public void AHighEnchantWithoutItsCouponIsNotSent()
+    {
+        using (GameRun game = new GameRun(World("{}", 7, 1600205, 1)))
+        {
+            ToEnchantTab(game);
+            List<string> shown = game.Do("tap EnchantUIViewer/ItemUse", "wait 1", "tap Base(Clone)/Button", "wait 1");
+            Assert.Equal("0", GameRun.Label(shown, "ItemUseListPopup(Clone)/List/Base(Clone)/Button/Count/LabelCount"));
+            Assert.DoesNotContain(shown, l => l.Contains("PopupYesNoItemCard(Clone)"));
+            game.Do("tap Buttons/Yes", "wait 2");
+            Assert.DoesNotContain(game.Errors, l => l.StartsWith("GameServer: EnchantHigh"));
+        }
+    }
+
+    // 강화 초기화권으로 초기화: 예 -> ENCHANT_CLEAR, 답이 오면 레벨이 0 으로
+    [Fact]
+    public void AnEnchantClearTicketResetsTheLevel()
+    {
+        Dictionary<string, string> world = World("{}", 5, 1600202, 1);
+        world["EnchantClear"] = "{\"nResultCode\":0,\"nSlotIdx\":0,\"itemSlotIdx\":1100,\"itemRemainCnt\":0}";
+        using (GameRun game = new GameRun(world))
+        {
+            List<string> shown = ToEnchantTab(game);
+            Assert.Equal("1", GameRun.Label(shown, Viewer + "Clear/Count"));
+            shown = game.Do("tap EnchantUIViewer/Clear", "wait 1", "tap Buttons/Yes", "wait 3");
+            Assert.Equal("0", GameRun.Label(shown, Viewer + "Level"));
+            Assert.Equal("0", GameRun.Label(shown, Viewer + "Clear/Count"));
+        }
+    }
+
+    // 잠재 TF 보틀: 봉인된 잠재력의 게이지를 채운다 (POTEN_BLASTER)
+    [Fact]
+    public void APotentialBottleFillsTheGauge()
+    {
+        Dictionary<string, string> world = World("{}", 5, 1600204, 1);
+        world["CardInfo"] = world["CardInfo"].Replace("\"m_isOwned\":true", "\"m_isOwned\":true,\"m_potentialPoint\":30");
+        world["PotentialBlaster"] = "{\"nResultCode\":0,\"nSlotIdx\":0,\"itemSlotIdx\":1100,\"itemRemainCnt\":0}";
+        using (GameRun game = new GameRun(world))
+        {
+            List<string> shown = ToEnchantTab(game);
+            Assert.Equal("30", GameRun.Label(shown, "PotentialUIViewer/ExpValue"));
+            Assert.Equal("1", GameRun.Label(shown, "PotentialUIViewer/BlasterCount"));
+            shown = game.Do("tap PotentialUIViewer/Blaster", "wait 1", "tap Buttons/Yes", "wait 3");
+            Assert.Equal("100", GameRun.Label(shown, "PotentialUIViewer/ExpValue"));
+            Assert.Equal("0", GameRun.Label(shown, "PotentialUIViewer/BlasterCount"));
+        }
+    }
+
+    // 잠재 초기화권: 열린 잠재력을 다시 봉인한다 (POTEN_CLEAR)
+    [Fact]
+    public void APotentialClearTicketSealsThePotentialAgain()
+    {
+        Dictionary<string, string> world = World("{}", 5, 1600203, 1);
+        world["CardInfo"] = world["CardInfo"].Replace("\"m_isOwned\":true", "\"m_isOwned\":true,\"m_potentialType\":2,\"m_potentialPoint\":100");
+        world["PotentialClear"] = "{\"nResultCode\":0,\"nSlotIdx\":0,\"itemSlotIdx\":1100,\"itemRemainCnt\":0}";
+        using (GameRun game = new GameRun(world))
+        {
+            List<string> shown = ToEnchantTab(game);
+            Assert.Equal("1", GameRun.Label(shown, "PotentialUIViewer/ClearCount"));
+            shown = game.Do("tap PotentialUIViewer/Clear", "wait 1", "tap Buttons/Yes", "wait 3");
+            Assert.Contains(game.Errors, l => l.StartsWith("GameServer: PotentialClear"));
+            Assert.Equal("0", GameRun.Label(shown, "PotentialUIViewer/ClearCount"));
+        }
+    }
+
+    // 8. 베테랑 탭: 포인트가 다 찬 (600 / 600) 레어 카드 (둘째 잠재력 Iron Arm) 의 성장 -> VETERAN_ENCHANT, 답이 오면 완료 패널
+    [Fact]
+    public void AFullVeteranPointCardTurnsVeteran()
+    {
+        Dictionary<string, string> world = World("{}");
+        world["CardInfo"] = world["CardInfo"].Replace("}}]}", "},\"m_expandInfo\":{\"m_veteranPoint\":600}}]}");
+        world["VeteranEnchant"] = "{\"nResultCode\":0,\"nSlotIdx\":0}";
+        using (GameRun game = new GameRun(world))
+        {
+            ToEnchantTab(game);
+            List<string> shown = game.Do("tap Tabs/2", "wait 1");
+            Assert.Equal("600 / 600", GameRun.Label(shown, "VeteranUIController/Basic/Point"));
+            Assert.Equal("Iron Arm", GameRun.Label(shown, "VeteranUIController/Basic/Value3"));
+            Assert.Null(GameRun.Label(shown, "Basic/Transfer/Description"));
+            shown = game.Do("tap Possible/Growth", "wait 3");
+            Assert.Contains(game.Errors, l => l.StartsWith("GameServer: VeteranEnchant"));
+            Assert.Null(GameRun.Label(shown, "Basic/Possible/Growth/Label"));
+        }
+    }
+
+    // 베테랑 포인트: 먹이 등급의 기본점 (레어 30) 에 같은 선수 +30%, 같은 선수 같은 해 같은 팀 같은 등급 +150%, 같은 포지션 +10%, 같은 팀 +20%
+    [Theory]
+    [InlineData(15001, 2015, 3, 2, 15001, 2015, 2, 93)]
+    [InlineData(15002, 2015, 3, 2, 15001, 2015, 2, 39)]
+    [InlineData(15002, 2014, 3, 4, 15001, 2015, 7, 30)]
+    public void AVeteranPointGrowsWithHowAlikeTheCardsAre(int sourceSindex, int sourceYear, int sourceGrade, int sourcePos, int targetSindex, int targetYear, int targetTeam, int point)
+    {
+        float lucky = 0;
+        Assert.Equal(point, VeteranUtil.GetVeteranPoint(2, sourceYear, sourceGrade, sourceSindex, 1215001, sourcePos, 0,
+            targetTeam, targetYear, 3, targetSindex, 1215001, 2, 0, false, ref lucky, false));
     }
 
     // 잠재력 게이지의 상한: 스페셜 (2) 은 70, 그 밖의 등급은 100

@@ -46,4 +46,71 @@ public class PopupTests
             Assert.Equal("Slugger", GameRun.Label(shown, "lblUserTitle_"));
         }
     }
+
+    // 이미 다른 테스트가 지나가는 종류 (되풀이하지 않는다): MessagePopup 확인 (TradeTests, GiftShopTests), 예/아니오 (선물 삭제),
+    // 확인/취소 (TradeTests 의 판매 등록, 관심 목록으로 이동), 예/아니오 카드 (TradeTests 의 구매, GrowthTests 의 자랑),
+    // 아이템 카드 (GiftShopTests 의 뽑기권), 확인 카드 (TeamTests 의 합성 결과)
+
+    const string NoCards = "\"batterCards\":[],\"pitcherCards\":[],\"coachCards\":[],\"cheerCards\":[],\"cashCards\":[],\"packCards\":[],\"itemCards\":[]";
+
+    // InputPopup: 트레이드의 가격 검색 (TradeTopSaleProduct.btnPriceSearch_); 숫자가 아닌 글은 TRADE_INPUT_ONLY_NUMBER, 숫자는 그 가격의 검색
+    [Theory]
+    [InlineData("12abc", "TRADE_INPUT_ONLY_NUMBER")]
+    [InlineData("1500", "[Test] 1500 가격 검색")]
+    public void PriceSearchInputTakesOnlyANumber(string typed, string answer)
+    {
+        using (GameRun game = new GameRun(LoginTests.World()))
+        {
+            LoginTests.ToLobby(game);
+            game.Do("tap Buttons/Trade", "wait 2");
+            List<string> shown = game.Do("tap btnPriceSearch_", "wait 1");
+            Assert.Equal("TRADE_ENTER_WANTED_NUMBER", GameRun.Label(shown, "PopupInput(Clone)/Labels/Message"));
+
+            shown = game.Do("type PopupInput(Clone)/inputMessage_ " + typed, "tap PopupInput(Clone)/Buttons/Yes", "wait 1");
+            Assert.DoesNotContain(shown, l => l.Contains("PopupInput"));
+            Assert.Equal(answer, GameRun.Label(shown, "PopupOKOnly(Clone)/Labels/Message"));
+        }
+    }
+
+    // GiftBlockPopup: 선물함에서 유저가 보낸 선물을 골라 차단 -> 보낸 팀 이름; 확인은 BlockChat (GIFT_BLOCK) 을 보내고 그 알림
+    [Fact]
+    public void GiftBlockListsTheSenderAndBlocksOnOkay()
+    {
+        Dictionary<string, string> world = LoginTests.World();
+        world["GiftInfo"] = "{\"nResultCode\":0,\"Gifts\":[{\"SeqID\":7,\"Type\":1,\"FromMasterName\":\"kim\",\"FromTeamName\":\"Incheon Waves\",\"GameMoney\":500," + NoCards + "}]}";
+        using (GameRun game = new GameRun(world))
+        {
+            LoginTests.ToLobby(game);
+            game.Do("tap Buttons/GiftBox", "wait 1", "tap Buttons/AllClear", "tap Slots/0");
+            List<string> shown = game.Do("tap Buttons/Block", "wait 1");
+            Assert.Equal("Incheon Waves", GameRun.Label(shown, "GiftBlockPopup(Clone)/FromList/From1"));
+            Assert.Equal("", GameRun.Label(shown, "GiftBlockPopup(Clone)/FromList/From2"));
+
+            shown = game.Do("tap GiftBlockPopup(Clone)/Buttons/Okay", "wait 1");
+            Assert.DoesNotContain(shown, l => l.Contains("GiftBlockPopup"));
+            Assert.Contains(game.Errors, l => l.StartsWith("GameServer: BlockChat "));
+            Assert.Equal("GIFTBOX_BLOCK_USER", GameRun.Label(shown, "PopupOKOnly(Clone)/Labels/Message"));
+        }
+    }
+
+    // 카드팩 팝업 (GiftCardPackPopup): 선물함에서 카드팩 선물을 받으면 받은 팩을 보이고, 확인으로 닫는다
+    [Fact]
+    public void ReceivingAPackShowsTheCardPackPopup()
+    {
+        Dictionary<string, string> world = LoginTests.World();
+        string pack = "[{\"m_cardInfo\":{\"m_index\":1500001,\"m_slotIdx\":2001,\"m_UID\":2001}}]";
+        world["GiftInfo"] = "{\"nResultCode\":0,\"Gifts\":[{\"SeqID\":8,\"Type\":2,\"FromMasterName\":\"\",\"FromTeamName\":\"MaGu\",\"GameMoney\":0," + NoCards.Replace("\"packCards\":[]", "\"packCards\":" + pack) + "}]}";
+        world["ReceiveGift"] = "{\"nResultCode\":0,\"nSeqID\":8,\"nGameMoney\":0,\"m_batterCards\":[],\"m_pitcherCards\":[],\"m_coachCards\":[],\"m_cheerCards\":[],\"m_itemCards\":[],\"packs\":" + pack + ",\"cashs\":[]}";
+        using (GameRun game = new GameRun(world))
+        {
+            LoginTests.ToLobby(game);
+            Assert.Equal("Player Card Pack", GameRun.Label(game.Do("tap Buttons/GiftBox", "wait 1"), "Slots/0/Content"));
+            List<string> shown = game.Do("tap Buttons/AllClear", "tap Slots/0", "tap Buttons/Take", "wait 1");
+            Assert.Equal("Player Card Pack", GameRun.Label(shown, "GiftCardPackPopup(Clone)/grid_/CardBase(Clone)/cardNameLabel_"));
+            Assert.Equal("", GameRun.Label(shown, "Slots/0/Content"));
+
+            shown = game.Do("tap GiftCardPackPopup(Clone)/Buttons/OK", "wait 1");
+            Assert.DoesNotContain(shown, l => l.Contains("GiftCardPackPopup"));
+        }
+    }
 }

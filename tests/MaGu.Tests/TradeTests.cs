@@ -352,4 +352,33 @@ public class TradeTests
             Assert.Equal("21,000", Slot(shown, 2, "itemPrice_/priceLabel_"));
         }
     }
+
+    // 팀 검색 (btnTeamselect_): 대만판 목록은 CPBL 팀만 ("ALL" 다음 Taipei Dragons, KBO 의 Seoul Comets 는 없다); 팀을 고르고 검색하면
+    // 세트덱 결과 목록 (SearchResultSetdeck): 그 팀의 카드는 판매가로, 다른 팀의 일반 카드 (Han Ji-ho) 는 빠진다
+    [Fact]
+    public void TeamSearchListsTheTeamsCardsInTheSetdeckResult()
+    {
+        Dictionary<string, string> world = Market();
+        world["v2tradecardaq"] = "{\"nResultCode\":0,\"cardaqInfo\":[{\"nSeqID\":31,\"nCardIndex\":1215051,\"nOfferPrice\":1200,\"nRegTick\":1765000000,\"sCName\":\"Tainan Owls\"}]}";
+        using (GameRun game = new GameRun(world))
+        {
+            ToTrade(game);
+            game.Do("tap btnSimpleSearch_", "wait 1");
+            List<string> shown = game.Do("tap btnTeamselect_", "wait 1");
+            Assert.Equal("ALL", GameRun.Label(shown, "tradeListSearchTeam_/ScrollView/0/teamName_"));
+            Assert.Equal("Taipei Dragons", GameRun.Label(shown, "tradeListSearchTeam_/ScrollView/1/teamName_"));
+            Assert.Null(GameRun.Label(shown, "tradeListSearchTeam_/ScrollView/2/teamName_"));
+
+            shown = game.Do("tap tradeListSearchTeam_/ScrollView/1", "wait 1", "tap tradeTopSearchTeam_/btnSearch_", "wait 1");
+            Assert.Equal("Taipei Dragons", GameRun.Label(shown, "searchSimple_/btnTeamselect_/txtTeamName_"));
+
+            shown = game.Do("tap _btnSearch", "wait 6");
+            List<string> found = Enumerable.Range(0, 12).Select(i => GameRun.Label(shown, "tradeListSaleProductSetdeck_/ScrollView/" + i + "/cardBasePos_/CardBase(Clone)/cardNameLabel_")).ToList();
+            int lin = found.IndexOf("Lin Chih-wei");
+            Assert.True(lin >= 0);
+            Assert.Equal("1,200", GameRun.Label(shown, "tradeListSaleProductSetdeck_/ScrollView/" + lin + "/itemPrice_/priceLabel_"));
+            Assert.DoesNotContain("Han Ji-ho", found);
+            Assert.NotNull(GameRun.Label(shown, "tradeTopSaleProductSetdeck_/tradeSetdeckInfo_/txtSetdeckName_"));
+        }
+    }
 }
