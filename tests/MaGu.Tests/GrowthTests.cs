@@ -186,6 +186,119 @@ public class GrowthTests
         }
     }
 
+    // 베테랑 포인트 변환권 (4000): 아이템 사용 -> 목록 첫 칸 -> 예: VETERAN_POINT_EXCHANGE, 답의 포인트로 600 / 600 이 되어 성장 가능
+    // 서버가 거절하면 (코드 4) 오류 팝업, 포인트는 그대로
+    [Theory]
+    [InlineData(0, "600 / 600")]
+    [InlineData(4, "300 / 600")]
+    public void AVeteranPointTicketFillsThePoints(int resultCode, string point)
+    {
+        Dictionary<string, string> world = World("{}", 5, 1600206, 1);
+        world["CardInfo"] = world["CardInfo"].Replace("}}]}", "},\"m_expandInfo\":{\"m_veteranPoint\":300}}]}");
+        world["VeteranPointExchange"] = "{\"nResultCode\":" + resultCode + ",\"nSlotIdx\":0,\"nAddedVeteranPoint\":300,\"itemSlotIdx\":1100,\"itemRemainCnt\":0,"
+            + "\"m_batterCards\":[{\"m_cardInfo\":{\"m_index\":1215001,\"m_slotIdx\":0,\"m_UID\":101},\"m_expandInfo\":{\"m_veteranPoint\":600}}],"
+            + "\"m_cashCards\":[{\"m_cardInfo\":{\"m_index\":1600206,\"m_slotIdx\":1100,\"m_UID\":900},\"m_commonInfo\":{\"m_countRemain\":0}}]}";
+        using (GameRun game = new GameRun(world))
+        {
+            ToEnchantTab(game);
+            List<string> shown = game.Do("tap Tabs/2", "wait 1");
+            Assert.Equal("300 / 600", GameRun.Label(shown, "VeteranUIController/Basic/Point"));
+            shown = game.Do("tap Transfer/ItemUse", "wait 1");
+            Assert.Equal("1", GameRun.Label(shown, "ItemUseListPopup(Clone)/List/Base(Clone)/Button/Count/LabelCount"));
+            shown = game.Do("tap Base(Clone)/Button", "wait 1", "tap Buttons/Yes", "wait 3");
+            Assert.Contains(game.Errors, l => l.StartsWith("GameServer: VeteranPointExchange"));
+            Assert.Equal(point, GameRun.Label(shown, "VeteranUIController/Basic/Point"));
+            if (resultCode == 0)
+                Assert.NotNull(GameRun.Label(shown, "Basic/Possible/Growth/Label"));
+            else
+                Assert.Contains("Error Code :  4", GameRun.Label(shown, "Labels/Message"));
+        }
+    }
+
+    // 베테랑 이적: 이적 -> 빈 칸 -> 예비 타자를 골라 선택 완료 (Select/0) -> 확인: VETERAN_POINT, 답의 포인트 (339) 로
+    // 카드를 고르기 전의 확인은 아무것도 보내지 않는다
+    [Fact]
+    public void FeedingAReserveCardAddsVeteranPoints()
+    {
+        Dictionary<string, string> world = World("{}");
+        world["CardInfo"] = world["CardInfo"].Replace("}}]}", "},\"m_expandInfo\":{\"m_veteranPoint\":300}}]}");
+        world["ReserveInfo"] = "{\"nResultCode\":0,\"m_batterCards\":[{\"m_cardInfo\":{\"m_index\":1225010,\"m_slotIdx\":1000,\"m_UID\":401},\"m_commonInfo\":{\"m_curPosition\":6}}]}";
+        world["VeteranPoint"] = "{\"nResultCode\":0,\"nSourceCardCnt\":1,\"nSourceSlotIdx\":[1000],\"nTargetSlotIdx\":0,\"fLucky\":1.0,"
+            + "\"m_batterCards\":[{\"m_cardInfo\":{\"m_index\":1215001,\"m_slotIdx\":0,\"m_UID\":101},\"m_expandInfo\":{\"m_veteranPoint\":339}}]}";
+        using (GameRun game = new GameRun(world))
+        {
+            ToEnchantTab(game);
+            List<string> shown = game.Do("tap Tabs/2", "wait 1", "tap Transfer/Food", "wait 1", "tap Transfer/Confirm", "wait 2");
+            Assert.Equal("300 / 600", GameRun.Label(shown, "VeteranUIController/Transfer/Point"));
+            Assert.DoesNotContain(game.Errors, l => l.StartsWith("GameServer: VeteranPoint"));
+            shown = game.Do("tap Transfer/Slots/0", "wait 1");
+            Assert.Equal("Bae Joon-ki", GameRun.Label(shown, "Food/ScrollView/0/CardBase(Clone)/cardNameLabel_"));
+            shown = game.Do("tap Food/ScrollView/0", "wait 1", "tap Select/0", "wait 1");
+            Assert.Equal("Bae Joon-ki", GameRun.Label(shown, "Transfer/Slots/CardBase(Clone)/cardNameLabel_"));
+            shown = game.Do("tap Transfer/Confirm", "wait 8");
+            Assert.Contains(game.Errors, l => l.StartsWith("GameServer: VeteranPoint"));
+            Assert.Equal("339 / 600", GameRun.Label(shown, "VeteranUIController/Transfer/Point"));
+            Assert.Null(GameRun.Label(shown, "Transfer/Slots/CardBase(Clone)/cardNameLabel_"));
+        }
+    }
+
+    // 9. 합성 룰렛: 보통 투수 셋 (Lim Chan-kyu) 을 자동으로 채워 합성 -> RECYCLE_CARD, 답의 레어 투수 (Yang Hyeon-jong) 로 룰렛이 돌고 결과 팝업
+    // 세 장을 채우기 전의 합성은 아무것도 보내지 않는다
+    static Dictionary<string, string> FusionWorld()
+    {
+        Dictionary<string, string> world = LoginTests.World();
+        List<string> pitchers = new List<string>();
+        foreach (int slot in new[] { 1003, 1010, 1011 })
+            pitchers.Add("{\"m_cardInfo\":{\"m_index\":1125007,\"m_slotIdx\":" + slot + ",\"m_UID\":" + (slot - 500) + "},\"m_commonInfo\":{\"m_curStamina\":800}}");
+        world["ReserveInfo"] = "{\"nResultCode\":0,\"m_pitcherCards\":[" + string.Join(",", pitchers) + "],"
+            + "\"m_itemCards\":[{\"m_cardInfo\":{\"m_index\":1400003,\"m_slotIdx\":1006,\"m_UID\":507}}]}";
+        world["RecycleCard"] = "{\"nResultCode\":0,\"nPlayer\":1,\"nLeague\":1,\"SlotIdxs\":[1003,1010,1011],"
+            + "\"m_pitcherCards\":[{\"m_cardInfo\":{\"m_index\":1115002,\"m_slotIdx\":1012,\"m_UID\":520},\"m_commonInfo\":{\"m_curStamina\":800}}],"
+            + "\"recyclerSlot\":1006,\"recyclerRemains\":2,\"gemLeft\":25}";
+        return world;
+    }
+
+    // 룰렛의 카드 이름들 (돌고 있는 동안 여러 번 본다)
+    static List<string> RouletteNames(GameRun game, int looks)
+    {
+        List<string> names = new List<string>();
+        for (int i = 0; i < looks; i++)
+            foreach (string line in game.Do("wait 1"))
+                if (line.StartsWith("label UI Root/CardFusionPopup(Clone)/cardGrid_/") && line.Contains("/cardNameLabel_ = "))
+                    names.Add(line.Substring(line.IndexOf(" = ") + 3));
+        return names;
+    }
+
+    [Fact]
+    public void AFusionToARareCardSpinsTheRoulette()
+    {
+        using (GameRun game = new GameRun(FusionWorld()))
+        {
+            LoginTests.ToLobby(game);
+            game.Do("tap Buttons/TeamInfo", "tap SubMenuButton_Fusion", "wait 2", "tap FusionButton", "wait 1", "tap Buttons/Yes", "wait 2");
+            Assert.DoesNotContain(game.Errors, l => l.StartsWith("GameServer: RecycleCard"));
+            game.Do("tap PitcherAuto", "wait 1", "tap FusionButton", "wait 1", "tap Buttons/Yes");
+            Assert.Contains("Yang Hyeon-jong", RouletteNames(game, 3));
+            List<string> shown = game.Do("wait 20");
+            Assert.Equal("Yang Hyeon-jong", GameRun.Label(shown, "PopupOKOnlyCard(Clone)/CardParent/CardBase(Clone)/cardNameLabel_"));
+        }
+    }
+
+    // 합성 룰렛의 몫: 레어 결과의 룰렛 (S.NN) 은 레어 이상 카드로만 채워진다; 보통 (Lim Chan-kyu, Jeong Woo-ram) 과 스페셜 (Go Woo-suk, Ahn Woo-jin) 은 없다
+    [Fact]
+    public void ARareFusionsRouletteHoldsNoNormalOrSpecialCards()
+    {
+        using (GameRun game = new GameRun(FusionWorld()))
+        {
+            LoginTests.ToLobby(game);
+            game.Do("tap Buttons/TeamInfo", "tap SubMenuButton_Fusion", "wait 2", "tap PitcherAuto", "wait 1", "tap FusionButton", "wait 1", "tap Buttons/Yes");
+            List<string> names = RouletteNames(game, 8);
+            Assert.Contains(names, n => n.StartsWith("Rare Arm"));
+            foreach (string other in new[] { "Lim Chan-kyu", "Jeong Woo-ram", "Go Woo-suk", "Ahn Woo-jin" })
+                Assert.DoesNotContain(other, names);
+        }
+    }
+
     // 베테랑 포인트: 먹이 등급의 기본점 (레어 30) 에 같은 선수 +30%, 같은 선수 같은 해 같은 팀 같은 등급 +150%, 같은 포지션 +10%, 같은 팀 +20%
     [Theory]
     [InlineData(15001, 2015, 3, 2, 15001, 2015, 2, 93)]

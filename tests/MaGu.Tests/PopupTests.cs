@@ -50,6 +50,7 @@ public class PopupTests
     // 이미 다른 테스트가 지나가는 종류 (되풀이하지 않는다): MessagePopup 확인 (TradeTests, GiftShopTests), 예/아니오 (선물 삭제),
     // 확인/취소 (TradeTests 의 판매 등록, 관심 목록으로 이동), 예/아니오 카드 (TradeTests 의 구매, GrowthTests 의 자랑),
     // 아이템 카드 (GiftShopTests 의 뽑기권), 확인 카드 (TeamTests 의 합성 결과)
+    // LogoutPopup 은 여는 곳이 없다 (게임 어디서도 부르지 않는다): 시험하지 않는다
 
     const string NoCards = "\"batterCards\":[],\"pitcherCards\":[],\"coachCards\":[],\"cheerCards\":[],\"cashCards\":[],\"packCards\":[],\"itemCards\":[]";
 
@@ -111,6 +112,68 @@ public class PopupTests
 
             shown = game.Do("tap GiftCardPackPopup(Clone)/Buttons/OK", "wait 1");
             Assert.DoesNotContain(shown, l => l.Contains("GiftCardPackPopup"));
+        }
+    }
+
+    // CaptchaPopup (MessagePopup 의 캡챠): 트레이드 판매 목록의 엘리트 카드 (TradeUtil.IsNeedCaptchaGrade) 를 골라 구매 (TradeSlideSaleProductDetail.buyProduct_);
+    // 틀린 글은 확인을 꺼 둔 채 (CaptchaPopup.OnChangeInput) 아무것도 하지 않고, 보인 글을 넣으면 확인이 구매를 묻는다
+    // (구매 전의 판매 검색 답은 Trader.Res_TradeSearch 가 두 줄 이상일 때만 구매로 이어 간다)
+    [Fact]
+    public void AnEliteCardAsksForTheCaptchaBeforeTheBuy()
+    {
+        Dictionary<string, string> world = LoginTests.World();
+        world["TradeRecommend"] = "[{\"nResultCode\":0,\"nPage\":1,\"nCount\":1,\"arrRecommendList\":[{\"nSeqID\":11,\"nCardIndex\":1215004,\"nOfferPrice\":3000,\"nRegTick\":1765000000,\"nMSRP\":3500}]},"
+            + "{\"nResultCode\":0,\"nPage\":2,\"nCount\":0,\"arrRecommendList\":[]}]";
+        world["TradeRegInterest"] = "{\"nResultCode\":0,\"option\":2,\"cardInterest\":[]}";
+        world["v2tradecard"] = "{\"nResultCode\":0,\"cardIndex\":1215004,\"msrp\":3500,\"offerPrice\":3000}";
+        world["v2tradecardaq"] = "{\"nResultCode\":0,\"cardaqInfo\":[{\"nSeqID\":11,\"nCardIndex\":1215004,\"nOfferPrice\":3000,\"nRegTick\":1765000000,\"sCName\":\"Daegu Lions\"},"
+            + "{\"nSeqID\":19,\"nCardIndex\":1215004,\"nOfferPrice\":3200,\"nRegTick\":1765000100,\"sCName\":\"Incheon Waves\"}]}";
+        world["TradeBuy"] = "{\"nResultCode\":0,\"nGameMoneyLeft\":1321,\"m_batterCards\":[{\"m_cardInfo\":{\"m_index\":1215004,\"m_slotIdx\":999,\"m_UID\":9001}}]}";
+        using (GameRun game = new GameRun(world))
+        {
+            LoginTests.ToLobby(game);
+            game.Do("tap Buttons/Trade", "wait 2", "tap tradeListSaleProduct_/ScrollView/0", "wait 1");
+            List<string> shown = game.Do("tap buyProduct_", "wait 1");
+            Assert.Equal("POPUP_CAPTCHA_DESC", GameRun.Label(shown, "PopupCaptcha(Clone)/Labels/Message"));
+            string code = GameRun.Label(shown, "PopupCaptcha(Clone)/txtCaptcha_");
+            Assert.InRange(code.Length, 3, 4);
+
+            shown = game.Do("type PopupCaptcha(Clone)/inputMessage_ " + new string('0', code.Length), "tap PopupCaptcha(Clone)/Buttons/Yes", "wait 1");
+            Assert.Equal(code, GameRun.Label(shown, "PopupCaptcha(Clone)/txtCaptcha_"));
+            Assert.DoesNotContain(shown, l => l.Contains("PopupYesNoCard"));
+
+            shown = game.Do("type PopupCaptcha(Clone)/inputMessage_ " + code, "tap PopupCaptcha(Clone)/Buttons/Yes", "wait 1");
+            Assert.DoesNotContain(shown, l => l.Contains("PopupCaptcha"));
+            Assert.Equal("要以 3,000 購買這張卡片嗎？", GameRun.Label(shown, "PopupYesNoCard(Clone)/Labels/Message"));
+            Assert.DoesNotContain(game.Errors, l => l.StartsWith("GameServer: TradeBuy "));
+
+            shown = game.Do("tap Buttons/Yes", "wait 2");
+            Assert.Equal("購買完成。", GameRun.Label(shown, "PopupOKOnly(Clone)/Labels/Message"));
+        }
+    }
+
+    // ToolTipPopup: 로스터의 투수 목록, 잠재력 보기 (allBtnParent_/32) 에서 켜진 잠재력 (Poten0 -> OnButtonPotential) 을 누르면
+    // TeamInfoRosterRoot 의 툴팁에 잠재력 설명; 2 초 뒤 스스로 닫힌다 (AutoClose)
+    [Fact]
+    public void ARosterPotentialShowsItsToolTipForTwoSeconds()
+    {
+        Dictionary<string, string> world = LoginTests.World();
+        world["CardInfo"] = "{\"nResultCode\":0,\"m_batterCards\":[],\"m_pitcherCards\":[{\"m_cardInfo\":{\"m_index\":1115001,\"m_slotIdx\":54,\"m_UID\":201},"
+            + "\"m_commonInfo\":{\"m_curStamina\":850,\"m_enchantLv\":1,\"m_potential_type\":1,\"m_potential_point\":100}}]}";
+        using (GameRun game = new GameRun(world))
+        {
+            LoginTests.ToLobby(game);
+            game.Do("tap Buttons/TeamInfo", "tap SubMenuButton_Roster", "wait 2", "tap allBtnParent_/20", "tap allBtnParent_/22", "wait 1");
+            List<string> shown = game.Do("tap allBtnParent_/30", "tap allBtnParent_/32", "wait 1");
+            Assert.Equal("Iron Arm", GameRun.Label(shown, "PitcherList/ScrollView/0/Potential/Poten0/Label"));
+            Assert.DoesNotContain(shown, l => l.Contains("ToolTipPopup"));
+
+            shown = game.Do("tap PitcherList/ScrollView/0/Potential/Poten0", "wait 0.5");
+            Assert.Equal("Stamina drains slower", GameRun.Label(shown, "ToolTipPopup(Clone)/Description1"));
+
+            shown = game.Do("wait 2");
+            Assert.DoesNotContain(shown, l => l.Contains("ToolTipPopup"));
+            Assert.Equal("Iron Arm", GameRun.Label(shown, "PitcherList/ScrollView/0/Potential/Poten0/Label"));
         }
     }
 }
