@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Xunit;
 
 // 18. 칭호 설정: 유저 정보 슬라이드의 칭호 -> 휠 다이얼 -> USER_SET_TITLE -> SlidingUserInfo.OnResponse 가 새 칭호를 보인다.
-// 채팅 자랑 (ChatUtil), 채팅 차단, 하트비트는 아직 빌드되지 않은 화면만 보내거나 아무도 보내지 않는다 (README)
+// 하트비트: 로그인 중에만 1분마다 (게임 시간). 채팅 자랑은 GrowthTests (강화 6), 차단은 PopupTests (선물 차단)
 public class ChatTests
 {
     [Fact]
@@ -23,6 +23,20 @@ public class ChatTests
 
             Assert.Equal("Ace", GameRun.Label(game.Do(pickAce), "lblUserTitle_"));
             Assert.Equal(2, game.Errors.FindAll(l => l.StartsWith("GameServer: UserSetTitle")).Count);
+        }
+    }
+
+    [Fact]
+    public void HeartBeatGoesOutOnlyWhileLoggedIn()
+    {
+        using (GameRun game = new GameRun(LoginTests.World()))
+        {
+            Assert.Equal("Login", GameRun.Scene(game.Do("wait 70")));
+            Assert.DoesNotContain(game.Errors, l => l.StartsWith("GameServer: MaGuHeartBeat"));
+
+            LoginTests.ToLobby(game);
+            game.Do("wait 61");
+            Assert.Single(game.Errors.FindAll(l => l.StartsWith("GameServer: MaGuHeartBeat")));
         }
     }
 }

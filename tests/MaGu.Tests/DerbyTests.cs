@@ -22,8 +22,6 @@ public class DerbyTests
         Dictionary<string, string> world = new Dictionary<string, string>();
         foreach (string file in Directory.GetFiles(Path.Combine(Root(), "stubs", "GameServer", "data"), "*.json"))
             world[Path.GetFileNameWithoutExtension(file)] = File.ReadAllText(file);
-        world["ReserveInfo"] = world["ReserveInfo"].Replace("\"m_itemCards\":",
-            "\"cashs\":[{\"m_cardInfo\":{\"m_index\":1600101,\"m_slotIdx\":1090,\"m_UID\":490},\"m_commonInfo\":{\"m_validThru\":0,\"m_countRemain\":1}}],\"m_itemCards\":");
         world["StartDerby"] = "{\"nResultCode\":0,\"map_num\":65,\"pitcher_index\":[1135201,1145001],\"gameMoney\":3000,\"slot_number\":3," +
             "\"derby_item\":[0,0,3,0],\"derbyTicketSlot\":1090,\"derbyTicketRemains\":0,\"derbySeed\":" + seed + "}";
         world["DerbyResult"] = "{\"nResultCode\":0,\"grade\":3,\"homerunCnt\":1,\"flyDistance\":158.23,\"derbyPoint\":27911,\"gunnyReceived\":1500," +

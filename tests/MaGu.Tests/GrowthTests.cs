@@ -115,6 +115,42 @@ public class GrowthTests
         }
     }
 
+    // 레어 +6 주입제 (목록 4 번 칸): 5 강 카드면 예 -> ENCHANT_INJECT, 답대로 6 강; 이미 6 강이면 꺼진 칸이라 아무것도 안 간다
+    [Theory]
+    [InlineData(5, "6")]
+    [InlineData(6, "6")]
+    public void ARareInjectionLiftsAFiveToSix(int level, string after)
+    {
+        Dictionary<string, string> world = World("{}", 7, 1600205, 1);
+        world["CardInfo"] = world["CardInfo"].Replace("\"m_enchantLv\":5", "\"m_enchantLv\":" + level);
+        world["EnchantInject"] = "{\"nResultCode\":0,\"nCardIdx\":1215001,\"nSlotIdx\":0,\"nCashIdx\":2,\"nCurEnchantLev\":6,\"itemSlotIdx\":1100,\"itemRemainCnt\":0}";
+        using (GameRun game = new GameRun(world))
+        {
+            ToEnchantTab(game);
+            List<string> shown = game.Do("tap EnchantUIViewer/ItemUse", "wait 1", "tap Base(Clone)/Button#4", "wait 1", "tap Buttons/Yes", "wait 6");
+            Assert.Equal(level == 5, game.Errors.Exists(l => l.StartsWith("GameServer: EnchantInject")));
+            Assert.Equal(after, GameRun.Label(shown, Viewer + "Level"));
+        }
+    }
+
+    // +5 서포트 점프 (목록 1 번 칸): 강화 안 한 카드 (0 회) 는 예 -> ENCHANT_BLASTER, 답 (종류 53) 대로 5 강; 강화 중 (2 회) 이면 꺼진 칸
+    [Theory]
+    [InlineData(0, "5")]
+    [InlineData(2, "1")]
+    public void ASupportJumpLiftsAFreshCardToFive(int count, string after)
+    {
+        Dictionary<string, string> world = World("{}", count, 1600207, 1);
+        world["CardInfo"] = world["CardInfo"].Replace("\"m_enchantLv\":5", "\"m_enchantLv\":" + (count == 0 ? 0 : 1));
+        world["EnchantBlaster"] = "{\"nResultCode\":0,\"nType\":53,\"nSlotIdx\":0,\"itemSlotIdx\":1100,\"itemRemainCnt\":0}";
+        using (GameRun game = new GameRun(world))
+        {
+            ToEnchantTab(game);
+            List<string> shown = game.Do("tap EnchantUIViewer/ItemUse", "wait 1", "tap Base(Clone)/Button#1", "wait 1", "tap Buttons/Yes", "wait 6");
+            Assert.Equal(count == 0, game.Errors.Exists(l => l.StartsWith("GameServer: EnchantBlaster")));
+            Assert.Equal(after, GameRun.Label(shown, Viewer + "Level"));
+        }
+    }
+
     // 강화 초기화권으로 초기화: 예 -> ENCHANT_CLEAR, 답이 오면 레벨이 0 으로
     [Fact]
     public void AnEnchantClearTicketResetsTheLevel()
@@ -296,6 +332,24 @@ public class GrowthTests
             Assert.Contains(names, n => n.StartsWith("Rare Arm"));
             foreach (string other in new[] { "Lim Chan-kyu", "Jeong Woo-ram", "Go Woo-suk", "Ahn Woo-jin" })
                 Assert.DoesNotContain(other, names);
+        }
+    }
+
+    // 자동 채우기 옵션: 보통 9 -> 8, 레어 0 -> 1, 확인이면 합성 화면의 수가 바뀌고; 레어 투수가 없으니 자동 채우기는 경고만 하고 칸을 비워 둔다
+    [Fact]
+    public void TheAutoPackOptionAsksForARareTheReserveLacks()
+    {
+        using (GameRun game = new GameRun(FusionWorld()))
+        {
+            LoginTests.ToLobby(game);
+            game.Do("tap Buttons/TeamInfo", "tap SubMenuButton_Fusion", "wait 2");
+            List<string> shown = game.Do("tap PackOption", "wait 1", "tap FusionAutoPackOptionPopup(Clone)/Buttons/0", "tap FusionAutoPackOptionPopup(Clone)/Buttons/5",
+                "tap FusionAutoPackOptionPopup(Clone)/Buttons/Okay", "wait 1");
+            Assert.Equal("8", GameRun.Label(shown, "TeamInfoFusionRoot/autoPackNormalLabel_"));
+            Assert.Equal("1", GameRun.Label(shown, "TeamInfoFusionRoot/autoPackRareLabel_"));
+            shown = game.Do("tap PitcherAuto", "wait 1");
+            Assert.Contains("FUSION_AUTOFILL_WARINING_RARE 1", GameRun.Label(shown, "Labels/Message"));
+            Assert.Null(GameRun.Label(shown, "fusionSlotRootParent_/0/0/cardNameLabel_"));
         }
     }
 

@@ -41,6 +41,10 @@ public class NetManager : UnitySingleton<NetManager>
 	private WebIO.HTTPDownloader _downloader;
 	private bool _ignoreTimeoutError = false;
 
+	// 로그인 중에는 세션이 살아 있음을 알린다 (코드에 간격이 없어 1분마다; 인디게이터는 HEARTBEAT 를 띄우지 않는다)
+	private const float HEARTBEAT_INTERVAL = 60f;
+	private float _nextHeartBeat = HEARTBEAT_INTERVAL;
+
 	public bool IsEncryptPacket { get; private set; }
 
 	public PacketLib.IWebClient WebClient { get { return _client; } }
@@ -69,6 +73,15 @@ public class NetManager : UnitySingleton<NetManager>
 		StopAllCoroutines();
 		UpdateKeys(string.Empty, null, null);
 		_client.InitSequence();
+	}
+
+	public void Update()
+	{
+		if (Time.time < _nextHeartBeat)
+			return;
+		_nextHeartBeat = Time.time + HEARTBEAT_INTERVAL;
+		if (UnitySingleton<Session>.Instance.IsLogin)
+			Request(RequestType.HEARTBEAT, new WebReqMaGuHeartBeat());
 	}
 
 	public void AddResponseReceiver(IResponseReceiver receiver)
