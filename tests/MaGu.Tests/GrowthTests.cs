@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
 // 6, 7. 카드 성장: 카드 상세의 강화 탭 (ENCHANT_CARD: 레벨과 강화 능력치가 답대로, 6 강이면 자랑 -> CHAT),
@@ -199,6 +200,27 @@ public class GrowthTests
             shown = game.Do("tap PotentialUIViewer/Clear", "wait 1", "tap Buttons/Yes", "wait 3");
             Assert.Contains(game.Errors, l => l.StartsWith("GameServer: PotentialClear"));
             Assert.Equal("0", GameRun.Label(shown, "PotentialUIViewer/ClearCount"));
+        }
+    }
+
+    // 9. 유망주 타자 (카드 번호 1900001: Incheon Wyverns 2014 포수, 성장형 1): 상세를 열면 기본 탭 대신 유망주 탭,
+    // 대만판의 KBO 팀이라 이름은 MLB 이름 표에서 (14 Chen / 14 Wei Chen), 능력치는 ProspectStatTableBatter 의 줄대로
+    [Fact]
+    public void AProspectBatterOpensTheProspectTabWithItsTableData()
+    {
+        Dictionary<string, string> world = LoginTests.World();
+        world["CardInfo"] = "{\"nResultCode\":0,\"m_prospectBatterCards\":[{\"m_cardInfo\":{\"m_index\":1900001,\"m_slotIdx\":0,\"m_UID\":301},"
+            + "\"m_commonInfo\":{\"m_curPosition\":2,\"m_isOwned\":true}}]}";
+        using (GameRun game = new GameRun(world))
+        {
+            LoginTests.ToLobby(game);
+            game.Do("tap Buttons/TeamInfo", "tap SubMenuButton_Roster", "wait 2", "tap BatterList/ScrollView/0", "wait 1");
+            List<string> shown = game.Do("tap DetailInfoBtn", "wait 1", "show");
+            Assert.Equal("14 Chen", GameRun.Label(shown, "Common/NameKor"));
+            Assert.Equal("14 Wei Chen", GameRun.Label(shown, "Common/NameEng"));
+            Assert.Equal("Incheon Wyverns", GameRun.Label(shown, "Common/Desc1"));
+            string abil = "PCDIabilities/Ability/Abil";
+            Assert.Equal(new[] { "45", "52", "38", "41", "47" }, new[] { 0, 1, 2, 3, 4 }.Select(i => GameRun.Label(shown, abil + i + "/Value")));
         }
     }
 
