@@ -38,12 +38,17 @@ public class LoginScene : PortraitScene
 			UnitySingleton<Session>.Instance.RequestSessionToken();
 	}
 
+	void ShowLoginFail(byte result)
+	{
+		SystemPopup.Create(SystemPopup.Type.OK, UnitySingleton<StringManager>.Instance.Get("LOGIN", "Default"),
+			string.Format("{0} ({1})", UnitySingleton<StringManager>.Instance.Get("LOGIN_FAIL", "Default"), result), null);
+	}
+
 	void OnLogin(byte result, string sessionToken, byte[] cryptKey, byte[] cryptSeed, byte age, long serverTick)
 	{
 		if (result != PacketLib.ErrorCode.Success)
 		{
-			SystemPopup.Create(SystemPopup.Type.OK, UnitySingleton<StringManager>.Instance.Get("LOGIN", "Default"),
-				string.Format("{0} ({1})", UnitySingleton<StringManager>.Instance.Get("LOGIN_FAIL", "Default"), result), null);
+			ShowLoginFail(result);
 			return;
 		}
 		UnitySingleton<NetManager>.Instance.UpdateKeys(sessionToken, cryptKey, cryptSeed);
@@ -93,7 +98,7 @@ public class LoginScene : PortraitScene
 				{
 					// 토큰이 낡았으면 버리고 새로 받는다
 					PlayerPrefs.DeleteKey(Session.GuestTokenString);
-					OnLogin(res.nResultCode, null, null, null, 0, 0);
+					ShowLoginFail(res.nResultCode);
 					break;
 				}
 				UnitySingleton<Session>.Instance.OnGuestLogin();
