@@ -224,6 +224,28 @@ public class GrowthTests
         }
     }
 
+    // 9. 유망주 투수 (1360002: CPBL 의 Kaohsiung Eagles 2014 선발, 성장형 1): 이름은 CPBL 이름 표 (14 林志明), 잠재력은 ProspectPoten 2 -> Iron Arm,
+    // 성장으로 더한 구종 (m_addedStuffIdx 3, 커브) 은 ProspectPitchAbility 의 선발 값 -12 + 61
+    [Fact]
+    public void AProspectPitcherShowsItsTableStuffsAndAddedPitch()
+    {
+        Dictionary<string, string> world = LoginTests.World();
+        world["CardInfo"] = "{\"nResultCode\":0,\"m_prospectPitcherCards\":[{\"m_cardInfo\":{\"m_index\":1360002,\"m_slotIdx\":54,\"m_UID\":401},"
+            + "\"m_commonInfo\":{\"m_curStamina\":520,\"m_isOwned\":true,\"m_potenType\":2},\"m_expandInfo\":{\"m_growthLv\":3,\"m_addedStuffIdx\":3}}]}";
+        using (GameRun game = new GameRun(world))
+        {
+            LoginTests.ToLobby(game);
+            game.Do("tap Buttons/TeamInfo", "tap SubMenuButton_Roster", "wait 2", "tap allBtnParent_/20", "tap allBtnParent_/22", "wait 1");
+            List<string> shown = game.Do("tap PitcherList/ScrollView/0", "wait 1", "tap DetailInfoBtn", "wait 1", "show");
+            Assert.Equal("14 林志明", GameRun.Label(shown, "Common/NameKor"));
+            Assert.Equal("Kaohsiung Eagles", GameRun.Label(shown, "Common/Desc1"));
+            Assert.Equal("Iron Arm", GameRun.Label(shown, "PCDIabilities/Growth/Poten0/Label"));
+            string abil = "PCDIabilities/Ability/Abil";
+            Assert.Equal(new[] { "直球", "滑球", "變速球", "曲球" }, new[] { 2, 3, 4, 5 }.Select(i => GameRun.Label(shown, abil + i + "/Subject")));
+            Assert.Equal(new[] { "55", "49", "44", "49" }, new[] { 2, 3, 4, 5 }.Select(i => GameRun.Label(shown, abil + i + "/Value")));
+        }
+    }
+
     // 8. 베테랑 탭: 포인트가 다 찬 (600 / 600) 레어 카드 (둘째 잠재력 Iron Arm) 의 성장 -> VETERAN_ENCHANT, 답이 오면 완료 패널
     [Fact]
     public void AFullVeteranPointCardTurnsVeteran()
