@@ -39,8 +39,8 @@ public class SystemPopup : UnityBehaviour, IBackEventListener
 		popup.okButton_.gameObject.SetActive(type == Type.OK);
 		popup.yesButton_.gameObject.SetActive(type != Type.OK);
 		popup.noButton_.gameObject.SetActive(type != Type.OK);
-		popup.yesButton_.GetComponentInChildren<UILabel>(true).text = (type == Type.YESNO) ? "YES" : "OK";
-		popup.noButton_.GetComponentInChildren<UILabel>(true).text = (type == Type.YESNO) ? "NO" : "CANCEL";
+		popup.yesButton_.GetComponentInChildren<UILabel>(true).text = UnitySingleton<StringManager>.Instance.Get((type == Type.YESNO) ? "YES" : "OK", "Default");
+		popup.noButton_.GetComponentInChildren<UILabel>(true).text = UnitySingleton<StringManager>.Instance.Get((type == Type.YESNO) ? "NO" : "CANCEL", "Default");
 		NGUIUtil.SetEventOnClick(popup, "OnClickOK", popup.okButton_);
 		NGUIUtil.SetEventOnClick(popup, "OnClickOK", popup.yesButton_);
 		NGUIUtil.SetEventOnClick(popup, "OnClickCancel", popup.noButton_);
