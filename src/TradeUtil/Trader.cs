@@ -373,7 +373,7 @@ namespace Trade
 				num = arrayIndex + 8;
 				for (num2 = arrayIndex; num2 < num; num2++)
 				{
-					if (DataManager.HasReceivedSaleData(num2) || DataManager.GetSaleData(arrayIndex) == null)
+					if (DataManager.HasReceivedSaleData(num2) || DataManager.GetSaleData(num2) == null)
 					{
 						continue;
 					}

@@ -118,7 +118,7 @@ public class TradeTests
         return world;
     }
 
-    // 구매 탭의 간단 검색을 열고 (verbs 로 조건을 넣고) 검색; 8 장이 안 되면 Trader 는 5 초 기다린 뒤 결과를 연다
+    // 구매 탭의 간단 검색을 열고 (verbs 로 조건을 넣고) 검색; 시장에 없는 카드가 후보에 있으면 Trader 는 5 초 기다린 뒤 결과를 연다
     static List<string> Search(GameRun game, params string[] verbs)
     {
         ToTrade(game);
@@ -132,12 +132,15 @@ public class TradeTests
         return Slot(shown, slot, "cardBasePos_/CardBase(Clone)/cardNameLabel_");
     }
 
+    // 후보가 8 장이 안 되고 모두 답을 받으면 결과는 곧바로 열린다 (5 초 제한까지 기다리지 않는다)
     [Fact]
     public void SimpleSearchByNameListsTheCardFoundAtItsPrice()
     {
         using (GameRun game = new GameRun(SearchMarket()))
         {
-            List<string> shown = Search(game, "type inputName_/input_ Han");
+            ToTrade(game);
+            game.Do("tap btnSimpleSearch_", "wait 1", "type inputName_/input_ Han");
+            List<string> shown = game.Do("tap _btnSearch", "wait 1");
             Assert.Equal("Han Ji-ho", Found(shown, 0));
             Assert.Equal("2,500", Slot(shown, 0, "itemPrice_/priceLabel_"));
             Assert.Equal("Clutch Hitter", Slot(shown, 0, "favoriteInner_/Poten0/Label"));
