@@ -26,6 +26,13 @@ public class UIButton : MonoBehaviour
         }
     }
 
+    // UICamera sends no touch to an object whose button is switched off.
+    public static bool IsSwitchedOff(GameObject go)
+    {
+        UIButton button = go.GetComponent<UIButton>();
+        return button != null && !button.isEnabled;
+    }
+
     // The tap, as UICamera sends it.
     protected virtual void OnClick()
     {
@@ -55,7 +62,7 @@ public class UIButtonMessage : MonoBehaviour
 
     void OnClick()
     {
-        if (!enabled || string.IsNullOrEmpty(functionName)) return;
+        if (!enabled || string.IsNullOrEmpty(functionName) || UIButton.IsSwitchedOff(gameObject)) return;
         if (target == null) target = gameObject;
         target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
     }
@@ -72,7 +79,7 @@ public class UIEventListener : MonoBehaviour
 
     void OnClick()
     {
-        if (onClick != null) onClick(gameObject);
+        if (onClick != null && !UIButton.IsSwitchedOff(gameObject)) onClick(gameObject);
     }
 
     void OnPress(bool isPressed)

@@ -61,7 +61,12 @@ public class DerbyTests
             Assert.Equal("HomerunDerbyLobby", GameRun.Scene(shown));
             Assert.Contains(shown, l => l.EndsWith("/Labels/Message = 沒有門票，無法開始。"));   // DERBY_GAME_LOBBY_NO_TICKETS, 게임의 언어 (번체)
 
-            shown = game.Do("tap Buttons/OK", "tap DerbyLobbyRoot/Start", "wait 5");
+            // 거절 뒤 시작 버튼은 꺼진 채: 누름이 먹지 않는다. 로비에 다시 들어오면 켜진다
+            shown = game.Do("tap Buttons/OK", "tap DerbyLobbyRoot/Start", "wait 1");
+            Assert.Contains("switched off: DerbyLobbyRoot/Start", shown);
+            Assert.Equal("HomerunDerbyLobby", GameRun.Scene(shown));
+
+            shown = game.Do("tap Buttons/Back", "wait 1", "tap derbyButton_", "wait 1", "tap DerbyLobbyRoot/Start", "wait 5");
             Assert.Equal("HomerunDerby", GameRun.Scene(shown));
         }
     }

@@ -70,11 +70,13 @@ public class GrowthTests
         }
     }
 
-    // 잠재력 열기: 답이 오면 카드의 잠재력 이름들로 룰렛이 돌고, 확인으로 닫힌다
+    // 잠재력 열기: 게이지가 다 찬 카드 (100) 면 답이 오면 카드의 잠재력 이름들로 룰렛이 돌고, 확인으로 닫힌다
     [Fact]
     public void APotentialEnchantSpinsTheRoulette()
     {
-        using (GameRun game = new GameRun(World("{\"nResultCode\":0,\"nSlotIdx\":0}")))
+        Dictionary<string, string> world = World("{\"nResultCode\":0,\"nSlotIdx\":0}");
+        world["CardInfo"] = world["CardInfo"].Replace("\"m_isOwned\":true", "\"m_isOwned\":true,\"m_potentialPoint\":100");
+        using (GameRun game = new GameRun(world))
         {
             List<string> shown = ToEnchantTab(game);
             Assert.Equal("Speed Star", GameRun.Label(shown, "PotentialUIViewer/Slot1/Name"));
@@ -180,6 +182,8 @@ public class GrowthTests
             List<string> shown = ToEnchantTab(game);
             Assert.Equal("30", GameRun.Label(shown, "PotentialUIViewer/ExpValue"));
             Assert.Equal("1", GameRun.Label(shown, "PotentialUIViewer/BlasterCount"));
+            // 게이지가 덜 찬 동안 잠재력 열기는 꺼져 있다
+            Assert.Contains("switched off: PotentialUIViewer/Enchant", game.Do("tap PotentialUIViewer/Enchant"));
             shown = game.Do("tap PotentialUIViewer/Blaster", "wait 1", "tap Buttons/Yes", "wait 3");
             Assert.Equal("100", GameRun.Label(shown, "PotentialUIViewer/ExpValue"));
             Assert.Equal("0", GameRun.Label(shown, "PotentialUIViewer/BlasterCount"));
@@ -247,21 +251,25 @@ public class GrowthTests
     }
 
     // 8. 베테랑 탭: 포인트가 다 찬 (600 / 600) 레어 카드 (둘째 잠재력 Iron Arm) 의 성장 -> VETERAN_ENCHANT, 답이 오면 완료 패널
-    [Fact]
-    public void AFullVeteranPointCardTurnsVeteran()
+    // 둘째 잠재력이 없는 레어 카드 (Jung Woo-sung) 는 성장 버튼이 없다
+    [Theory]
+    [InlineData(1215001, true)]
+    [InlineData(1215005, false)]
+    public void AFullVeteranPointCardTurnsVeteran(int card, bool possible)
     {
         Dictionary<string, string> world = World("{}");
-        world["CardInfo"] = world["CardInfo"].Replace("}}]}", "},\"m_expandInfo\":{\"m_veteranPoint\":600}}]}");
+        world["CardInfo"] = world["CardInfo"].Replace("}}]}", "},\"m_expandInfo\":{\"m_veteranPoint\":600}}]}").Replace("1215001", card.ToString());
         world["VeteranEnchant"] = "{\"nResultCode\":0,\"nSlotIdx\":0}";
         using (GameRun game = new GameRun(world))
         {
             ToEnchantTab(game);
             List<string> shown = game.Do("tap Tabs/2", "wait 1");
             Assert.Equal("600 / 600", GameRun.Label(shown, "VeteranUIController/Basic/Point"));
-            Assert.Equal("Iron Arm", GameRun.Label(shown, "VeteranUIController/Basic/Value3"));
+            Assert.Equal(possible ? "Iron Arm" : "", GameRun.Label(shown, "VeteranUIController/Basic/Value3"));
             Assert.Null(GameRun.Label(shown, "Basic/Transfer/Description"));
+            Assert.Equal(possible, GameRun.Label(shown, "Basic/Possible/Growth/Label") != null);
             shown = game.Do("tap Possible/Growth", "wait 3");
-            Assert.Contains(game.Errors, l => l.StartsWith("GameServer: VeteranEnchant"));
+            Assert.Equal(possible, game.Errors.Exists(l => l.StartsWith("GameServer: VeteranEnchant")));
             Assert.Null(GameRun.Label(shown, "Basic/Possible/Growth/Label"));
         }
     }
