@@ -86,7 +86,8 @@ public class GiftShopTests
             Assert.Equal("Lee Seung-woo", GameRun.Label(box, "Slots/1/Content"));
             Assert.Equal("營運團隊送的禮物。", GameRun.Label(box, "Slots/1/Message"));
 
-            game.Do("tap Buttons/AllClear", "tap Slots/0");
+            // 빈 칸 (4) 은 꺼져 있어 골라지지 않는다
+            Assert.Contains("switched off: Slots/4", game.Do("tap Buttons/AllClear", "tap Slots/4", "tap Slots/0"));
             List<string> taken = game.Do("tap Buttons/Take", "wait 1");
             Assert.Equal("", GameRun.Label(taken, "Slots/0/Content"));
             Assert.True(Sent(game, "ReceiveGift"));

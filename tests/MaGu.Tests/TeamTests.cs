@@ -116,6 +116,11 @@ public class TeamTests
             shown = game.Do("tap CardDetailInfoPopup(Clone)/Close", "wait 1", "tap allBtnParent_/30", "tap allBtnParent_/35", "wait 1");
             Assert.Equal("Choi Dong-hyun", GameRun.Label(shown, "plyaerObjectParent_/5/PlayerInfo/Name"));
             Assert.Equal("Han Ji-ho", GameRun.Label(shown, "plyaerObjectParent_/7/PlayerInfo/Name"));
+
+            // 창고 카드는 골라져도 상세 버튼이 꺼져 있다
+            shown = game.Do("tap allBtnParent_/10", "tap allBtnParent_/15", "wait 1", "tap BatterList/ScrollView/0", "wait 1", "tap DetailInfoBtn", "wait 1");
+            Assert.Equal("Lee Seung-woo", GameRun.Label(shown, "DetailToggle/Card/CardBase(Clone)/cardNameLabel_"));
+            Assert.Contains("switched off: DetailInfoBtn", shown);
         }
     }
 
