@@ -19,6 +19,12 @@ public class UnitySingleton<T> : UnityBehaviour where T : UnitySingleton<T>
 		}
 	}
 
+	// 처음 커밋의 상태 기계 (DerbyManager, CameraManager) 가 부르는 이름: Instance 와 같다
+	public static T self
+	{
+		get { return Instance; }
+	}
+
 	public virtual void Awake()
 	{
 		if (_instance == null)

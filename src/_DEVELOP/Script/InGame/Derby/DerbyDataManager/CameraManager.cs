@@ -123,13 +123,13 @@ public class CameraManager : SingletonStateMachine<CameraManager, CameraState> {
 	}
 
 	public static void SetState_Static(CameraState _state) {
-		if ( UnitySingleton<CameraManager>.Instance.state != _state ) {
-			UnitySingleton<CameraManager>.Instance.state = _state;
+		if ( UnitySingleton<CameraManager>.self.state != _state ) {
+			UnitySingleton<CameraManager>.self.state = _state;
 		}
 	}
 
 	public static void Quit() {
-		DestroyImmediate(UnitySingleton<CameraManager>.Instance.gameObject);
+		DestroyImmediate(UnitySingleton<CameraManager>.self.gameObject);
 	}
 
 	public eCamMoveType ProcessNextFrame(int time, Vector3 ballpos) {

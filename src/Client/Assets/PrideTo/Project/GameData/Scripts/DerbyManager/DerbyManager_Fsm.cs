@@ -17,12 +17,12 @@ public class DerbyManager : SingletonStateMachine<DerbyManager, DerbyState>, IRe
 	EffectManager _effectManager;
 	SystemPopup _systemPopup;
 
-	public static BatterPlayer batter { get { return DerbyManager.Instance._batter; } }
-	public static PitcherPlayer pitcher { get { return DerbyManager.Instance._pitcher; } }
-	public static Ball ball { get { return DerbyManager.Instance._ball; } }
-	public static BatBall batBall { get { return DerbyManager.Instance._batBall; } }
-	public static BattingGuide battingGuide { get { return DerbyManager.Instance._battingGuide; } }
-	public static EffectManager effectManager { get { return DerbyManager.Instance._effectManager; } }
+	public static BatterPlayer batter { get { return DerbyManager.self._batter; } }
+	public static PitcherPlayer pitcher { get { return DerbyManager.self._pitcher; } }
+	public static Ball ball { get { return DerbyManager.self._ball; } }
+	public static BatBall batBall { get { return DerbyManager.self._batBall; } }
+	public static BattingGuide battingGuide { get { return DerbyManager.self._battingGuide; } }
+	public static EffectManager effectManager { get { return DerbyManager.self._effectManager; } }
 
 	public bool readyEffectFinish;
 	bool _showEffPitcherLvUp;
@@ -121,7 +121,7 @@ public class DerbyManager : SingletonStateMachine<DerbyManager, DerbyState>, IRe
 										UnitySingleton<DerbyDataManager>.Instance.GetDerbyGameInfo.batterCard.status.contact, MaGuPacketLib.Enum.eHitZoneType.HIT_ZONE_POWER_CENTER);
 
 				_battingGuide.gameObject.SetActive(true);
-				effectManager.GenerateEffect(DerbyEffect.TARGET_IN, DerbyManager.Instance.transform, new Vector3(0,0.67f,DerbyFuncs.SZONE_Z), Quaternion.identity, 0f);
+				effectManager.GenerateEffect(DerbyEffect.TARGET_IN, DerbyManager.self.transform, new Vector3(0,0.67f,DerbyFuncs.SZONE_Z), Quaternion.identity, 0f);
 			}
 			break;	
 
@@ -167,7 +167,7 @@ public class DerbyManager : SingletonStateMachine<DerbyManager, DerbyState>, IRe
 				{
 					UnitySingleton<DerbyDataManager>.Instance.PitcherLevelUp();					
 					
-					effectManager.GenerateEffect(DerbyEffect.HD_PITCHER_LEVELUP, DerbyManager.Instance.transform, 
+					effectManager.GenerateEffect(DerbyEffect.HD_PITCHER_LEVELUP, DerbyManager.self.transform, 
 													_pitcher.PITCHING_POSITION, Quaternion.Euler(0, 180, 0), 1.167f);
 					
 					UnitySingleton<DerbyDataManager>.Instance.UpdatePitchInfo();
@@ -414,8 +414,8 @@ public class DerbyManager : SingletonStateMachine<DerbyManager, DerbyState>, IRe
 
 	public static void SetState_Static(DerbyState state)
 	{
-		if(DerbyManager.Instance.state != state)
-			DerbyManager.Instance.state = state;
+		if(DerbyManager.self.state != state)
+			DerbyManager.self.state = state;
 	}
 
 	public static void Quit()
@@ -423,7 +423,7 @@ public class DerbyManager : SingletonStateMachine<DerbyManager, DerbyState>, IRe
 		UnitySingleton<TimeManager>.Instance.Reset();
 		UnitySingleton<DerbySoundManager>.Instance.ClearCacheSound();
 		CameraManager.Quit();
-		UnityEngine.Object.DestroyImmediate(DerbyManager.Instance.gameObject);
+		UnityEngine.Object.DestroyImmediate(DerbyManager.self.gameObject);
 	}
 
 	public void InitGame()
