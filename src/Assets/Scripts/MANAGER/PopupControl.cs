@@ -25,15 +25,16 @@ public class PopupControl : UnitySingleton<PopupControl>
 		return popup;
 	}
 
-	// OnClosedPopup 이 false 면 팝업이 스스로 닫는다
-	public void Close(Component popup)
+	// OnClosedPopup 이 false 면 팝업이 스스로 닫는다. IPopupWindow 로 들고 있던 팝업도 받는다
+	public void Close(object popup)
 	{
-		if (popup == null)
+		Component component = popup as Component;
+		if (component == null)
 			return;
 
-		_popups.Remove(popup);
-		IPopupWindow window = popup.GetComponent(typeof(IPopupWindow)) as IPopupWindow;
+		_popups.Remove(component);
+		IPopupWindow window = component.GetComponent(typeof(IPopupWindow)) as IPopupWindow;
 		if (window == null || window.OnClosedPopup())
-			Destroy(popup.gameObject);
+			Destroy(component.gameObject);
 	}
 }

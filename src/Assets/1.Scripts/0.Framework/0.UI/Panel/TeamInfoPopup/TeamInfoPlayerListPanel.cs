@@ -114,7 +114,7 @@ public class TeamInfoPlayerListPanel : UnityBehaviour, IBackEventListener
     {
         if (this._detailInfoPopup != null)
         {
-            UnitySingleton<PopupControl>.Instance.Close(this._detailInfoPopup as Component);
+            UnitySingleton<PopupControl>.Instance.Close(this._detailInfoPopup);
             this._detailInfoPopup = null;
         }
     }
