@@ -174,16 +174,6 @@ public class Ball : StateMachine<BallState>
 		_flyDistance = BallFuncs.BallMath.Vec3Length(ref _falling.expectedPos);
 	}
 
-	public int GetSwingTiming()
-	{
-		return _swingTiming;
-	}
-
-	public eHitBallType GetHitResult()
-	{
-		return _hitResult;
-	}
-
 	public bool IsHit()
 	{
 		return _isSwing && _hitResult != eHitBallType.Ball_Not_Hit;

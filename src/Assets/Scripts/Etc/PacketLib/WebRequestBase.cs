@@ -6,7 +6,6 @@ namespace PacketLib
 		public string	BaseURL;
 		public string	Path;
 		public bool		UseCrypt;	// false 면 암호화 서버에도 평문으로 보냄
-		public string	Method;
 		public int		RetryCount;
 		public float	TimeOut;	// 초
 
@@ -15,12 +14,12 @@ namespace PacketLib
 		{
 		}
 
+		// method 는 늘 "POST" 로 오고 NetManager 가 POST 로 보낸다: 들고 있지 않는다
 		protected WebRequestBase(string baseUrl, string path, bool useCrypt, string method, int retryCount, float timeOut)
 		{
 			BaseURL		= baseUrl;
 			Path		= path;
 			UseCrypt	= useCrypt;
-			Method		= method;
 			RetryCount	= retryCount;
 			TimeOut		= timeOut;
 		}
