@@ -109,9 +109,6 @@ public abstract class UITweener : MonoBehaviour
         OnUpdate(val, isFinished);
     }
 
-    public void PlayForward() { Play(true); }
-    public void PlayReverse() { Play(false); }
-
     public void Play(bool forward)
     {
         mAmountPerDelta = Math.Abs(amountPerDelta);

@@ -1,4 +1,4 @@
-// Replacement for the NGUI widget kit: text input fields (value shown on the label, onChange and onSubmit).
+// Replacement for the NGUI widget kit: text input fields (value shown on the label, onChange; onSubmit is held, but no Enter key sends it).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -38,12 +38,6 @@ public class UIInput : MonoBehaviour
     {
         if (label == null) label = GetComponentInChildren<UILabel>();
         if (label != null && mDefaultText == null) mDefaultText = label.text;
-    }
-
-    // Sends the typed text, as the Enter key does.
-    public void Submit()
-    {
-        Notify(onSubmit);
     }
 
     void UpdateLabel()

@@ -1,4 +1,4 @@
-// Replacement for the NGUI widget kit: scroll views (settings and drag amount as plain state), drag forwarding and the panel spring.
+// Replacement for the NGUI widget kit: scroll views (settings as plain state), drag forwarding and the panel spring.
 using UnityEngine;
 
 public class UIScrollView : MonoBehaviour
@@ -18,14 +18,10 @@ public class UIScrollView : MonoBehaviour
     public float momentumAmount = 35f;
     public float scrollWheelFactor = 0.25f;
     public OnDragNotification onDragStarted;
-    Vector2 mDragAmount;
 
-    // Where the view is scrolled to: 0..1 on each axis (plain state; nothing is dragged here).
-    public Vector2 dragAmount { get { return mDragAmount; } }
-
+    // Nothing is dragged here: where the view is scrolled to is not kept.
     public void SetDragAmount(float x, float y, bool updateScrollbars)
     {
-        mDragAmount = new Vector2(x, y);
     }
 
     public void ResetPosition()

@@ -7,7 +7,6 @@ public abstract class UIRect : MonoBehaviour
     public class AnchorPoint
     {
         public Transform target;
-        public float relative;
         public int absolute;
     }
 

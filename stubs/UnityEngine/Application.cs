@@ -15,24 +15,6 @@ namespace UnityEngine
         LinuxPlayer = 13
     }
 
-    public enum NetworkReachability
-    {
-        NotReachable = 0,
-        ReachableViaCarrierDataNetwork = 1,
-        ReachableViaLocalAreaNetwork = 2
-    }
-
-    public enum SystemLanguage
-    {
-        Chinese = 6,
-        English = 10,
-        Japanese = 22,
-        Korean = 23,
-        ChineseSimplified = 40,
-        ChineseTraditional = 41,
-        Unknown = 42
-    }
-
     public static class Application
     {
         static string _dataPath;
@@ -67,16 +49,6 @@ namespace UnityEngine
             get { return Path.Combine(dataPath, "StreamingAssets"); }
         }
 
-        public static string temporaryCachePath
-        {
-            get
-            {
-                string path = Path.Combine(persistentDataPath, "Cache");
-                Directory.CreateDirectory(path);
-                return path;
-            }
-        }
-
         // 데스크톱 플레이어
         public static RuntimePlatform platform
         {
@@ -90,29 +62,12 @@ namespace UnityEngine
             }
         }
 
-        public static bool isEditor
-        {
-            get { return false; }
-        }
-
         public static bool isPlaying
         {
             get { return true; }
         }
 
         public static int targetFrameRate { get; set; } = -1;
-
-        public static bool runInBackground { get; set; }
-
-        public static NetworkReachability internetReachability
-        {
-            get { return NetworkReachability.ReachableViaLocalAreaNetwork; }
-        }
-
-        public static SystemLanguage systemLanguage
-        {
-            get { return SystemLanguage.ChineseTraditional; }
-        }
 
         public static string loadedLevelName { get; internal set; } = "";
 
@@ -143,7 +98,6 @@ namespace UnityEngine
     public static class Time
     {
         internal static double timeD;
-        internal static double unscaledD;
         static float scale = 1f;
 
         public static int frameCount { get; private set; }
@@ -158,16 +112,6 @@ namespace UnityEngine
             get { return PlayerLoop.FrameStep * scale; }
         }
 
-        public static float unscaledDeltaTime
-        {
-            get { return PlayerLoop.FrameStep; }
-        }
-
-        public static float realtimeSinceStartup
-        {
-            get { return (float)unscaledD; }
-        }
-
         public static float fixedDeltaTime { get; set; } = 0.02f;
 
         public static float timeScale
@@ -180,14 +124,12 @@ namespace UnityEngine
         {
             frameCount++;
             timeD += (double)PlayerLoop.FrameStep * scale;
-            unscaledD += PlayerLoop.FrameStep;
         }
 
         internal static void Reset()
         {
             frameCount = 0;
             timeD = 0;
-            unscaledD = 0;
             scale = 1f;
             fixedDeltaTime = 0.02f;
         }

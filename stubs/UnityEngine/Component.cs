@@ -219,12 +219,7 @@ namespace UnityEngine
         // ---- Invoke: 게임 시간 기준 ----
         public void Invoke(string methodName, float time)
         {
-            PlayerLoop.AddInvoke(this, methodName, time, -1f);
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            PlayerLoop.AddInvoke(this, methodName, time, repeatRate);
+            PlayerLoop.AddInvoke(this, methodName, time);
         }
 
         public void CancelInvoke()

@@ -57,10 +57,6 @@ namespace UnityEngine
                 Write("Assertion failed: ", message);
         }
 
-        public static void Break()
-        {
-        }
-
         public static void DrawLine(Vector3 start, Vector3 end)
         {
         }

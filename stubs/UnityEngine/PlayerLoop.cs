@@ -41,7 +41,6 @@ namespace UnityEngine
             public MonoBehaviour owner;
             public string method;
             public double time;
-            public float repeat;
             public int frame;
         }
 
@@ -476,9 +475,9 @@ namespace UnityEngine
         }
 
         // ---- Invoke ----
-        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+        internal static void AddInvoke(MonoBehaviour owner, string method, float time)
         {
-            invokes.Add(new InvokeEntry { owner = owner, method = method, time = Time.timeD + time, repeat = repeat, frame = Time.frameCount });
+            invokes.Add(new InvokeEntry { owner = owner, method = method, time = Time.timeD + time, frame = Time.frameCount });
         }
 
         internal static void CancelInvoke(MonoBehaviour owner, string method)
@@ -502,10 +501,7 @@ namespace UnityEngine
                 }
                 if (Time.frameCount <= e.frame || Time.timeD + 1e-6 < e.time || !invokes.Contains(e))
                     continue;
-                if (e.repeat > 0f)
-                    e.time += e.repeat;
-                else
-                    invokes.Remove(e);
+                invokes.Remove(e);
                 MethodInfo m = Messages.Find(e.owner.GetType(), e.method);
                 if (m == null)
                     Debug.LogError("Trying to Invoke method: " + e.owner.GetType().Name + "." + e.method + " couldn't be called.");

@@ -93,12 +93,6 @@ namespace UnityEngine
                 Save();
         }
 
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            Save();
-        }
-
         public static void Save()
         {
             if (values != null)

@@ -28,7 +28,6 @@ namespace UnityEngine
         {
             public byte[] bytes = new byte[0];
             public string error;
-            public Dictionary<string, string> headers = new Dictionary<string, string>();
         }
 
         public WWW(string url) : this(url, null, (IEnumerable<KeyValuePair<string, string>>)null)
@@ -83,11 +82,6 @@ namespace UnityEngine
             get { return result != null ? 1f : 0f; }
         }
 
-        public float uploadProgress
-        {
-            get { return result != null ? 1f : 0f; }
-        }
-
         public string error
         {
             get { return result == null ? null : result.error; }
@@ -98,20 +92,9 @@ namespace UnityEngine
             get { return result == null ? new byte[0] : result.bytes; }
         }
 
-        public int bytesDownloaded
-        {
-            get { return bytes.Length; }
-        }
-
         public string text
         {
             get { return result == null ? "" : DecodeText(result.bytes); }
-        }
-
-        // 키는 대문자, "STATUS" 에 상태 줄 (Unity 처럼)
-        public Dictionary<string, string> responseHeaders
-        {
-            get { return result == null ? new Dictionary<string, string>() : result.headers; }
         }
 
         public void Dispose()
@@ -205,11 +188,6 @@ namespace UnityEngine
                 using (HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false))
                 {
                     r.bytes = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-                    r.headers["STATUS"] = "HTTP/" + response.Version + " " + (int)response.StatusCode + " " + response.ReasonPhrase;
-                    foreach (KeyValuePair<string, IEnumerable<string>> h in response.Headers)
-                        r.headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-                    foreach (KeyValuePair<string, IEnumerable<string>> h in response.Content.Headers)
-                        r.headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
                     if (!response.IsSuccessStatusCode)
                         r.error = (int)response.StatusCode + " " + response.ReasonPhrase;
                 }
