@@ -17,40 +17,14 @@ public class BallFenceTests
         return result;
     }
 
-    // 높이 뜬 공은 펜스를 넘어 홈런, 떨어질 곳은 펜스 너머
+    // 홈런, 펜스에 막힌 공, 파울은 DerbyTests 가 경기로 지나간다. 여기는 그 밖의 둘:
+    // 펜스를 살짝 넘으면 아슬아슬 홈런, 짧은 공은 펜스에 닿지 않는다
     [Fact]
-    public void HighFlyClearsTheFenceForAHomerun()
-    {
-        FenceFuncs.CheckFenceData fence;
-        _falling_expect_result fall;
-        Assert.Equal(eHitBallType.Ball_HOMERUN, Hit(new vector3(0, 30, 50), out fence, out fall));
-        Assert.Equal(eFenceResult.OVER_Fence, fence.flag);
-        Assert.InRange(fence.collisionPoint.z, 117f, 119f);
-        Assert.True(fall.expectedPos.z > 118f);
-        Assert.Equal(50f * fall.flyTime, fall.expectedPos.z, 3);
-    }
-
-    // 펜스를 살짝 넘으면 아슬아슬 홈런, 펜스에 맞으면 튀어나오고 그라운드 볼
-    [Fact]
-    public void FenceStopsOrBarelyLetsThrough()
+    public void BarelyOverIsASlimHomerunAndAShortBallMissesTheFence()
     {
         FenceFuncs.CheckFenceData fence;
         _falling_expect_result fall;
         Assert.Equal(eHitBallType.Ball_Slim_HOMERUN, Hit(new vector3(0, 26, 50), out fence, out fall));
-
-        Assert.Equal(eHitBallType.Ball_In_Ground, Hit(new vector3(0, 25, 50), out fence, out fall));
-        Assert.Equal(eFenceResult.COLLISION_TO_Fence, fence.flag);
-        Assert.True(fence.collisionPoint.y < 5.92145f);
-        Assert.True(fence.reboundVel.z < 0);
-    }
-
-    // 파울 라인 밖에 떨어지면 펜스를 넘어도 파울, 짧은 공은 펜스에 닿지 않는다
-    [Fact]
-    public void FoulAndShortBalls()
-    {
-        FenceFuncs.CheckFenceData fence;
-        _falling_expect_result fall;
-        Assert.Equal(eHitBallType.Ball_FOUL, Hit(new vector3(-30, 15, 10), out fence, out fall));
 
         Assert.Equal(eHitBallType.Ball_In_Ground, Hit(new vector3(0, 10, 35), out fence, out fall));
         Assert.Equal(eFenceResult.NOT_COLLISION, fence.flag);

@@ -10,19 +10,27 @@ public class ChatTests
     {
         Dictionary<string, string> world = LoginTests.World();
         world["UserInfo"] = world["UserInfo"].Replace("\"CurTitle\":0,\"Titles\":[]", "\"CurTitle\":1,\"Titles\":[1,3]");
-        // 처음엔 실패 코드 (E_WrongContext 242): 칭호는 그대로
-        world["UserSetTitle"] = "[{\"nResultCode\":242},{\"nResultCode\":0,\"titleIndex\":3}]";
+        // 취소가 보낸 지금 칭호의 답, 그다음 실패 코드 (E_WrongContext 242): 칭호는 그대로
+        world["UserSetTitle"] = "[{\"nResultCode\":0,\"titleIndex\":1},{\"nResultCode\":242},{\"nResultCode\":0,\"titleIndex\":3}]";
         using (GameRun game = new GameRun(world))
         {
             LoginTests.ToLobby(game);
             Assert.Equal("Rookie", GameRun.Label(game.Do("tap TopBar/Button", "wait 1"), "lblUserTitle_"));
+
+            // 다이얼은 가진 칭호들; 취소는 지금 칭호를 다시 보내고 닫는다
+            List<string> shown = game.Do("tap objUserTitle_", "wait 0.5");
+            Assert.Equal("Rookie", GameRun.Label(shown, "WheelDialPopup(Clone)/ScrollView/Grid/0/Label"));
+            Assert.Equal("Ace", GameRun.Label(shown, "WheelDialPopup(Clone)/ScrollView/Grid/1/Label"));
+            shown = game.Do("tap WheelDialPopup(Clone)/Buttons/Cancel", "wait 1");
+            Assert.DoesNotContain(shown, l => l.Contains("WheelDialPopup"));
+            Assert.Equal("Rookie", GameRun.Label(shown, "lblUserTitle_"));
 
             string[] pickAce = { "tap objUserTitle_", "tap WheelDialPopup(Clone)/ScrollView/Grid/1", "wait 1", "tap WheelDialPopup(Clone)/Buttons/OK", "wait 1" };
             Assert.Equal("Rookie", GameRun.Label(game.Do(pickAce), "lblUserTitle_"));
             Assert.Contains("GameServer: UserSetTitle 16", game.Errors);
 
             Assert.Equal("Ace", GameRun.Label(game.Do(pickAce), "lblUserTitle_"));
-            Assert.Equal(2, game.Errors.FindAll(l => l.StartsWith("GameServer: UserSetTitle")).Count);
+            Assert.Equal(3, game.Errors.FindAll(l => l.StartsWith("GameServer: UserSetTitle")).Count);
         }
     }
 

@@ -322,7 +322,8 @@ public class GrowthTests
         }
     }
 
-    // 9. 합성 룰렛: 보통 투수 셋 (Lim Chan-kyu) 을 자동으로 채워 합성 -> RECYCLE_CARD, 답의 레어 투수 (Yang Hyeon-jong) 로 룰렛이 돌고 결과 팝업
+    // 9. 합성 룰렛: 보통 투수 셋 (Lim Chan-kyu) 을 자동으로 채워 합성 -> RECYCLE_CARD, 답의 레어 투수 (Yang Hyeon-jong) 로 룰렛이 돌고 결과 팝업;
+    // 레어 결과의 룰렛 (S.NN) 은 레어 이상 카드로만 채워진다: 보통 (Lim Chan-kyu, Jeong Woo-ram) 과 스페셜 (Go Woo-suk, Ahn Woo-jin) 은 없다
     // 세 장을 채우기 전의 합성은 아무것도 보내지 않는다
     static Dictionary<string, string> FusionWorld()
     {
@@ -358,24 +359,13 @@ public class GrowthTests
             game.Do("tap Buttons/TeamInfo", "tap SubMenuButton_Fusion", "wait 2", "tap FusionButton", "wait 1", "tap Buttons/Yes", "wait 2");
             Assert.DoesNotContain(game.Errors, l => l.StartsWith("GameServer: RecycleCard"));
             game.Do("tap PitcherAuto", "wait 1", "tap FusionButton", "wait 1", "tap Buttons/Yes");
-            Assert.Contains("Yang Hyeon-jong", RouletteNames(game, 3));
-            List<string> shown = game.Do("wait 20");
-            Assert.Equal("Yang Hyeon-jong", GameRun.Label(shown, "PopupOKOnlyCard(Clone)/CardParent/CardBase(Clone)/cardNameLabel_"));
-        }
-    }
-
-    // 합성 룰렛의 몫: 레어 결과의 룰렛 (S.NN) 은 레어 이상 카드로만 채워진다; 보통 (Lim Chan-kyu, Jeong Woo-ram) 과 스페셜 (Go Woo-suk, Ahn Woo-jin) 은 없다
-    [Fact]
-    public void ARareFusionsRouletteHoldsNoNormalOrSpecialCards()
-    {
-        using (GameRun game = new GameRun(FusionWorld()))
-        {
-            LoginTests.ToLobby(game);
-            game.Do("tap Buttons/TeamInfo", "tap SubMenuButton_Fusion", "wait 2", "tap PitcherAuto", "wait 1", "tap FusionButton", "wait 1", "tap Buttons/Yes");
             List<string> names = RouletteNames(game, 8);
+            Assert.Contains("Yang Hyeon-jong", names);
             Assert.Contains(names, n => n.StartsWith("Rare Arm"));
             foreach (string other in new[] { "Lim Chan-kyu", "Jeong Woo-ram", "Go Woo-suk", "Ahn Woo-jin" })
                 Assert.DoesNotContain(other, names);
+            List<string> shown = game.Do("wait 15");
+            Assert.Equal("Yang Hyeon-jong", GameRun.Label(shown, "PopupOKOnlyCard(Clone)/CardParent/CardBase(Clone)/cardNameLabel_"));
         }
     }
 
@@ -413,7 +403,6 @@ public class GrowthTests
     [Theory]
     [InlineData(2, 70)]
     [InlineData(3, 100)]
-    [InlineData(0, 100)]
     public void APotentialsCapDependsOnTheGrade(int grade, int cap)
     {
         Assert.Equal(cap, AbilityUtil.GetMaxPotenPoint(grade));

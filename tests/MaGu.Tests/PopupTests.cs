@@ -22,34 +22,9 @@ public class PopupTests
         }
     }
 
-    // WheelDialPopup: 유저 정보의 칭호를 누르면 가진 칭호의 다이얼; 취소는 지금 칭호를, 고르고 확인은 고른 칭호를 USER_SET_TITLE 로 보낸다
-    [Fact]
-    public void TitleWheelDialCancelsOrSetsThePickedTitle()
-    {
-        Dictionary<string, string> world = LoginTests.World();
-        world["UserInfo"] = world["UserInfo"].Replace("\"CurTitle\":0,\"Titles\":[]", "\"CurTitle\":1,\"Titles\":[1,2]");
-        world["UserSetTitle"] = "[{\"nResultCode\":0,\"titleIndex\":1},{\"nResultCode\":0,\"titleIndex\":2}]";
-        using (GameRun game = new GameRun(world))
-        {
-            LoginTests.ToLobby(game);
-            List<string> shown = game.Do("tap TopBar/Button", "wait 1", "tap objUserTitle_", "wait 0.5");
-            Assert.Equal("Rookie", GameRun.Label(shown, "lblUserTitle_"));
-            Assert.Equal("Rookie", GameRun.Label(shown, "WheelDialPopup(Clone)/ScrollView/Grid/0/Label"));
-            Assert.Equal("Slugger", GameRun.Label(shown, "WheelDialPopup(Clone)/ScrollView/Grid/1/Label"));
-
-            shown = game.Do("tap WheelDialPopup(Clone)/Buttons/Cancel", "wait 1");
-            Assert.DoesNotContain(shown, l => l.Contains("WheelDialPopup"));
-            Assert.Equal("Rookie", GameRun.Label(shown, "lblUserTitle_"));
-
-            shown = game.Do("tap objUserTitle_", "tap Grid/1", "wait 1", "tap WheelDialPopup(Clone)/Buttons/OK", "wait 1");
-            Assert.DoesNotContain(shown, l => l.Contains("WheelDialPopup"));
-            Assert.Equal("Slugger", GameRun.Label(shown, "lblUserTitle_"));
-        }
-    }
-
     // 이미 다른 테스트가 지나가는 종류 (되풀이하지 않는다): MessagePopup 확인 (TradeTests, GiftShopTests), 예/아니오 (선물 삭제),
     // 확인/취소 (TradeTests 의 판매 등록, 관심 목록으로 이동), 예/아니오 카드 (TradeTests 의 구매, GrowthTests 의 자랑),
-    // 아이템 카드 (GiftShopTests 의 뽑기권), 확인 카드 (TeamTests 의 합성 결과)
+    // 아이템 카드 (GiftShopTests 의 뽑기권), 확인 카드 (TeamTests 의 합성 결과), 휠 다이얼 (ChatTests 의 칭호 설정)
     // LogoutPopup 은 여는 곳이 없다 (게임 어디서도 부르지 않는다): 시험하지 않는다
 
     const string NoCards = "\"batterCards\":[],\"pitcherCards\":[],\"coachCards\":[],\"cheerCards\":[],\"cashCards\":[],\"packCards\":[],\"itemCards\":[]";

@@ -146,14 +146,10 @@ public class TeamTests
 
     // 예비 타자를 팀으로 (오름차순) 정렬하면 같은 팀끼리는 순서가 그대로, 둘째로 스피드를 고르면 같은 팀 안이 스피드 순;
     // 표에 없는 카드 (1229999) 는 어느 정렬에서나 맨 뒤
-    [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public void ReserveBattersSortByTeamThenBySpeed(bool withUnknownCard)
+    [Fact]
+    public void ReserveBattersSortByTeamThenBySpeed()
     {
-        string batters = string.Join(",", Bat(1225010, 1000, 6), Bat(1225011, 1001, 8), Bat(1215012, 1002, 3), Bat(1225013, 1003, 5));
-        if (withUnknownCard)
-            batters = Bat(1229999, 1009, 6) + "," + batters;
+        string batters = string.Join(",", Bat(1229999, 1009, 6), Bat(1225010, 1000, 6), Bat(1225011, 1001, 8), Bat(1215012, 1002, 3), Bat(1225013, 1003, 5));
         using (GameRun game = new GameRun(Team(Lineup, batters)))
         {
             ToScene(game, "Roster");
@@ -161,15 +157,8 @@ public class TeamTests
             List<string> first = game.Do("tap SortPanel/0", "wait 1", "tap Grid/2", "wait 1", "tap WheelDialPopup(Clone)/Buttons/OK", "wait 1");
             List<string> second = game.Do("tap SortPanel/1", "wait 1", "tap Grid/6", "wait 1", "tap WheelDialPopup(Clone)/Buttons/OK", "wait 1");
 
-            List<string> byTeam = new List<string> { "Noh Gun-woo", "Bae Joon-ki", "Ryu Seong-min", "Kim Dong-joo" };
-            List<string> byTeamThenSpeed = new List<string> { "Noh Gun-woo", "Ryu Seong-min", "Bae Joon-ki", "Kim Dong-joo" };
-            if (withUnknownCard)
-            {
-                byTeam.Add("未知卡片");
-                byTeamThenSpeed.Add("未知卡片");
-            }
-            Assert.Equal(byTeam, Rows(first, "BatterList", "Info/Name"));
-            Assert.Equal(byTeamThenSpeed, Rows(second, "BatterList", "Info/Name"));
+            Assert.Equal(new[] { "Noh Gun-woo", "Bae Joon-ki", "Ryu Seong-min", "Kim Dong-joo", "未知卡片" }, Rows(first, "BatterList", "Info/Name"));
+            Assert.Equal(new[] { "Noh Gun-woo", "Ryu Seong-min", "Bae Joon-ki", "Kim Dong-joo", "未知卡片" }, Rows(second, "BatterList", "Info/Name"));
         }
     }
 
