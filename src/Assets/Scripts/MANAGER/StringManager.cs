@@ -35,8 +35,16 @@ public class StringManager : UnitySingleton<StringManager>
 		}
 	}
 
+	// TableManager.LoadTables 는 LoadContentsStrings 전에 CardSortUtil.Initialize 로 글을 묻는다: 아직 안 읽었으면 지금 읽는다
+	void LoadIfNeeded()
+	{
+		if (_columns.Count == 0)
+			LoadContentsStrings();
+	}
+
 	public bool IsExists(string key)
 	{
+		LoadIfNeeded();
 		return _strings.ContainsKey(key);
 	}
 
@@ -53,6 +61,7 @@ public class StringManager : UnitySingleton<StringManager>
 	// category 가 Default 면 현재 언어의 열, 아니면 그 이름의 열 (English ...)
 	public string Get(string key, string category)
 	{
+		LoadIfNeeded();
 		string[] cells;
 		if (key == null || !_strings.TryGetValue(key, out cells))
 			return key;
