@@ -312,6 +312,7 @@ public class GrowthTests
             Assert.Equal("300 / 600", GameRun.Label(shown, "VeteranUIController/Transfer/Point"));
             Assert.DoesNotContain(game.Errors, l => l.StartsWith("GameServer: VeteranPoint"));
             shown = game.Do("tap Transfer/Slots/0", "wait 1");
+            Assert.Equal("預設", GameRun.Label(shown, "Food/Sort/1/Label"));
             Assert.Equal("Bae Joon-ki", GameRun.Label(shown, "Food/ScrollView/0/CardBase(Clone)/cardNameLabel_"));
             shown = game.Do("tap Food/ScrollView/0", "wait 1", "tap Select/0", "wait 1");
             Assert.Equal("Bae Joon-ki", GameRun.Label(shown, "Transfer/Slots/CardBase(Clone)/cardNameLabel_"));
