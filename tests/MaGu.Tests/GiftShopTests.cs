@@ -44,7 +44,7 @@ public class GiftShopTests
 
             List<string> bought = game.Do("tap btnShopDetail_Buy_", "wait 1");
             Assert.True(Sent(game, "Buy"));
-            Assert.Contains(bought, l => l.Contains("POPUP_CARDPACK_SET"));
+            Assert.Contains(bought, l => l.EndsWith("discription_ = 獲得了 2 張卡片。"));
         }
     }
 
@@ -118,7 +118,7 @@ public class GiftShopTests
         {
             ToShopItem(game);
             List<string> shown = game.Do("tap btnShopDetail_Buy_", "wait 1");
-            Assert.Contains(shown, l => l.EndsWith("= SHOP_BUY_NEED_GUNY"));
+            Assert.Contains(shown, l => l.EndsWith("= GUNY 不足。"));
             Assert.False(Sent(game, "Buy"));
         }
     }
@@ -134,7 +134,7 @@ public class GiftShopTests
             LoginTests.ToLobby(game);
             game.Do("tap Buttons/GiftBox", "wait 1");
             List<string> shown = game.Do("tap Buttons/Take", "wait 1");
-            Assert.Contains(shown, l => l.EndsWith("= GIFTBOX_TOO_MANY_CARD"));
+            Assert.Contains(shown, l => l.EndsWith("= 卡片保管箱已滿，無法領取。"));
             Assert.True(Sent(game, "ReceiveGift"));
         }
     }

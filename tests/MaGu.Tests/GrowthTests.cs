@@ -393,7 +393,7 @@ public class GrowthTests
             Assert.Equal("8", GameRun.Label(shown, "TeamInfoFusionRoot/autoPackNormalLabel_"));
             Assert.Equal("1", GameRun.Label(shown, "TeamInfoFusionRoot/autoPackRareLabel_"));
             shown = game.Do("tap PitcherAuto", "wait 1");
-            Assert.Contains("FUSION_AUTOFILL_WARINING_RARE 1", GameRun.Label(shown, "Labels/Message"));
+            Assert.Contains("稀有 1張", GameRun.Label(shown, "Labels/Message"));
             Assert.Null(GameRun.Label(shown, "fusionSlotRootParent_/0/0/cardNameLabel_"));
         }
     }

@@ -56,7 +56,7 @@ public class PopupTests
 
     // InputPopup: 트레이드의 가격 검색 (TradeTopSaleProduct.btnPriceSearch_); 숫자가 아닌 글은 TRADE_INPUT_ONLY_NUMBER, 숫자는 그 가격의 검색
     [Theory]
-    [InlineData("12abc", "TRADE_INPUT_ONLY_NUMBER")]
+    [InlineData("12abc", "只能輸入數字。")]
     [InlineData("1500", "[Test] 1500 가격 검색")]
     public void PriceSearchInputTakesOnlyANumber(string typed, string answer)
     {
@@ -65,7 +65,7 @@ public class PopupTests
             LoginTests.ToLobby(game);
             game.Do("tap Buttons/Trade", "wait 2");
             List<string> shown = game.Do("tap btnPriceSearch_", "wait 1");
-            Assert.Equal("TRADE_ENTER_WANTED_NUMBER", GameRun.Label(shown, "PopupInput(Clone)/Labels/Message"));
+            Assert.Equal("請輸入要搜尋的價格。", GameRun.Label(shown, "PopupInput(Clone)/Labels/Message"));
 
             shown = game.Do("type PopupInput(Clone)/inputMessage_ " + typed, "tap PopupInput(Clone)/Buttons/Yes", "wait 1");
             Assert.DoesNotContain(shown, l => l.Contains("PopupInput"));
@@ -90,7 +90,7 @@ public class PopupTests
             shown = game.Do("tap GiftBlockPopup(Clone)/Buttons/Okay", "wait 1");
             Assert.DoesNotContain(shown, l => l.Contains("GiftBlockPopup"));
             Assert.Contains(game.Errors, l => l.StartsWith("GameServer: BlockChat "));
-            Assert.Equal("GIFTBOX_BLOCK_USER", GameRun.Label(shown, "PopupOKOnly(Clone)/Labels/Message"));
+            Assert.Equal("已封鎖 Incheon Waves 的禮物。", GameRun.Label(shown, "PopupOKOnly(Clone)/Labels/Message"));
         }
     }
 
@@ -134,7 +134,7 @@ public class PopupTests
             LoginTests.ToLobby(game);
             game.Do("tap Buttons/Trade", "wait 2", "tap tradeListSaleProduct_/ScrollView/0", "wait 1");
             List<string> shown = game.Do("tap buyProduct_", "wait 1");
-            Assert.Equal("POPUP_CAPTCHA_DESC", GameRun.Label(shown, "PopupCaptcha(Clone)/Labels/Message"));
+            Assert.Equal("請輸入下方顯示的文字。", GameRun.Label(shown, "PopupCaptcha(Clone)/Labels/Message"));
             string code = GameRun.Label(shown, "PopupCaptcha(Clone)/txtCaptcha_");
             Assert.InRange(code.Length, 3, 4);
 

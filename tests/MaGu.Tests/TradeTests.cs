@@ -356,7 +356,7 @@ public class TradeTests
         }
     }
 
-    // 팀 검색 (btnTeamselect_): 대만판 목록은 CPBL 팀만 ("ALL" 다음 Taipei Dragons, Kaohsiung Eagles; KBO 의 Seoul Comets 는 없다); 팀을 고르고 검색하면
+    // 팀 검색 (btnTeamselect_): 대만판 목록은 CPBL 팀만 ("全部" 다음 Taipei Dragons, Kaohsiung Eagles; KBO 의 Seoul Comets 는 없다); 팀을 고르고 검색하면
     // 세트덱 결과 목록 (SearchResultSetdeck): 그 팀의 카드는 판매가로, 다른 팀의 일반 카드 (Han Ji-ho) 는 빠진다
     [Fact]
     public void TeamSearchListsTheTeamsCardsInTheSetdeckResult()
@@ -368,7 +368,7 @@ public class TradeTests
             ToTrade(game);
             game.Do("tap btnSimpleSearch_", "wait 1");
             List<string> shown = game.Do("tap btnTeamselect_", "wait 1");
-            Assert.Equal("ALL", GameRun.Label(shown, "tradeListSearchTeam_/ScrollView/0/teamName_"));
+            Assert.Equal("全部", GameRun.Label(shown, "tradeListSearchTeam_/ScrollView/0/teamName_"));
             Assert.Equal("Taipei Dragons", GameRun.Label(shown, "tradeListSearchTeam_/ScrollView/1/teamName_"));
             Assert.Equal("Kaohsiung Eagles", GameRun.Label(shown, "tradeListSearchTeam_/ScrollView/2/teamName_"));
             Assert.Null(GameRun.Label(shown, "tradeListSearchTeam_/ScrollView/3/teamName_"));
