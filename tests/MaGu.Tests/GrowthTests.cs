@@ -320,6 +320,7 @@ public class GrowthTests
             Assert.Equal("300 / 600", GameRun.Label(shown, "VeteranUIController/Transfer/Point"));
             Assert.DoesNotContain(game.Errors, l => l.StartsWith("GameServer: VeteranPoint"));
             shown = game.Do("tap Transfer/Slots/0", "wait 1");
+            Assert.Equal("預設", GameRun.Label(shown, "Food/Sort/1/Label"));
             Assert.Equal("Bae Joon-ki", GameRun.Label(shown, "Food/ScrollView/0/CardBase(Clone)/cardNameLabel_"));
             shown = game.Do("tap Food/ScrollView/0", "wait 1", "tap Select/0", "wait 1");
             Assert.Equal("Bae Joon-ki", GameRun.Label(shown, "Transfer/Slots/CardBase(Clone)/cardNameLabel_"));
@@ -390,7 +391,7 @@ public class GrowthTests
             Assert.Equal("8", GameRun.Label(shown, "TeamInfoFusionRoot/autoPackNormalLabel_"));
             Assert.Equal("1", GameRun.Label(shown, "TeamInfoFusionRoot/autoPackRareLabel_"));
             shown = game.Do("tap PitcherAuto", "wait 1");
-            Assert.Contains("FUSION_AUTOFILL_WARINING_RARE 1", GameRun.Label(shown, "Labels/Message"));
+            Assert.Contains("稀有 1張", GameRun.Label(shown, "Labels/Message"));
             Assert.Null(GameRun.Label(shown, "fusionSlotRootParent_/0/0/cardNameLabel_"));
         }
     }
