@@ -37,7 +37,10 @@ public class LoginTests
         using (GameRun game = new GameRun(World()))
         {
             Assert.Equal("Login", GameRun.Scene(game.Do("wait 8")));
-            Assert.Equal("MainLobby", GameRun.Scene(game.Do("tap guestButton_", "wait 1")));
+            List<string> shown = game.Do("tap guestButton_", "wait 1");
+            Assert.Equal("MainLobby", GameRun.Scene(shown));
+            // 손님에겐 출석 메뉴 대신 GLOBALMENU_UPDATE (UILocalize)
+            Assert.Equal("準備中", GameRun.Label(game.Do("tap Buttons/Etc"), "SubMenuButton_Attendance/Label"));
         }
     }
 
