@@ -108,6 +108,8 @@ public class GiftShopTests
             List<string> lobby = LoginTests.ToLobby(game);
             Assert.Equal("1000", GameRun.Label(lobby, "AttendancePopup(Clone)/slotParent_/baseSlot_(Clone)/rewardLabel_"));
             Assert.Contains(lobby, l => l.EndsWith("rewardLabel_ = x1"));
+            // 연속 선물은 유저 정보 (0: 3000 GUNY) 가 아닌 체크의 1번
+            Assert.Equal("Player Card Pack", GameRun.Label(lobby, "chainItemCardParent_/CardBase(Clone)/cardNameLabel_"));
         }
     }
 

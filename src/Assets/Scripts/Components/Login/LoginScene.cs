@@ -118,8 +118,14 @@ public class LoginScene : PortraitScene
 			case RequestType.ATTENDANCE:
 			{
 				WebResCheckAttendance res = UnitySingleton<NetManager>.Instance.ParsePacket<WebResCheckAttendance>(resPacket);
-				if (res != null && res.nResultCode == PacketLib.ErrorCode.Success)
-					UnitySingleton<LoginGuideManager>.Instance.FirstVisit = res.firstVisit;
+				if (res == null || res.nResultCode != PacketLib.ErrorCode.Success)
+					break;
+				UnitySingleton<LoginGuideManager>.Instance.FirstVisit = res.firstVisit;
+				// 출석부 팝업은 유저 정보가 아닌 출석 체크의 날, 연속, 연속 선물을 보인다
+				UserInfo user = UnitySingleton<Session>.Instance.LoginUser;
+				user.attendance = res.attendance;
+				user.attendanceChain = res.attendanceChain;
+				user.giftIdxForChain = res.giftIdxForChain;
 				break;
 			}
 		}
