@@ -80,6 +80,8 @@ public class GiftShopTests
         using (GameRun game = new GameRun(world))
         {
             LoginTests.ToLobby(game);
+            // 로비가 GIFT_CHECK 로 물어 새 선물 표시가 켜진다
+            Assert.DoesNotContain(game.Do("tap GiftBox/Sprite_New"), l => l.StartsWith("no active object"));
             List<string> box = game.Do("tap Buttons/GiftBox", "wait 1");
             Assert.Equal("GiftBox", GameRun.Scene(box));
             Assert.Equal("3,000 GUNY", GameRun.Label(box, "Slots/0/Content"));
