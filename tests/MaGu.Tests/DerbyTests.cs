@@ -127,6 +127,18 @@ public class DerbyTests
         }
     }
 
+    // 씨앗 3, 6.1833 초: 공이 포수에게 가는 프레임의 스윙은 늦어 받지 않는다; 한 번 세고 (홈런 둘이 아니다) 공은 포수에게
+    [Fact]
+    public void ASwingAsTheBallReachesTheCatcherCountsOnce()
+    {
+        using (GameRun game = new GameRun(World(3)))
+        {
+            ToFirstPitch(game);
+            List<string> shown = game.Do("wait 6.1833", "tap Default/Swing", "wait 6");
+            Assert.Equal("0", GameRun.Label(shown, "Default/homerunCount_"));
+        }
+    }
+
     // ---- 타구: 파울, 펜스에 막힌 공, 펜스를 넘은 공 ----
     // 게임이 보이는 것으로 판정한다: 점수판의 홈런 수와 최대 거리 (Default/distanceValue_), 비행 중 거리 미터 (curDistanceLabel_,
     // 이번 비행 전까지의 최고 maxDistanceLabel_), 홈런 효과의 거리와 점수. 파울이나 안타를 글로 적는 라벨은 게임에 없다.

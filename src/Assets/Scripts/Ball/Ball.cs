@@ -18,6 +18,7 @@ public class Ball : StateMachine<BallState>
 
 	private bool _isGolden;
 	private bool _isSwing;
+	private bool _isToCatcher;							// 포수 미트로 가는 상태가 이미 큐에 있다: 그 뒤의 스윙은 받지 않는다 (결과가 두 번 남는다)
 	private int _swingTiming = BallFunc.NOT_HIT;
 	private eHitBallType _hitResult = eHitBallType.Ball_None;
 	private BallFuncs.HIT_JUDGEMENT_RESULT _judgement;
@@ -62,7 +63,10 @@ public class Ball : StateMachine<BallState>
 					_pitchInfo.bigSwingH, _pitchInfo.smallSwingH, _pitchInfo.attenuation, _pitchInfo.ballSpeed, stateElapsedTime, ref pos);
 				SetPos(new Vector3(pos.x, pos.y, pos.z));
 				if(pos.z <= CATCHER_Z || stateElapsedTime >= _pitchInfo.ballSpeed / (2f * _pitchInfo.attenuation))
+				{
 					state = BallState.IN_CATCHER;
+					_isToCatcher = true;
+				}
 			}
 			break;
 		case BallState.FLY:
@@ -93,6 +97,7 @@ public class Ball : StateMachine<BallState>
 	{
 		state = BallState.IDLE;
 		_isSwing = false;
+		_isToCatcher = false;
 		_swingTiming = BallFunc.NOT_HIT;
 		_hitResult = eHitBallType.Ball_None;
 		_judgement.Clear();
@@ -141,7 +146,7 @@ public class Ball : StateMachine<BallState>
 	// 배트가 나온 순간: 타격면 도착 시각과의 차이가 타이밍, 판정은 서버와 같은 BallFunc
 	public void Swing(bool isRightHitter)
 	{
-		if(state != BallState.PITCHING || _isSwing)
+		if(state != BallState.PITCHING || _isSwing || _isToCatcher)
 			return;
 
 		_isSwing = true;
