@@ -1,5 +1,6 @@
 // Stand-in for the game's Android activity (tw.com.belrolia.bbma9.MainActivity) that PluginManager calls through AndroidJavaClass:
-// it answers as the Java side does, by a message to the PluginManager object on the next frame (UnitySendMessage).
+// it answers as the Java side does, by a message to the PluginManager object on the next frame (UnitySendMessage),
+// or, for the phone's vibrator, by a line on standard output.
 using System.Collections;
 using UnityEngine;
 
@@ -9,6 +10,11 @@ public class MainActivity {
 
 	public static void GetRingerMode() {
 		UnitySingleton<PluginManager>.Instance.StartCoroutine(Send("OnGetRingerMode", RingerMode));
+	}
+
+	// The phone buzzes: one line out on the Player's standard output, as the device's answer.
+	public static void Vibrate(long milliSeconds) {
+		System.Console.WriteLine("vibrate " + milliSeconds);
 	}
 
 	static IEnumerator Send(string method, string value) {

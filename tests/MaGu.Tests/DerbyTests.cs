@@ -77,6 +77,7 @@ public class DerbyTests
 
             shown = game.Do(JustSwing, "tap Default/Swing", "wait 5");
             Assert.Equal("1", GameRun.Label(shown, "Default/homerunCount_"));
+            Assert.Contains("vibrate 200", shown);   // 홈런 비행의 진동이 플랫폼 대역 (MainActivity) 에 닿는다
 
             shown = game.Do("wait 50");
             Assert.Equal("1", GameRun.Label(shown, "Result/homerunValue_"));
