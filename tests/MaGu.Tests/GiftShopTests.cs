@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Xunit;
 
@@ -48,12 +49,15 @@ public class GiftShopTests
         }
     }
 
+    // 30장 드로우권, 빅5 권 (PremiumCardPopup), 변경권 (변경 카드 룰렛): 돈 대신 티켓을 쓴다
     [Fact]
-    public void ShopUsesADrawTicketInsteadOfMoney()
+    public void ShopUsesDrawTicketsInsteadOfMoney()
     {
         Dictionary<string, string> world = Rich(LoginTests.World());
-        world["ReserveInfo"] = "{\"nResultCode\":0,\"m_batterCards\":[],\"m_pitcherCards\":[],\"cashs\":[{\"m_cardInfo\":{\"m_index\":1600001,\"m_slotIdx\":1100,\"m_UID\":1100},\"m_commonInfo\":{\"m_countRemain\":1}}]}";
-        world["UseCashCard"] = "{\"nResultCode\":0,\"nSlotIdx\":1100,\"bRemoved\":true,\"pitcherCards\":[],\"batterCards\":[" + Card(1215006, 3003) + "],\"coachCards\":[],\"cheerCards\":[],\"itemCards\":[],\"packs\":[],\"cashs\":[]}";
+        Func<int, int, string> ticket = (index, slot) => "{\"m_cardInfo\":{\"m_index\":" + index + ",\"m_slotIdx\":" + slot + ",\"m_UID\":" + slot + "},\"m_commonInfo\":{\"m_countRemain\":1}}";
+        Func<int, string, string> reply = (slot, card) => "{\"nResultCode\":0,\"nSlotIdx\":" + slot + ",\"bRemoved\":true,\"pitcherCards\":[],\"batterCards\":[" + card + "],\"coachCards\":[],\"cheerCards\":[],\"itemCards\":[],\"packs\":[],\"cashs\":[]}";
+        world["ReserveInfo"] = "{\"nResultCode\":0,\"m_batterCards\":[],\"m_pitcherCards\":[],\"cashs\":[" + ticket(1600001, 1100) + "," + ticket(1600002, 1101) + "," + ticket(1600003, 1102) + "]}";
+        world["UseCashCard"] = "[" + reply(1100, Card(1215006, 3003)) + "," + reply(1101, Card(1215004, 3004)) + "," + reply(1102, Card(1215005, 3005)) + "]";
         using (GameRun game = new GameRun(world))
         {
             LoginTests.ToLobby(game);
@@ -66,6 +70,17 @@ public class GiftShopTests
             List<string> used = game.Do("tap Buttons/Yes", "wait 1");
             Assert.True(Sent(game, "UseCashCard"));
             Assert.Equal("x 00", GameRun.Label(used, "itemCount_Normal_"));
+
+            game.Do("tap GiftCardPackPopup(Clone)/Buttons/OK", "wait 1", "tap grid_/1500003", "wait 1", "tap btnShopDetail_Buy_", "wait 1");
+            List<string> shown = game.Do("tap Buttons/Yes", "wait 1");
+            Assert.Equal("Choi Dong-hyun", GameRun.Label(shown, "PremiumCardPopup(Clone)/cardObjectPos_/CardBase(Clone)/cardNameLabel_"));
+            Assert.Equal("x 00", GameRun.Label(shown, "itemCount_Big5_"));
+
+            game.Do("tap okBtn_", "wait 1", "tap PopupYesNoCard(Clone)/Buttons/No", "wait 1", "tap grid_/1510118", "wait 1", "tap btnShopDetail_Buy_", "wait 1");
+            shown = game.Do("tap Buttons/Yes", "wait 1");
+            Assert.Contains(shown, l => l.StartsWith("label UI Root/CardFusionPopup(Clone)/cardGrid_/"));
+            Assert.Equal("x 00", GameRun.Label(shown, "itemCount_Changeable_"));
+            Assert.False(Sent(game, "Buy"));
         }
     }
 
