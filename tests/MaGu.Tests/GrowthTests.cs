@@ -224,6 +224,22 @@ public class GrowthTests
         }
     }
 
+    // 6. 투수의 강화 탭: PlayerTable 의 강화 종류가 투수의 구종 (Kim Kwang-hyun 의 슬라이더, A) 이라 슬라이더와 직구를 올린다
+    [Fact]
+    public void APitchersEnchantTabShowsItsPitches()
+    {
+        Dictionary<string, string> world = LoginTests.World();
+        world["CardInfo"] = "{\"nResultCode\":0,\"m_pitcherCards\":[{\"m_cardInfo\":{\"m_index\":1115001,\"m_slotIdx\":54,\"m_UID\":201},\"m_commonInfo\":{\"m_enchantLv\":1,\"m_isOwned\":true}}]}";
+        using (GameRun game = new GameRun(world))
+        {
+            LoginTests.ToLobby(game);
+            game.Do("tap Buttons/TeamInfo", "tap SubMenuButton_Roster", "wait 2", "tap allBtnParent_/20", "tap allBtnParent_/22", "wait 1");
+            List<string> shown = game.Do("tap PitcherList/ScrollView/0", "wait 1", "tap DetailInfoBtn", "wait 1", "tap Tabs/1", "wait 1");
+            Assert.Equal("Slider", GameRun.Label(shown, Viewer + "Subject0"));
+            Assert.Equal("Fastball", GameRun.Label(shown, Viewer + "Subject1"));
+        }
+    }
+
     // 9. 유망주 투수 (1360002: CPBL 의 Kaohsiung Eagles 2014 선발, 성장형 1): 이름은 CPBL 이름 표 (14 林志明), 잠재력은 ProspectPoten 2 -> Iron Arm,
     // 성장으로 더한 구종 (m_addedStuffIdx 3, 커브) 은 ProspectPitchAbility 의 선발 값 -12 + 61
     [Fact]
