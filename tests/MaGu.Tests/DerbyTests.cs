@@ -82,6 +82,7 @@ public class DerbyTests
 
             shown = game.Do(JustSwing, "tap Default/Swing", "wait 5");
             Assert.Equal("1", GameRun.Label(shown, "Default/homerunCount_"));
+            Assert.Contains("vibrate 200", shown);   // 홈런 비행의 진동이 플랫폼 대역 (MainActivity) 에 닿는다
 
             shown = game.Do("wait 50");
             Assert.Equal("1", GameRun.Label(shown, "Result/homerunValue_"));
@@ -128,6 +129,18 @@ public class DerbyTests
             List<string> shown = game.Do(EarlySwing, "tap Default/Swing", "wait 0.5");
             Assert.Equal("Fastball", GameRun.Label(shown, "BallType/Type"));
             shown = game.Do("wait 3");
+            Assert.Equal("0", GameRun.Label(shown, "Default/homerunCount_"));
+        }
+    }
+
+    // 씨앗 3, 6.1833 초: 공이 포수에게 가는 프레임의 스윙은 늦어 받지 않는다; 한 번 세고 (홈런 둘이 아니다) 공은 포수에게
+    [Fact]
+    public void ASwingAsTheBallReachesTheCatcherCountsOnce()
+    {
+        using (GameRun game = new GameRun(World(3)))
+        {
+            ToFirstPitch(game);
+            List<string> shown = game.Do("wait 6.1833", "tap Default/Swing", "wait 6");
             Assert.Equal("0", GameRun.Label(shown, "Default/homerunCount_"));
         }
     }
