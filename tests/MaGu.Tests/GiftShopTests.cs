@@ -79,6 +79,7 @@ public class GiftShopTests
             game.Do("tap okBtn_", "wait 1", "tap PopupYesNoCard(Clone)/Buttons/No", "wait 1", "tap grid_/1510118", "wait 1", "tap btnShopDetail_Buy_", "wait 1");
             shown = game.Do("tap Buttons/Yes", "wait 1");
             Assert.Contains(shown, l => l.StartsWith("label UI Root/CardFusionPopup(Clone)/cardGrid_/"));
+            Assert.DoesNotContain(shown, l => l.StartsWith("label UI Root/CardFusionPopup(Clone)/cardGrid_/") && l.EndsWith("/cardNameLabel_ = 未知卡片"));
             Assert.Equal("x 00", GameRun.Label(shown, "itemCount_Changeable_"));
             Assert.False(Sent(game, "Buy"));
         }
