@@ -446,7 +446,7 @@ public class EnchantDataController
 						message = UnitySingleton<StringManager>.Instance.Get("CARDINFO_POPUP_ENCHANT_3_JUMP_DESC", "Default");
 						break;
 					case 3:
-						message = UnitySingleton<StringManager>.Instance.Get("CARDINFO_POPUP_ENCHANT_5_DALSUNG_DESC", "Default");
+						message = UnitySingleton<StringManager>.Instance.Get("CARDINFO_POPUP_ENCHANT_5_BUYEO_DESC", "Default");
 						break;
 					case 4:
 						message = UnitySingleton<StringManager>.Instance.Get("CARDINFO_POPUP_ENCHANT_6_BUYEO_DESC", "Default");
