@@ -442,7 +442,7 @@ public class VeteranUIController : UnityBehaviour, IBackEventListener {
         }
         else
         {
-            if ((int)_dataController.SortType != outputIndex)
+            if (Singleton<CardSortUtil>.Instance.GetVeteranFoodSortTypeToOrderIndex(_dataController.SortType) != outputIndex)
             {
                 _dataController.SortType = Singleton<CardSortUtil>.Instance.GetVeteranFoodOrderIndexToSortType(outputIndex);
             }
