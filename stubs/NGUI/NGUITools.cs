@@ -19,6 +19,14 @@ public static class NGUITools
         }
         return go;
     }
+
+    // Takes the object out of its parent first, so a grid repositioned in the same frame no longer lays it out; then destroys it.
+    public static void Destroy(UnityEngine.Object obj)
+    {
+        GameObject go = obj as GameObject;
+        if (go != null) go.transform.parent = null;
+        if (obj != null) UnityEngine.Object.Destroy(obj);
+    }
 }
 
 public static class NGUIMath

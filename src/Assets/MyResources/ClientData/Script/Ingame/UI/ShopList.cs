@@ -38,7 +38,7 @@ public class ShopList : UnityBehaviour
 
         for (int i = 0; i < _slotList.Count; i++)
         {
-            Destroy(_slotList[i]);
+            NGUITools.Destroy(_slotList[i]);
         }
         _slotList.Clear();
 
