@@ -394,6 +394,23 @@ public class GrowthTests
         }
     }
 
+    // 구원 투수 셋 (Jeong Woo-ram) 의 합성: 룰렛을 채울 레전드, 엘리트 투수가 모두 선발이라 구원 투수 걸러 내기에 맞는 카드가 없어도
+    // 게임이 멈추지 않고 (열 장이 안 되는 목록도 돌아) 결과 팝업이 뜬다
+    [Fact]
+    public void AFusionOfReliefPitchersStillEndsInTheResult()
+    {
+        Dictionary<string, string> world = FusionWorld();
+        world["ReserveInfo"] = world["ReserveInfo"].Replace("1125007", "1115004");
+        using (GameRun game = new GameRun(world))
+        {
+            LoginTests.ToLobby(game);
+            System.Threading.Tasks.Task<List<string>> spin = System.Threading.Tasks.Task.Run(() => game.Do("tap Buttons/TeamInfo", "tap SubMenuButton_Fusion", "wait 2",
+                "tap PitcherAuto", "wait 1", "tap FusionButton", "wait 1", "tap Buttons/Yes", "wait 23"));
+            Assert.True(spin.Wait(System.TimeSpan.FromSeconds(120)), "the roulette froze the game");
+            Assert.Equal("Yang Hyeon-jong", GameRun.Label(spin.Result, "PopupOKOnlyCard(Clone)/CardParent/CardBase(Clone)/cardNameLabel_"));
+        }
+    }
+
     // 자동 채우기 옵션: 보통 9 -> 8, 레어 0 -> 1, 확인이면 합성 화면의 수가 바뀌고; 레어 투수가 없으니 자동 채우기는 경고만 하고 칸을 비워 둔다
     [Fact]
     public void TheAutoPackOptionAsksForARareTheReserveLacks()

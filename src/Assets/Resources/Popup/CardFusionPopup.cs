@@ -188,7 +188,7 @@ public class CardFusionPopup : UnityBehaviour, IBackEventListener, IPopupWindow
 					}
 					if (tmp >= this._resultCardList.Count)
 					{
-						tmp -= this._resultCardList.Count;
+						tmp %= this._resultCardList.Count;
 					}
 					else if (tmp < 0)
 					{
@@ -334,7 +334,7 @@ public class CardFusionPopup : UnityBehaviour, IBackEventListener, IPopupWindow
 
 		for (int i = 0; i < LIMIT_CARD_COUNT; ++i)
 		{
-			AddCardObject(this._resultCardList[i].Key, i);
+			AddCardObject(this._resultCardList[i % this._resultCardList.Count].Key, i);
 		}
 
 		if (LIMIT_CARD_COUNT < this.cardObjects_.Count)
@@ -658,7 +658,7 @@ public class CardFusionPopup : UnityBehaviour, IBackEventListener, IPopupWindow
 			randomRouletteCardArrayIndexValue.RemoveAt(possible_random_index);
 		}
 
-		if (tempResultCenterIndex < 2 || tempResultCenterIndex > this._resultCardList.Count - 3)
+		if (this._resultCardList.Count >= 3 && (tempResultCenterIndex < 2 || tempResultCenterIndex > this._resultCardList.Count - 3))
 		{
 			KeyValuePair<int, bool> tmp			= this._resultCardList[tempResultCenterIndex];
 			this._resultCardList[tempResultCenterIndex] = this._resultCardList[this._resultCardList.Count - 3];
@@ -1125,9 +1125,14 @@ public class CardFusionPopup : UnityBehaviour, IBackEventListener, IPopupWindow
 
 					cardInfo = UnitySingleton<TableManager>.Instance.GetCardInfo(sourceList[tempArrayIndex]);
 
-					if (cardInfo.basic.position != 7 && cardInfo.basic.position != 8 && cardInfo.basic.position != 9)
+					if (cardInfo != null && cardInfo.basic.position != 7 && cardInfo.basic.position != 8 && cardInfo.basic.position != 9)
 					{
 						return sourceList[tempArrayIndex];
+					}
+
+					if ((tempArrayIndex + 1) % sourceList.Count == arrayIndex)
+					{
+						break;
 					}
 
 					tempArrayIndex++;
@@ -1147,10 +1152,15 @@ public class CardFusionPopup : UnityBehaviour, IBackEventListener, IPopupWindow
 					
 					cardInfo = UnitySingleton<TableManager>.Instance.GetCardInfo(sourceList[tempArrayIndex]);
 					
-					if (cardInfo.basic.position != 2 && cardInfo.basic.position != 3 && cardInfo.basic.position != 4 &&
+					if (cardInfo != null && cardInfo.basic.position != 2 && cardInfo.basic.position != 3 && cardInfo.basic.position != 4 &&
 					    cardInfo.basic.position != 5 && cardInfo.basic.position != 6)
 					{
 						return sourceList[tempArrayIndex];
+					}
+
+					if ((tempArrayIndex + 1) % sourceList.Count == arrayIndex)
+					{
+						break;
 					}
 					
 					tempArrayIndex++;
@@ -1169,9 +1179,14 @@ public class CardFusionPopup : UnityBehaviour, IBackEventListener, IPopupWindow
 					
 					cardInfo = UnitySingleton<TableManager>.Instance.GetCardInfo(sourceList[tempArrayIndex]);
 					
-					if (cardInfo.basic.position != 11 && cardInfo.basic.position != 12)
+					if (cardInfo != null && cardInfo.basic.position != 11 && cardInfo.basic.position != 12)
 					{
 						return sourceList[tempArrayIndex];
+					}
+
+					if ((tempArrayIndex + 1) % sourceList.Count == arrayIndex)
+					{
+						break;
 					}
 					
 					tempArrayIndex++;
@@ -1190,9 +1205,14 @@ public class CardFusionPopup : UnityBehaviour, IBackEventListener, IPopupWindow
 					
 					cardInfo = UnitySingleton<TableManager>.Instance.GetCardInfo(sourceList[tempArrayIndex]);
 					
-					if (cardInfo.basic.position != 10)
+					if (cardInfo != null && cardInfo.basic.position != 10)
 					{
 						return sourceList[tempArrayIndex];
+					}
+
+					if ((tempArrayIndex + 1) % sourceList.Count == arrayIndex)
+					{
+						break;
 					}
 					
 					tempArrayIndex++;
