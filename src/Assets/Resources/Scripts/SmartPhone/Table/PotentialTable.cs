@@ -941,8 +941,7 @@ public class ProspectInfoBatter
 
 	public ProspectInfoBatter(ProspectInfoBatter rvalue)
 	{
-		this.batter = new ProspectBasicInfoBatter();
-		this.batter = rvalue.batter;
+		this.batter = new ProspectBasicInfoBatter(rvalue.batter);
 		this.cardIndex = rvalue.cardIndex;
 		this.year = rvalue.year;
 		this.team = rvalue.team;
@@ -1045,8 +1044,7 @@ public class ProspectInfoPitcher
 
 	public ProspectInfoPitcher(ProspectInfoPitcher rvalue)
 	{
-		this.pitcher = new ProspectBasicInfoPitcher();
-		this.pitcher = rvalue.pitcher;
+		this.pitcher = new ProspectBasicInfoPitcher(rvalue.pitcher);
 		this.cardIndex = rvalue.cardIndex;
 		this.year = rvalue.year;
 		this.team = rvalue.team;
