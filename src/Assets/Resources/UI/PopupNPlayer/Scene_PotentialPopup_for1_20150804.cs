@@ -100,7 +100,7 @@ public class PotentialUIViewer : UnityBehaviour
     {
         curValue = Mathf.Min(curValue, maxValue);
 
-        float value = curValue / maxValue;
+        float value = maxValue > 0f ? curValue / maxValue : 0f;
         potenExpGaugeBar_.value = value;
         potenExpValueLbl_.text = (value >= 1f ? maxValue : (value * 100.0f)).ToString("n0");
         potenExpValueLbl_.MakePixelPerfect();
