@@ -98,7 +98,7 @@ public static class DerbyFuncs
         point += (int)((float)dist * POINT_DISTANCE);
 
         //배율 증가
-        point *= (int)(1.0f + (float)outCount * RATIO_THROW_FAIL);
+        point = (int)((float)point * (1.0f + (float)outCount * RATIO_THROW_FAIL));
 
         //홈런 추가 보너스
         if (isGoldenBall == true)
