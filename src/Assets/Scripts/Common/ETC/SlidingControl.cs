@@ -110,6 +110,7 @@ public class UISlidingControl : UnityBehaviour {
                         Clear();
                         return true;
                     }
+                    Clear();
                 } else if(_clicking){
                     if (Input.GetMouseButtonUp(0) || !Input.GetMouseButton(0)) {
                         Clear();
