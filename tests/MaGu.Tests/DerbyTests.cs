@@ -71,6 +71,17 @@ public class DerbyTests
         }
     }
 
+    // 티켓 (1) 과 돈 (125,000) 이 있는 손님에겐 무료가 아니다: 값은 고른 아이템의 합 0
+    [Fact]
+    public void AGuestWithATicketIsNotOfferedFreePlay()
+    {
+        using (GameRun game = new GameRun(World()))
+        {
+            game.Do("wait 8", "tap guestButton_", "wait 1");
+            Assert.Equal("0", GameRun.Label(game.Do("tap derbyButton_", "wait 1"), "priceLabel_"));
+        }
+    }
+
     // 경기 한 판: 첫 공을 제때 쳐 홈런, 나머지는 10 아웃까지 그냥 보낸다; 결과는 서버의 답, OK 는 로비로
     [Fact]
     public void PlayHitsAHomerunThenEndsWithTheResult()

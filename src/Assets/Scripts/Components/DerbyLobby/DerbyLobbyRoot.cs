@@ -76,6 +76,8 @@ public class DerbyLobbyRoot : UnityBehaviour, IResponseReceiver
 		ClickDeckBtn(null);
 		RefreshDerbyStartBtnEnable();
 		SetReserveTicketLabel(UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.HOMERUNDERBY_TICKET, false));
+		_ownDerbyTickets = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.HOMERUNDERBY_TICKET, false);
+		_ownGameMoney = UnitySingleton<Session>.Instance.LoginUser.gameMoney;
 		RefreshNeedGunyLabel();
 		CreateStartCountEff();
 
@@ -87,9 +89,6 @@ public class DerbyLobbyRoot : UnityBehaviour, IResponseReceiver
 		{// 대만
 			SetStadiumInfo(65);	// Daikin AIPARK, 대만돔으로 ONLY
 		}
-
-		_ownDerbyTickets = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.HOMERUNDERBY_TICKET, false);
-		_ownGameMoney = UnitySingleton<Session>.Instance.LoginUser.gameMoney;
 
 		SetEffectTopSlot();
 
