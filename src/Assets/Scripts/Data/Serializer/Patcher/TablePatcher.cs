@@ -178,7 +178,11 @@ public class TablePatcher : UnityBehaviour
                     if (zipEntry.UncompressedSize > buffer.Length)
                         buffer = new byte[zipEntry.UncompressedSize];
 
-                    int readResult = zipStream.Read(buffer, 0, (int)zipEntry.UncompressedSize);
+                    int readResult = 0;
+                    int readCount;
+                    while (readResult < (int)zipEntry.UncompressedSize &&
+                           (readCount = zipStream.Read(buffer, readResult, (int)zipEntry.UncompressedSize - readResult)) > 0)
+                        readResult += readCount;
 
                     String filePath = System.IO.Path.Combine(Application.persistentDataPath, zipEntry.FileName);
 
