@@ -269,7 +269,7 @@ public class PotentialDataController : UnityBehaviour
             case Card.eGrade.Changeable:
                 if (inputIndex == 0)
                 {
-                    int tableidx = _playerCard.GetActivePotenIndex();
+                    int tableidx = playerCard.GetActivePotenIndex();
                     info = UnitySingleton<TableManager>.Instance.GetPotentialInfo(tableidx);
                 }
                 break;
