@@ -104,6 +104,8 @@ public class PushService : UnitySingleton<PushService> {
 				_allowedNotice = noticePush;
 				_allowedNightNotice = nightPush;
 			}
+		} else {
+			error = www.error;
 		}
 
 		if (alert) {
