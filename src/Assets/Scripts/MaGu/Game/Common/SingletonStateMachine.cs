@@ -90,6 +90,7 @@ public abstract class SingletonStateMachine<T1, T2> : UnitySingleton<T1> where T
 	protected void InitState(T2 initState, bool late_update_flag = false)
 	{
 		currentState = initState;
+		stateStartTime = Time.time;
 		isInitialized = true;
 		lateUpdateFlag = late_update_flag;
 	}
