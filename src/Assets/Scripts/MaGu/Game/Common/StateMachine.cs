@@ -46,6 +46,9 @@ public abstract class StateMachine<T> : UnityBehaviour
 	
 	public void LateUpdate()
 	{
+		if (isPaused)
+			return;
+
 		if(!lateUpdateFlag)
 			return;
 		
@@ -90,6 +93,7 @@ public abstract class StateMachine<T> : UnityBehaviour
 	protected void InitState(T initState, bool late_update_flag = false)
 	{
 		currentState = initState;
+		stateStartTime = Time.time;
 		isInitialized = true;
 		lateUpdateFlag = late_update_flag;
 	}
