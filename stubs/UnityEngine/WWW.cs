@@ -97,6 +97,12 @@ namespace UnityEngine
             get { return result == null ? "" : DecodeText(result.bytes); }
         }
 
+        // 번들은 담긴 것을 읽지 않는 빈 AssetBundle 이다 (Placeholders 의 AssetBundle)
+        public AssetBundle assetBundle
+        {
+            get { return result == null || result.error != null ? null : new AssetBundle(); }
+        }
+
         public void Dispose()
         {
             disposed = true;

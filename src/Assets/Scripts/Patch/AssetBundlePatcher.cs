@@ -53,7 +53,7 @@ public class AssetBundlePatcher : UnityBehaviour
             if (www.error != null)
                 yield break;
 
-            UnitySingleton<AssetBundleManager>.Instance.Add(bundle.name, new AssetBundle());
+            UnitySingleton<AssetBundleManager>.Instance.Add(bundle.name, www.assetBundle);
             PlayerPrefs.SetInt("bundle_" + bundle.name, bundle.version);
         }
         PlayerPrefs.Save();
