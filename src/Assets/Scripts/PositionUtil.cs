@@ -106,7 +106,7 @@ public class DualPositionUtil
         if (result < eTrainingResult.TRAINING_SUCCESS)
             return false;
 
-        return false;
+        return true;
     }
 
     public static bool IsCardUsingDualPositionInLobby(PlayerCard player)
