@@ -373,6 +373,15 @@ public class FenceFunc {
             if (nTryCount >= aFenceDataMap.Count) {
                 break;
             }
+
+            GetTwoFenceNodeAroundByDeg(angle2);
+
+            x1 = fence1.len * (float)System.Math.Sin(angle1 * BallFunc.PI / 180.0f + BallFunc.PI);
+            y1 = fence1.height;
+            z1 = fence1.len * (float)System.Math.Cos(angle1 * BallFunc.PI / 180.0f + BallFunc.PI);
+            x2 = fence2.len * (float)System.Math.Sin(angle2 * BallFunc.PI / 180.0f + BallFunc.PI);
+            y2 = fence2.height;
+            z2 = fence2.len * (float)System.Math.Cos(angle2 * BallFunc.PI / 180.0f + BallFunc.PI);
         }
 
         return angle1;
@@ -434,7 +443,7 @@ public class FenceFunc {
         }
 
         if (nMaxAngle == angle1) {
-            angle1 = (ushort)nMinAngle;
+            angle1 = (ushort)nMaxAngle;
             angle2 = (ushort)nMinAngle;
         }
 
