@@ -577,7 +577,7 @@ public class PCDIabilities : UnityBehaviour
 				//잠재능력에 과외받는게 있는가?
 				CoachTraining coachTraining = _playerCard.coachTraining;
 				CoachTrainingAbilInfo abilInfo = UnitySingleton<TableManager>.Instance.GetCoachTrainingAbilInfo ((int)coachTraining.TrainingIndex);
-				bool isTrainingPoten = CoachTrainingUtil.IsTrainingPoten (abilInfo.index, (int)_playerCard.index);
+				bool isTrainingPoten = abilInfo != null && CoachTrainingUtil.IsTrainingPoten (abilInfo.index, (int)_playerCard.index);
 				
 				potenBasicActiveSpr_ [i].gameObject.SetActive (true);
 				
