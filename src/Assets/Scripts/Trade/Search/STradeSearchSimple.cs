@@ -37,7 +37,7 @@ namespace Trade.Search
 			get
 			{
 				List<int> list = new List<int>(3);
-				if (_yearSimple == true)
+				if (_yearSimple == true || _yearMax == int.MaxValue)
 				{
 					list.Add(_yearMin);
 				}
