@@ -41,7 +41,7 @@ namespace WebIO {
         public IEnumerator Download(string url, IDownloadListener listener)
         {
             _downloads.Enqueue(new DownloadItem(url, listener));
-            yield return StartCoroutine("NextDownload", NextDownload());
+            yield return StartCoroutine("NextDownload");
         }
 
         public void Stop()
