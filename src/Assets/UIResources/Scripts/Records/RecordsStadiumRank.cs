@@ -81,6 +81,7 @@ public class RecordsStadiumRank : UnityBehaviour
 			{
 				this.CreateScrollObj();
 			}
+			this.dummySprite_.height = (int)(this._maxStadiumCount * _scrollObjGapY);
 
 			InitRepositionScrollPanel();
 
