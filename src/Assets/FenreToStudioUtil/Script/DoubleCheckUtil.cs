@@ -128,7 +128,7 @@ public class CoachTrainingUtil
     public static int GetCoachTrainingAbil(int trainingAbilIndex, ePlayerAbility abil)
     {
         CoachTrainingAbilInfo pInfo = UnitySingleton<TableManager>.Instance.GetCoachTrainingAbilInfo( trainingAbilIndex );
-        if( pInfo.index == 0 || pInfo.group != 1 )
+        if( pInfo == null || pInfo.index == 0 || pInfo.group != 1 )
             return 0;
         int ableValue = 0 ;
         switch( abil )

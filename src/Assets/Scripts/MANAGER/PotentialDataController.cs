@@ -147,7 +147,7 @@ public class PotentialDataController : UnityBehaviour
         bool result = false;
         CoachTraining training = playerCard.coachTraining;
         CoachTrainingAbilInfo tableData = UnitySingleton<TableManager>.Instance.GetCoachTrainingAbilInfo((int)training.TrainingIndex);
-        result = CoachTrainingUtil.IsTrainingPoten(tableData.index, (int)playerCard.index);
+        result = tableData != null && CoachTrainingUtil.IsTrainingPoten(tableData.index, (int)playerCard.index);
         return result;
     }
 

@@ -331,7 +331,7 @@ public class TeamInfoPlayerListBatterViewParent : UnityBehaviour
 		if (SetdeckUtil.IsSlotIndexForRegularBatter(batter.slotIdx))
 			positionLabel_.text = CheckCorrectBatterPosition(batter.currentPosition);
 		else
-			positionLabel_.text = CheckCorrectBatterPosition((eCardPosition)batter.basicInfo.position);
+			positionLabel_.text = batter.basicInfo != null ? CheckCorrectBatterPosition((eCardPosition)batter.basicInfo.position) : string.Empty;
 
 		//=================================================
 		scoutSprite_.gameObject.SetActive(true);
@@ -384,7 +384,7 @@ public class TeamInfoPlayerListBatterViewParent : UnityBehaviour
 		if (SetdeckUtil.IsSlotIndexForRegularBatter(batter.slotIdx))
 			positionLabel_.text = CheckCorrectBatterPosition(batter.currentPosition);
 		else
-			positionLabel_.text = CheckCorrectBatterPosition((eCardPosition)batter.basicInfo.position);
+			positionLabel_.text = batter.basicInfo != null ? CheckCorrectBatterPosition((eCardPosition)batter.basicInfo.position) : string.Empty;
 
 		//=================================================
 		prospectLevelLabelParent_.SetActive(true);
@@ -422,6 +422,7 @@ public class TeamInfoPlayerListBatterViewParent : UnityBehaviour
 		CoachTraining coachTraining = batter.coachTraining;		// 매니저 코칭 스텝
 
 		CoachTrainingAbilInfo cta = CoachTrainingUtil.GetCoachTrainingAbilInfo((int)coachTraining.TrainingIndex);
+		if (cta == null) return;
 		CoachTrainingInfo ct = CoachTrainingUtil.GetCoachTrainingInfo(cta.managerIndex);
 
 		if (ct == null) return;

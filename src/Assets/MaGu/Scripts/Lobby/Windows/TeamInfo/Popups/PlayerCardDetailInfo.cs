@@ -108,7 +108,7 @@ public class PlayerCardDetailInfo : UnityBehaviour {
 
             abil = UnitySingleton<TableManager>.Instance.GetCoachTrainingAbilInfo((int)coach.TrainingIndex);
 
-            bTrainingHere = CoachTrainingUtil.IsTrainingPoten(abil.index, (int)_playerCard.index);
+            bTrainingHere = abil != null && CoachTrainingUtil.IsTrainingPoten(abil.index, (int)_playerCard.index);
         }
 
         if (bTrainingHere && _playerCard.coachTraining.TrainingIndex > 0)
