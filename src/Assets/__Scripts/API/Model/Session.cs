@@ -345,7 +345,7 @@ public struct CardGradeCount
     public int      prospectBatter;
     public int      prospectPitcher;
 
-    public int sum { get { return normal + special + changeable + rare + legend + elite + prospectBatter + prospectPitcher; } }
+    public int sum { get { return normal + special + changeable + rare + legend + elite + black + prospectBatter + prospectPitcher; } }
     public int prospect { get { return prospectBatter + prospectPitcher; } }
 
     public void Clear()
@@ -356,6 +356,7 @@ public struct CardGradeCount
         rare                = 0;
         legend              = 0;
         elite               = 0;
+        black               = 0;
         prospectBatter      = 0;
         prospectPitcher     = 0;
     }
