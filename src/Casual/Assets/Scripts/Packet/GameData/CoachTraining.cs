@@ -12,7 +12,7 @@ public class CoachTraining
 
     public CoachTraining( CoachTraining rvalue )
     {
-        TrainingIndex = rvalue.TrainingIndex;
+        _trainingIndex = rvalue._trainingIndex;
         _isTrainingNow = rvalue._isTrainingNow;
 
         trainingStuff = rvalue.trainingStuff;
