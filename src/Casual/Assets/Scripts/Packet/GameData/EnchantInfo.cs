@@ -29,6 +29,7 @@ public class EnchantInfo
         level = rvalue.level;
         count = rvalue.count;
         isEnchantable = rvalue.isEnchantable;
+        enchantType = rvalue.enchantType;
 
         ability = new ePlayerAbility[LEVELUP_ABILITY_COUNT];
         ability[0] = rvalue.ability[0];
