@@ -1696,10 +1696,10 @@ public class AbilityUtil
 			card.leadershipType1 = true;
 			break;
 		case (int)eItemFeature.LEADERSHIP_ENCHANT_BLASTER_TYPE2:
-			card.leadershipType1 = true;
+			card.leadershipType2 = true;
 			break;
 		case (int)eItemFeature.LEADERSHIP_ENCHANT_BLASTER_TYPE3:
-			card.leadershipType1 = true;
+			card.leadershipType3 = true;
 			break;
 		default:
 			break;
