@@ -133,7 +133,7 @@ public class NMUnityController : MonoBehaviour {
 		}
 	}
 	public void nm_mobilePlatform_signIn_callback( string res ) { 
-		NMUnity.Log("nm_mobilePlatform_signIn_callback : " + res);
+		NMUnity.Log("nm_mobilePlatform_signIn_callback");
 		int handlerNum = -1;
 		NMUnity.GetIntValue(ref res, ref handlerNum);
 		object _handler = sHandlerMap[handlerNum];
@@ -147,7 +147,7 @@ public class NMUnityController : MonoBehaviour {
 		}
 	}
 	public void nm_mobilePlatform_signInWithChannelCode_callback( string res ) { 
-		NMUnity.Log("nm_mobilePlatform_signInWithChannelCode_callback : " + res);
+		NMUnity.Log("nm_mobilePlatform_signInWithChannelCode_callback");
 		int handlerNum = -1;
 		NMUnity.GetIntValue(ref res, ref handlerNum);
 		object _handler = sHandlerMap[handlerNum];
@@ -161,7 +161,7 @@ public class NMUnityController : MonoBehaviour {
 		}
 	}
 	public void nm_mobilePlatform_persistedSignIn_callback( string res ) { 
-		NMUnity.Log("nm_mobilePlatform_persistedSignIn_callback : " + res);
+		NMUnity.Log("nm_mobilePlatform_persistedSignIn_callback");
 		int handlerNum = -1;
 		NMUnity.GetIntValue(ref res, ref handlerNum);
 		object _handler = sHandlerMap[handlerNum];
