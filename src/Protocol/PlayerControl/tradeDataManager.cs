@@ -493,7 +493,7 @@ namespace Trade
             List<TradeDataBase> list = null;
             _recommendListMap.TryGetValue( page, out list );
             
-            if ( list == null )
+            if ( list == null || listIndex >= list.Count )
             {
                 return null;
             }
@@ -632,11 +632,11 @@ namespace Trade
             if ( yBasicInfo == null ) return  1;
 
             bool hasDP_X = DualPositionUtil.HasDualPosition(((TradeDataSale)x).PlayerCard);
+            bool hasDP_Y = DualPositionUtil.HasDualPosition(((TradeDataSale)y).PlayerCard);
             if ( false == hasDP_X )
             {
-                return 1;
+                return ( false == hasDP_Y ) ? 0 : 1;
             }
-            bool hasDP_Y = DualPositionUtil.HasDualPosition(((TradeDataSale)y).PlayerCard);
             if ( false == hasDP_Y )
             {
                 return -1;
