@@ -57,6 +57,7 @@ public class ExcelTxtConvert
         catch (Exception ex)
         {
             UnityEngine.MonoBehaviour.print("ExcelXmlConvert : exception at [" + cbValue.row + ", : " + ex.ToString() );
+            throw;
         }
 	}
 }
