@@ -17,7 +17,7 @@ public static class TableMaker
 
     public static int Main(string[] args)
     {
-        string tablesDir = args[0], zipPath = args[1];
+        string tablesDir = args[0], zipPath = Path.GetFullPath(args[1]);
         _outDir = Path.Combine(Path.GetTempPath(), "MaGuTableMaker" + Environment.ProcessId);
         Directory.CreateDirectory(_outDir);
         Directory.SetCurrentDirectory(Path.GetDirectoryName(Path.GetFullPath(tablesDir)));
