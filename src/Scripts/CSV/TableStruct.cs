@@ -341,7 +341,6 @@ public abstract class SpecialFormInfoBase : TableElement
 
 	public void DeserializeBatter(TableElementSerializer helper)
 	{
-		helper.Bind(ref sindex);
 		helper.Bind(ref name);
 		helper.Bind(ref bats);
 		helper.Bind(ref findex);
@@ -362,7 +361,6 @@ public abstract class SpecialFormInfoBase : TableElement
 
 	public void DeserializePitcher(TableElementSerializer helper)
 	{
-		helper.Bind(ref sindex);
 		helper.Bind(ref name);
 		helper.Bind(ref bats);
 		helper.Bind(ref findex);
