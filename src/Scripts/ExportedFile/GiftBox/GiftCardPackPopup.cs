@@ -45,7 +45,7 @@ public class GiftCardPackPopup : UnityBehaviour, IPopupWindow
 
     public void SetCardPackData(int scrollViewDepth, List<int> indexList, string msg = "")
     {
-        if (!_isCreateCard)
+        if (!_isCreateCard || cardObjClass.Length < indexList.Count)
         {
             //슬롯의 개수-------> 뭐가 들어올지 모르니, indexList.Count
             CreateCardObject(indexList.Count);
@@ -56,6 +56,11 @@ public class GiftCardPackPopup : UnityBehaviour, IPopupWindow
         {
             cardObjClass[i].gameObject.SetActive(true);
             cardObjClass[i].SlotIndex = indexList[i];
+        }
+
+        for (int i = indexList.Count; i < cardObjClass.Length; i++)
+        {
+            cardObjClass[i].gameObject.SetActive(false);
         }
 
         discription_.text = msg;
@@ -111,10 +116,11 @@ public class GiftCardPackPopup : UnityBehaviour, IPopupWindow
         Vector3 instanceScale = new Vector3(1.7f, 1.7f, 1f);
        
         //length만큼 CardObject형 상속한 Class 밸류를 가지는 배열.
-        cardObjClass = new CardObjectBase[count];
+        int startIndex = _isCreateCard ? cardObjClass.Length : 0;
+        System.Array.Resize(ref cardObjClass, count);
         
         //리스트개수만큼 카드 숫자 만큼 Instance한다
-        for(int i = 0 ; i < count; i++)
+        for(int i = startIndex ; i < count; i++)
         {
             //인스턴스 후 붙여주기
             instanceCard = Instantiate(cardObj) as GameObject;
