@@ -562,24 +562,24 @@ public class CardObjectBase : UnityBehaviour {
 
 	private void UpdateImageProspectExceptionBatter(ref PlayerCardInfo pCard, ref Card card)
 	{
-		UpdateImageFrameOriginal(ref pCard, ref _card);
-		UpdateImageFrameApp(ref pCard, ref _card);
-		UpdateImageEye(ref pCard, ref _card);
-		UpdateImageBeard(ref pCard, ref _card);
-		UpdateImageWeather(ref pCard, ref _card);
-		UpdateImageWeatherVeteran(ref pCard, ref _card);
-		UpdateImageWeatherVeteranBlackFrame(ref pCard, ref _card);
-		UpdateImageCap(ref pCard, ref _card);
-		UpdateImageGlass(ref pCard, ref _card);
-		UpdateImageHair(ref pCard, ref _card);
-		UpdateImageSkin(ref pCard, ref _card);
-		UpdateImageUniform(ref pCard, ref _card);
-		UpdateTextPlayerCardName(ref pCard, ref _card);
-		UpdateImagePosition(ref pCard, ref _card);
-		UpdateLevel(ref pCard, ref _card);
-		UpdateProspectLevel(ref pCard, ref _card);
-		UpdateImageETC(ref pCard, ref _card);
-		UpdateImageEffects(ref _card);
+		UpdateImageFrameOriginal(ref pCard, ref card);
+		UpdateImageFrameApp(ref pCard, ref card);
+		UpdateImageEye(ref pCard, ref card);
+		UpdateImageBeard(ref pCard, ref card);
+		UpdateImageWeather(ref pCard, ref card);
+		UpdateImageWeatherVeteran(ref pCard, ref card);
+		UpdateImageWeatherVeteranBlackFrame(ref pCard, ref card);
+		UpdateImageCap(ref pCard, ref card);
+		UpdateImageGlass(ref pCard, ref card);
+		UpdateImageHair(ref pCard, ref card);
+		UpdateImageSkin(ref pCard, ref card);
+		UpdateImageUniform(ref pCard, ref card);
+		UpdateTextPlayerCardName(ref pCard, ref card);
+		UpdateImagePosition(ref pCard, ref card);
+		UpdateLevel(ref pCard, ref card);
+		UpdateProspectLevel(ref pCard, ref card);
+		UpdateImageETC(ref pCard, ref card);
+		UpdateImageEffects(ref card);
 	}
 
 	private bool UpdateImagePlayerExceptionFrame(ref PlayerCardInfo pCard, ref Card card)
