@@ -397,7 +397,7 @@ public class SetdeckUtil
                             return 0;
                         }
 
-                        if (criterionCard.basicInfo.teamIndex == param.basicInfo.teamIndex)
+                        if (criterionCard != null && criterionCard.basicInfo.teamIndex == param.basicInfo.teamIndex)
                         {
                             return 0;
                         }
@@ -933,9 +933,9 @@ public class SetdeckUtil
             return true;
         if(slotIndex >= 126 && slotIndex <= 143)
             return true;
-        if(slotIndex >= 181 && slotIndex <= 194)
+        if(slotIndex >= 154 && slotIndex <= 180)
             return true;
-        if(slotIndex >= 274 && slotIndex <= 291)
+        if(slotIndex >= 256 && slotIndex <= 273)
             return true;
         return false;
     }
