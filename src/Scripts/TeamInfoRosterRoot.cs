@@ -170,14 +170,14 @@ public class TeamInfoRosterRoot : UnityBehaviour {
             else if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 1)
                 Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.RESERVE, CardSortUtil.CardType.PITCHER, type);
             else if (UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 2)
-                Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.RESERVE, CardSortUtil.CardType.PITCHER, type);
+                Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.RESERVE, CardSortUtil.CardType.STAFF, type);
         } else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_1_RosterCategory1] == (int)TeamInfoManager.eRosterCategory1.INVEN ) {
             if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 0 )
                 Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.INVEN, CardSortUtil.CardType.BATTER, type);
             else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 1 )
                 Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.INVEN, CardSortUtil.CardType.PITCHER, type);
             else if( UnitySingleton<TeamInfoManager>.Instance.selectCategryIndex[(int)TeamInfoManager.eCategoryDepth.DEPTH_2_RosterCategory2] == 2 )
-                Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.INVEN, CardSortUtil.CardType.PITCHER, type);
+                Singleton<CardSortUtil>.Instance.SortCard(CardSortUtil.eStorage.INVEN, CardSortUtil.CardType.STAFF, type);
         }
     }
 

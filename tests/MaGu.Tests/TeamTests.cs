@@ -167,6 +167,21 @@ public class TeamTests
         }
     }
 
+    // 예비 스태프를 카드 등급으로 정렬하면 스태프 목록이 그 순서: 레어 (Lee Sang-gun) 가 스페셜 (Song Jin-woo) 앞
+    [Fact]
+    public void ReserveStaffSortByGrade()
+    {
+        Dictionary<string, string> world = LoginTests.World();
+        world["ReserveInfo"] = "{\"nResultCode\":0,\"m_coachCards\":[" + Card(1720001, 1007, "\"m_enchantLv\":1") + "," + Card(1710001, 1008, "\"m_enchantLv\":1") + "]}";
+        using (GameRun game = new GameRun(world))
+        {
+            ToScene(game, "Roster");
+            game.Do("tap allBtnParent_/10", "tap allBtnParent_/14", "wait 1", "tap allBtnParent_/20", "tap allBtnParent_/23", "wait 1");
+            List<string> shown = game.Do("tap SortPanel/0", "wait 1", "tap Grid/4", "wait 1", "tap WheelDialPopup(Clone)/Buttons/OK", "wait 1");
+            Assert.Equal(new[] { "Lee Sang-gun", "Song Jin-woo" }, Rows(shown, "StaffList", "Info/Name"));
+        }
+    }
+
     // 세트덱: 1군 타자 9 명과 선발 5 명이 모두 같은 해, 같은 팀이면 그 팀의 세트덱; 한 명이라도 다른 해의 카드거나 빈 자리가 있으면 없다
     [Theory]
     [InlineData(-1, "2015 Seoul Comets")]
