@@ -664,7 +664,7 @@ public class TradeUtil
 				continue;
 			}
 
-			if (TableManager.IsBatterCard(sourceList[i].basic.index) == true)
+			if (TableManager.IsBatterCard(sourceList[i].basic.index) == false)
 			{
 				continue;
 			}
@@ -682,7 +682,7 @@ public class TradeUtil
 				continue;
 			}
 
-			if (TableManager.IsPitcherCard(sourceList[i].basic.index) == true)
+			if (TableManager.IsPitcherCard(sourceList[i].basic.index) == false)
 			{
 				continue;
 			}
