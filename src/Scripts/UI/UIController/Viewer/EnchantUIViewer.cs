@@ -75,8 +75,8 @@ public class EnchantUIViewer : UnityBehaviour
 			isPossible = playerCard.isEnchantPossible;
 		}
 
-		int priorCardLv = int.Parse(cardLvLbl_.text);
-		if(playerCard != null && priorCardLv < playerCard.enchant.level)
+		int priorCardLv;
+		if(int.TryParse(cardLvLbl_.text, out priorCardLv) && playerCard != null && priorCardLv < playerCard.enchant.level)
 		{
 			StartCoroutine(ShowLevelUpEffect(cardLvLbl_.transform));
 		}
