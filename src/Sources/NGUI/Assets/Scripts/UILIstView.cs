@@ -362,7 +362,7 @@ public class UIListView
                             itemItem.m_Index = realIndex;
                             localPos.y += m_ExtentY2;
 
-                            if (scrollGapRealIndex != -1 && realIndex < scrollGapRealIndex)
+                            if (scrollGapRealIndex != -1 && realIndex < scrollGapRealIndex && realIndex + m_MaxItemCount >= scrollGapRealIndex)
                             {
                                 localPos.y += scrollGapY;
                             }
