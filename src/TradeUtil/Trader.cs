@@ -663,7 +663,7 @@ namespace Trade
 				DataManager.SetSaleDataPrice(cardaqInfo);
 				break;
 			}
-			if (_searchPacketForBuy && cardaqInfo.Length > 1)
+			if (_searchPacketForBuy && cardaqInfo.Length > 0)
 			{
 				TradeDataSale tradeDataSale = new TradeDataSale(cardaqInfo[0].nCardIndex, cardaqInfo[0].nOfferPrice, cardaqInfo[0].nSeqID);
 				tradeDataSale.SetPrice(cardaqInfo[0].nOfferPrice, cardaqInfo[0].nSeqID, cardaqInfo[0].nRegTick, cardaqInfo[0].sCName);

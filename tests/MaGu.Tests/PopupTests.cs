@@ -92,7 +92,7 @@ public class PopupTests
 
     // CaptchaPopup (MessagePopup 의 캡챠): 트레이드 판매 목록의 엘리트 카드 (TradeUtil.IsNeedCaptchaGrade) 를 골라 구매 (TradeSlideSaleProductDetail.buyProduct_);
     // 틀린 글은 확인을 꺼 둔 채 (CaptchaPopup.OnChangeInput) 아무것도 하지 않고, 보인 글을 넣으면 확인이 구매를 묻는다
-    // (구매 전의 판매 검색 답은 Trader.Res_TradeSearch 가 두 줄 이상일 때만 구매로 이어 간다)
+    // (구매 전의 판매 검색 답은 Trader.Res_TradeSearch 가 한 줄 이상일 때 구매로 이어 간다)
     [Fact]
     public void AnEliteCardAsksForTheCaptchaBeforeTheBuy()
     {

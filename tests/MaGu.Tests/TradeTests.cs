@@ -80,6 +80,20 @@ public class TradeTests
         }
     }
 
+    // 그 카드의 판매가 하나뿐이면 구매 전의 판매 검색 답도 한 줄: 그래도 구매로 이어 간다
+    [Fact]
+    public void ACardWithOneSaleIsBoughtToo()
+    {
+        Dictionary<string, string> world = Market();
+        world["v2tradecardaq"] = "{\"nResultCode\":0,\"cardaqInfo\":[{\"nSeqID\":12,\"nCardIndex\":1215001,\"nOfferPrice\":2500,\"nRegTick\":1765000000,\"sCName\":\"Daegu Lions\"}]}";
+        using (GameRun game = new GameRun(world))
+        {
+            ToTrade(game);
+            List<string> shown = game.Do("tap tradeListSaleProduct_/ScrollView/1", "wait 1", "tap buyProduct_", "wait 1", "tap Buttons/Yes", "wait 2");
+            Assert.Equal("購買完成。", GameRun.Label(shown, "PopupOKOnly(Clone)/Labels/Message"));
+        }
+    }
+
     // 값이 가진 돈 (4,321) 보다 크면 보내기 전에 막는다 (게임은 대만판: 글은 ChineseTraditional)
     [Fact]
     public void ACardDearerThanTheMoneyIsNotAskedFor()
