@@ -70,7 +70,10 @@ namespace Trade
 			TradeFavorite.SetData_CardIndex(TradeData.GetCardIndex());
 			UpdateRegisterButtonText();
 			if( TradeUtil.IsFixedPriceCard((int)TradeData.GetCardIndex()) == true )
+			{
+				_registedPrice = null;
 				SetPrice(TradeUtil.GetCardMinPrice((int)TradeData.GetCardIndex()));
+			}
 			else
 			{
 				TradeScene.Instance.TraderScript.TradePrice(TradeData.GetCardIndex(), Res_CardPrice);
