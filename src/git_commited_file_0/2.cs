@@ -120,6 +120,12 @@ public class MessagePopup : UnitySingleton<MessagePopup>, IBackEventListener
             SetPopupCaptcha();
         }
 
+        if (popup.popupObject_ == null)
+        {
+            _popupDataList.Remove(popup);
+            return;
+        }
+
         Singleton<BackEventManager>.Instance.Register(this);
 
         var popupWindow = popup.popupObject_.GetComponent(typeof(IPopupWindow)) as IPopupWindow;
@@ -639,7 +645,7 @@ public class MessagePopup : UnitySingleton<MessagePopup>, IBackEventListener
             if (HasNoButton(popupData.PopupType))
             {
                 if (popupData.PopupNoDelegate != null)
-                    popupData.PopupNoDelegate(popupData.Data);
+                    popupData.PopupNoDelegate(popupData.NoData);
             }
             else if (popupData.PopupDelegate != null)
             {
