@@ -77,6 +77,7 @@ namespace Trade
 			if(!this._isInit)
 			{
 				flag = true;
+				this._isInit = true;
 			}
 			if(this._listType != listType)
 			{
