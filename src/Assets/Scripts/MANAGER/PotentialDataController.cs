@@ -147,7 +147,7 @@ public class PotentialDataController : UnityBehaviour
         bool result = false;
         CoachTraining training = playerCard.coachTraining;
         CoachTrainingAbilInfo tableData = UnitySingleton<TableManager>.Instance.GetCoachTrainingAbilInfo((int)training.TrainingIndex);
-        result = CoachTrainingUtil.IsTrainingPoten(tableData.index, (int)playerCard.index);
+        result = tableData != null && CoachTrainingUtil.IsTrainingPoten(tableData.index, (int)playerCard.index);
         return result;
     }
 
@@ -269,7 +269,7 @@ public class PotentialDataController : UnityBehaviour
             case Card.eGrade.Changeable:
                 if (inputIndex == 0)
                 {
-                    int tableidx = _playerCard.GetActivePotenIndex();
+                    int tableidx = playerCard.GetActivePotenIndex();
                     info = UnitySingleton<TableManager>.Instance.GetPotentialInfo(tableidx);
                 }
                 break;
