@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// 18. 칭호 설정: 유저 정보 슬라이드의 칭호 -> 휠 다이얼 -> USER_SET_TITLE -> SlidingUserInfo.OnResponse 가 새 칭호를 보인다.
+// 칭호 설정: 유저 정보 슬라이드의 칭호 -> 휠 다이얼 -> USER_SET_TITLE -> SlidingUserInfo.OnResponse 가 새 칭호를 보인다.
 // 하트비트: 로그인 중에만 1분마다 (게임 시간). 채팅 자랑은 GrowthTests (강화 6), 차단은 PopupTests (선물 차단)
 public class ChatTests
 {

@@ -3,8 +3,8 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using Xunit;
 
-// 16. 홈런 더비 로비: 메인 로비의 derbyButton_ -> 타자, 구장, 값; 시작 (HOMERUN_DERBY_START, 티켓 하나) -> HomerunDerby
-// 17. 홈런 더비 경기: 로딩, 인트로, 매치업 (OK), 투구마다 Default/Swing 을 눌러 친다; 10 아웃 뒤 결과 (HOMERUN_DERBY_RESULT) 와 로비
+// 홈런 더비 로비: 메인 로비의 derbyButton_ -> 타자, 구장, 값; 시작 (HOMERUN_DERBY_START, 티켓 하나) -> HomerunDerby
+// 홈런 더비 경기: 로딩, 인트로, 매치업 (OK), 투구마다 Default/Swing 을 눌러 친다; 10 아웃 뒤 결과 (HOMERUN_DERBY_RESULT) 와 로비
 public class DerbyTests
 {
     // 매치업 OK 뒤 첫 공이 타격면에 닿는 때 (게임 시간): 준비 3초, 시작 0.5초, 자세 1초, 투구 1초, 공의 비행

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Xunit;
 
-// 상점 (job 12), 선물함 (job 13), 출석부 (job 14): Player 가 띄운 게임을 동사로 몬다
+// 상점, 선물함, 출석부: Player 가 띄운 게임을 동사로 몬다
 public class GiftShopTests
 {
     const string NoCards = "\"batterCards\":[],\"pitcherCards\":[],\"coachCards\":[],\"cheerCards\":[],\"cashCards\":[],\"packCards\":[],\"itemCards\":[]";

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// 6, 7. 카드 성장: 카드 상세의 강화 탭 (ENCHANT_CARD: 레벨과 강화 능력치가 답대로, 6 강이면 자랑 -> CHAT),
+// 카드 성장: 카드 상세의 강화 탭 (ENCHANT_CARD: 레벨과 강화 능력치가 답대로, 6 강이면 자랑 -> CHAT),
 // 잠재력 (POTEN_ENCHANT -> 룰렛); 그 밑의 규칙 (잠재력 상한, 베테랑 가능 카드, 합성 보존 타입)
 public class GrowthTests
 {
@@ -207,7 +207,7 @@ public class GrowthTests
         }
     }
 
-    // 9. 유망주 타자 (카드 번호 1900001: Incheon Wyverns 2014 포수, 성장형 1): 상세를 열면 기본 탭 대신 유망주 탭,
+    // 유망주 타자 (카드 번호 1900001: Incheon Wyverns 2014 포수, 성장형 1): 상세를 열면 기본 탭 대신 유망주 탭,
     // 대만판의 KBO 팀이라 이름은 MLB 이름 표에서 (14 Chen / 14 Wei Chen), 능력치는 ProspectStatTableBatter 의 줄대로
     [Fact]
     public void AProspectBatterOpensTheProspectTabWithItsTableData()
@@ -228,7 +228,7 @@ public class GrowthTests
         }
     }
 
-    // 6. 투수의 강화 탭: PlayerTable 의 강화 종류가 투수의 구종 (Kim Kwang-hyun 의 슬라이더, A) 이라 슬라이더와 직구를 올린다
+    // 투수의 강화 탭: PlayerTable 의 강화 종류가 투수의 구종 (Kim Kwang-hyun 의 슬라이더, A) 이라 슬라이더와 직구를 올린다
     [Fact]
     public void APitchersEnchantTabShowsItsPitches()
     {
@@ -244,7 +244,7 @@ public class GrowthTests
         }
     }
 
-    // 9. 유망주 투수 (1360002: CPBL 의 Kaohsiung Eagles 2014 선발, 성장형 1): 이름은 CPBL 이름 표 (14 林志明), 잠재력은 ProspectPoten 2 -> Iron Arm,
+    // 유망주 투수 (1360002: CPBL 의 Kaohsiung Eagles 2014 선발, 성장형 1): 이름은 CPBL 이름 표 (14 林志明), 잠재력은 ProspectPoten 2 -> Iron Arm,
     // 성장으로 더한 구종 (m_addedStuffIdx 3, 커브) 은 ProspectPitchAbility 의 선발 값 -12 + 61
     [Fact]
     public void AProspectPitcherShowsItsTableStuffsAndAddedPitch()
@@ -266,7 +266,7 @@ public class GrowthTests
         }
     }
 
-    // 8. 베테랑 탭: 포인트가 다 찬 (600 / 600) 레어 카드 (둘째 잠재력 Iron Arm) 의 성장 -> VETERAN_ENCHANT, 답이 오면 완료 패널
+    // 베테랑 탭: 포인트가 다 찬 (600 / 600) 레어 카드 (둘째 잠재력 Iron Arm) 의 성장 -> VETERAN_ENCHANT, 답이 오면 완료 패널
     // 둘째 잠재력이 없는 레어 카드 (Jung Woo-sung) 는 성장 버튼이 없다
     [Theory]
     [InlineData(1215001, true)]
@@ -347,7 +347,7 @@ public class GrowthTests
         }
     }
 
-    // 9. 합성 룰렛: 보통 투수 셋 (Lim Chan-kyu) 을 자동으로 채워 합성 -> RECYCLE_CARD, 답의 레어 투수 (Yang Hyeon-jong) 로 룰렛이 돌고 결과 팝업;
+    // 합성 룰렛: 보통 투수 셋 (Lim Chan-kyu) 을 자동으로 채워 합성 -> RECYCLE_CARD, 답의 레어 투수 (Yang Hyeon-jong) 로 룰렛이 돌고 결과 팝업;
     // 레어 결과의 룰렛 (S.NN) 은 레어 이상 카드로만 채워진다: 보통 (Lim Chan-kyu, Jeong Woo-ram) 과 스페셜 (Go Woo-suk, Ahn Woo-jin) 은 없다
     // 세 장을 채우기 전의 합성은 아무것도 보내지 않는다
     static Dictionary<string, string> FusionWorld()

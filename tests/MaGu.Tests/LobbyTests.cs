@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// 3. 로비: 공통 UI, 유저 정보 슬라이드 (돈, 등급), 기타 메뉴의 옵션 팝업
+// 로비: 공통 UI, 유저 정보 슬라이드 (돈, 등급), 기타 메뉴의 옵션 팝업
 public class LobbyTests
 {
     [Fact]

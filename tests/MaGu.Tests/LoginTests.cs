@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// 2. 로그인 (아이디 + 비밀번호, 게스트) -> 유저 정보 -> 메인 로비; 틀린 비밀번호는 오류 팝업, 로그인에 머문다
+// 로그인 (아이디 + 비밀번호, 게스트) -> 유저 정보 -> 메인 로비; 틀린 비밀번호는 오류 팝업, 로그인에 머문다
 public class LoginTests
 {
     public static Dictionary<string, string> World()

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// 21. 플랫폼 다리: 시작 때 AppManager.Init 이 PluginManager.GetRingerMode 로 묻고, 플랫폼 대역 (Player 의 --ringer) 의 답
+// 플랫폼 다리: 시작 때 AppManager.Init 이 PluginManager.GetRingerMode 로 묻고, 플랫폼 대역 (Player 의 --ringer) 의 답
 // OnGetRingerMode 가 로그인 때 GameOptions.Load 의 소리를 정한다: 무음이면 옵션 팝업의 소리가 꺼져 있고, 모르는 답이면 보통
 public class PlatformTests
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// 19. 공통 팝업: 게임이 여는 길로 열고, 글을 보고, 누른 답이 돌아오는 것을 본다
+// 공통 팝업: 게임이 여는 길로 열고, 글을 보고, 누른 답이 돌아오는 것을 본다
 public class PopupTests
 {
     // SystemPopup: 복귀 유저에게 로그인 가이드 (LoginGuideManager) 가 띄우는 알림, 확인으로 닫고 로비에 남는다

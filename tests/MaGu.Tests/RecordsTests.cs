@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using Xunit;
 
-// 15. 기록실: GlobalMenu -> 기타 -> 기록실. 공통 메뉴 (열 0 분류, 열 1 홈런더비 페이지, 열 2 BEST3/전체 또는 리그) 로
+// 기록실: GlobalMenu -> 기타 -> 기록실. 공통 메뉴 (열 0 분류, 열 1 홈런더비 페이지, 열 2 BEST3/전체 또는 리그) 로
 // 내 시즌 베스트, 커리어 하이, 시즌 순위 (BEST3, 전체), 구장 순위, 명예의 전당 (BEST3, 전체) 페이지를 옮기고
 // 각 페이지는 서버의 답 (DerbyInfo, RecordSeasonDerbyCover, RecordSeasonDerby, RecordSeasonDerbyGround) 으로 채운다
 public class RecordsTests

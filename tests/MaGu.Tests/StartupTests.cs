@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
-// 1. 시작: Launch -> Intro (로고, 게임 시간) -> Patch (설정, 컨피그, 컨텐츠, 표 패치) -> Login
+// 시작: Launch -> Intro (로고, 게임 시간) -> Patch (설정, 컨피그, 컨텐츠, 표 패치) -> Login
 public class StartupTests
 {
     [Fact]
@@ -16,7 +16,7 @@ public class StartupTests
             Assert.Equal("v1.0.0", GameRun.Label(shown, "Patch/versionLabel_"));
             Assert.Equal("Login", GameRun.Scene(game.Do("wait 1")));
 
-            // 20. 표: 글 표 -> .bytes -> zip -> TablePatcher 가 풀고 -> TableUtil 이 같은 행을 읽는다
+            // 표: 글 표 -> .bytes -> zip -> TablePatcher 가 풀고 -> TableUtil 이 같은 행을 읽는다
             UnityEngine.Application.persistentDataPath = Path.Combine(game.Dir, "persistent");
             List<DerbyRankInfo> rows = new List<DerbyRankInfo>();
             Assert.True(TableUtil<DerbyRankInfo>.Load("DerbyRankTable", (i, row) => rows.Add(row)));

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// 4, 5, 10. 팀 정보: 로스터 목록 (1군, 예비, 창고: 타자 / 투수 / 스태프, 정렬, 세트덱, 포지션), 카드 상세 팝업,
+// 팀 정보: 로스터 목록 (1군, 예비, 창고: 타자 / 투수 / 스태프, 정렬, 세트덱, 포지션), 카드 상세 팝업,
 // 아이템 목록과 카드 합성 (RECYCLE_CARD: 쓴 카드가 빠지고 새 카드와 보석이 답대로)
 public class TeamTests
 {

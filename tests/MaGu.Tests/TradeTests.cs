@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// 11. 트레이드: 들어가면 판매 목록 (추천, TRADE_RECOMMEND), 카드를 골라 구매 (시세 -> 판매 검색 -> TRADE_BUY), 돈과 목록이 바뀐다
+// 트레이드: 들어가면 판매 목록 (추천, TRADE_RECOMMEND), 카드를 골라 구매 (시세 -> 판매 검색 -> TRADE_BUY), 돈과 목록이 바뀐다
 public class TradeTests
 {
     const string Sale = "{\"nResultCode\":0,\"nPage\":1,\"nCount\":3,\"arrRecommendList\":["
