@@ -75,9 +75,9 @@ public class DerbyLobbyRoot : UnityBehaviour, IResponseReceiver
 		Initialize();
 		ClickDeckBtn(null);
 		RefreshDerbyStartBtnEnable();
-		SetReserveTicketLabel(UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.HOMERUNDERBY_TICKET, false));
 		_ownDerbyTickets = UnitySingleton<CardManager>.Instance.GetItemRemainCount(eItemFeature.HOMERUNDERBY_TICKET, false);
 		_ownGameMoney = UnitySingleton<Session>.Instance.LoginUser.gameMoney;
+		SetReserveTicketLabel(_ownDerbyTickets);
 		RefreshNeedGunyLabel();
 		CreateStartCountEff();
 
