@@ -259,7 +259,7 @@ public class VeteranUtil
         PlayerCard playerCard = basicCard as PlayerCard;
         if (playerCard == null) { return; }
 
-        playerCard.veteran.point = (ushort)GetMaxPoint(slotIndex);
+        playerCard.veteran.point = GetMaxPoint(slotIndex);
         playerCard.veteran.enchanted = true;
     }
 
