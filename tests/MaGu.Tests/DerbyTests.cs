@@ -161,15 +161,18 @@ public class DerbyTests
     // 이번 비행 전까지의 최고 maxDistanceLabel_), 홈런 효과의 거리와 점수. 파울이나 안타를 글로 적는 라벨은 게임에 없다.
     // 구장 (65번) 의 펜스는 가운데가 가장 깊다 (약 123.6 m).
 
-    // 씨앗 42, 5.95 초의 이른 스윙: 공은 당겨져 파울 라인 밖으로 펜스 깊이보다 멀리 날지만 홈런이 아니다
+    // 씨앗 42, 5.95 초의 이른 스윙, 타자는 슬롯 7 (Oh Sang-hoon, 정확 64): 공은 당겨져 파울 라인 밖으로 펜스 깊이보다 멀리 날지만
+    // 홈런이 아니다. 가운데 공의 보너스로 정확이 거의 꽉 차는 Choi Dong-hyun 의 공은 파울 라인 안으로만 간다
     [Fact]
     public void FoulFliesPastTheFenceDepthButIsNoHomerun()
     {
-        using (GameRun game = new GameRun(World(42)))
+        Dictionary<string, string> world = World(42);
+        world["StartDerby"] = world["StartDerby"].Replace("\"slot_number\":3", "\"slot_number\":7");
+        using (GameRun game = new GameRun(world))
         {
             ToFirstPitch(game);
-            List<string> shown = game.Do("wait 5.95", "tap Default/Swing", "wait 2.9");
-            Assert.Equal("125", GameRun.Label(shown, "Default/curDistanceLabel_"));   // 아직 나는 중, 가운데 펜스보다 멀다
+            List<string> shown = game.Do("wait 5.95", "tap Default/Swing", "wait 3.2");
+            Assert.Equal("126", GameRun.Label(shown, "Default/curDistanceLabel_"));   // 가운데 펜스보다 멀다
             Assert.Equal("0", GameRun.Label(shown, "Default/homerunCount_"));
 
             shown = game.Do("wait 2");
@@ -179,19 +182,19 @@ public class DerbyTests
         }
     }
 
-    // 씨앗 7, 6.03 초: 안타는 2.7 초쯤 111 m 의 펜스에 맞고 튀어나온다; 미터는 거기서 멈추고 홈런은 없다
+    // 씨앗 7, 6.06 초: 안타는 3 초쯤 114 m 의 펜스에 맞고 튀어나온다; 미터는 거기서 멈추고 홈런은 없다
     [Fact]
     public void FenceStopsAHitThatIsNoHomerun()
     {
         using (GameRun game = new GameRun(World(7)))
         {
             ToFirstPitch(game);
-            List<string> shown = game.Do("wait 6.03", "tap Default/Swing", "wait 2.5");
-            Assert.Equal("103", GameRun.Label(shown, "Default/curDistanceLabel_"));
-            shown = game.Do("wait 0.2");
-            Assert.Equal("111", GameRun.Label(shown, "Default/curDistanceLabel_"));
-            shown = game.Do("wait 0.2");
-            Assert.Equal("111", GameRun.Label(shown, "Default/curDistanceLabel_"));   // 펜스에 막혀 더 가지 않는다
+            List<string> shown = game.Do("wait 6.06", "tap Default/Swing", "wait 2.5");
+            Assert.Equal("96", GameRun.Label(shown, "Default/curDistanceLabel_"));
+            shown = game.Do("wait 1.0");
+            Assert.Equal("114", GameRun.Label(shown, "Default/curDistanceLabel_"));
+            shown = game.Do("wait 0.3");
+            Assert.Equal("114", GameRun.Label(shown, "Default/curDistanceLabel_"));   // 펜스에 막혀 더 가지 않는다
 
             shown = game.Do("wait 2");
             Assert.Equal("0", GameRun.Label(shown, "Default/homerunCount_"));
@@ -200,8 +203,9 @@ public class DerbyTests
         }
     }
 
-    // 씨앗 3, 6.1 초: 가운데 펜스를 넘는 136.90 m 홈런; 효과가 거리와 점수를, 점수판이 홈런 수와 최대 거리를 보인다.
-    // 다음 공 (6.8 초 뒤) 의 비행에선 미터의 최고 표시가 앞 홈런의 거리다 (비행을 시작할 때 그때까지의 최고로 정한다)
+    // 씨앗 3, 6.1 초: 가운데 펜스를 넘는 140.62 m 홈런 (스트라이크 존 가운데의 공은 힘과 정확에 거리 보너스가 붙는다);
+    // 효과가 거리와 점수를, 점수판이 홈런 수와 최대 거리를 보인다.
+    // 다음 공 (6.4 초쯤 뒤) 의 비행에선 미터의 최고 표시가 앞 홈런의 거리다 (비행을 시작할 때 그때까지의 최고로 정한다)
     [Fact]
     public void BallOverTheFenceIsAHomerunWithItsDistance()
     {
@@ -212,16 +216,16 @@ public class DerbyTests
             Assert.Equal("0m", GameRun.Label(shown, "Default/maxDistanceLabel_"));
             shown = game.Do("wait 1");
             Assert.Null(GameRun.Label(shown, "Default/homerunCount_"));              // 홈런 효과가 점수판을 가린다
-            Assert.Equal("136.90 m", GameRun.Label(shown, "Effect/effHRDistanceValue_"));
+            Assert.Equal("140.62 m", GameRun.Label(shown, "Effect/effHRDistanceValue_"));
             Assert.EndsWith(" Point", GameRun.Label(shown, "Effect/effHRPointValue_"));
 
             shown = game.Do("wait 3.5");
             Assert.Equal("1", GameRun.Label(shown, "Default/homerunCount_"));
-            Assert.Equal("136.90", GameRun.Label(shown, "Default/distanceValue_"));
-            Assert.Equal("136", GameRun.Label(shown, "Default/curDistanceLabel_"));
+            Assert.Equal("140.62", GameRun.Label(shown, "Default/distanceValue_"));
+            Assert.Equal("140", GameRun.Label(shown, "Default/curDistanceLabel_"));
 
-            shown = game.Do("wait 2", "tap Default/Swing", "wait 0.5");
-            Assert.Equal("136m", GameRun.Label(shown, "Default/maxDistanceLabel_"));
+            shown = game.Do("wait 1.55", "tap Default/Swing", "wait 0.5");
+            Assert.Equal("140m", GameRun.Label(shown, "Default/maxDistanceLabel_"));
         }
     }
 

@@ -155,8 +155,8 @@ public class BallFunc
             inHotzone = true;
         }
 
-        resultPow = originalPow * 100;
-        resultCon = originalCon * 100;
+        resultPow = resultPow + originalPow * 100;
+        resultCon = resultCon + originalCon * 100;
 
         if (isPowerSwing)
         {
