@@ -361,10 +361,6 @@ public class AbilityUtil
 		}
 		// 응원 처리 끝
 
-		if (LiveCardUtil.IsLiveCard(cardIndex)) {
-			LiveCardUtil.ApplyMVPAbilityBatter(ref batterStatus, baseCard);
-		}
-
 		return (batterStatus);
 	}
 
@@ -601,10 +597,6 @@ public class AbilityUtil
 		// 응원수치 포함
 		AddPitcherAbilCheer(baseCard, ref pitcherStatus);
 		// 응원 처리 끝
-
-		if (LiveCardUtil.IsLiveCard(cardIndex)) {
-			LiveCardUtil.ApplyMVPAbilityPitcher(ref pitcherStatus, baseCard);
-		}
 
 		return (pitcherStatus);
 	}
