@@ -47,10 +47,10 @@ namespace Trade
 
         public override void SetActive(bool setActive)
         {
-            base.SetActive(setActive);
-
             // "선수 재능 코칭" 버튼은 항상 꺼진상태로 유지합니다!
             SetActiveDefault();
+
+            base.SetActive(setActive);
         }
 
         /// <summary>
