@@ -36,7 +36,7 @@ namespace Trade
             _lastPrice = lastPrice;
             _averagePrice = averagePrice;
             _regTick = info.nRegTick;
-            _endTime = new DateTime(info.nRegTick);
+            _endTime = UnitySingleton<TimeManager>.Instance.GetDotNetUTCTimeByUnixTick(info.nRegTick);
             _playerCard = TradeUtil.GetFakeCardForTrade((int)_cardIndex);
         }
         public uint SeqID
