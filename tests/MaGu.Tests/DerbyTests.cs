@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using Xunit;
 
@@ -106,11 +107,14 @@ public class DerbyTests
 
     // ---- 아래의 규칙 ----
 
-    // 상태의 차례: 로딩 -> 인트로 (구장 이름) -> 매치업 (OK 를 기다린다) -> 기본 패널 (점수판)
+    // 상태의 차례: 로딩 -> 인트로 (구장 이름) -> 매치업 (OK 를 기다린다) -> 기본 패널 (점수판) -> 멈춤 패널 (내 기록: 통산, 시즌, 시즌)
     [Fact]
     public void StatesRunLoadingIntroMatchupThenPlay()
     {
-        using (GameRun game = new GameRun(World()))
+        Dictionary<string, string> world = World();
+        world["StartDerby"] = world["StartDerby"].Replace("{\"nResultCode\":0,",
+            "{\"nResultCode\":0,\"careerInfo\":{\"mSeasonHR\":12,\"mSeasonFlydis_Dis\":142.25,\"mTotalHR\":18,\"mTotalFlydis_Dis\":151.75},");
+        using (GameRun game = new GameRun(world))
         {
             ToDerbyLobby(game);
             List<string> shown = game.Do("tap DerbyLobbyRoot/Start", "wait 4.5");
@@ -127,6 +131,10 @@ public class DerbyTests
             Assert.Null(GameRun.Label(shown, "Default/homerunCount_"));   // 누르기 전엔 매치업에 머문다
             shown = game.Do("tap MatchUp/OK");
             Assert.Equal("0", GameRun.Label(shown, "Default/homerunCount_"));
+
+            shown = game.Do("tap Default/Pause");
+            Assert.Equal(new[] { "18", "152", "12", "142", "12", "142" }, new[] { 0, 1, 2 }.SelectMany(i =>
+                new[] { GameRun.Label(shown, "Pause/Right/" + i + "/Homerun"), GameRun.Label(shown, "Pause/Right/" + i + "/Distance") }));
         }
     }
 

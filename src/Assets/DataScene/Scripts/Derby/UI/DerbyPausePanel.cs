@@ -163,7 +163,7 @@ public class DerbyPausePanel : UnityBehaviour {
 				rightDistanceValue_[i].text = info.mSeasonFlydis_Dis.ToString("n0");
 				break;
 			case 2:
-				rightHomerunCount_[i].text = info.mTotalFlydis_Dis.ToString("n0");
+				rightHomerunCount_[i].text = info.mSeasonHR.ToString();
 				rightDistanceValue_[i].text = info.mSeasonFlydis_Dis.ToString("n0");
 				break;					
 			}
